@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+internal sealed partial class LookupTables
+{
+    private static Dictionary<int, Category2> recordsById;
+    private static Dictionary<int, CodeRange> codesById;
+    private static Dictionary<string, CodeTable> recordsByKey;
+    private static Dictionary<string, CharMap> settingsByKey;
+    private static CatalogSettings configuration;
+    private static Dictionary<string, ProcessRecord> textsByKey;
+    private static Dictionary<char, Glyph> symbolsByChar;
+    private static List<string> lines;
+
+    public static Dictionary<int, Category2> GetRecordsById()
+    {
+        if (recordsById == null)
+            LoadRecordsById();
+        return recordsById;
+    }
+
+    public static Dictionary<int, CodeRange> GetCodesById()
+    {
+        if (codesById == null)
+            LoadCodesById();
+        return codesById;
+    }
+
+    public static Dictionary<string, CodeTable> GetRecordsByKey()
+    {
+        if (recordsByKey == null)
+            LoadRecordsByKey();
+        return recordsByKey;
+    }
+
+    public static Dictionary<string, CharMap> GetSettingsByKey()
+    {
+        if (settingsByKey == null)
+            LoadSettingsByKey();
+        return settingsByKey;
+    }
+
+    public static CatalogSettings GetConfiguration()
+    {
+        if (configuration == null)
+            LoadConfiguration();
+        return configuration;
+    }
+
+    private static void LoadConfiguration()
+        => configuration = CatalogSettings.Parse(File.ReadAllText(Path.Combine(AppEnvironment.GetDataDirectory(), ResourceStrings.GetString(-1392394683)), Encoding.GetEncoding(ResourceStrings.GetString(-1392394793))));
+
+    public static Dictionary<string, ProcessRecord> GetTextsByKey()
+    {
+        if (textsByKey == null)
+            LoadTextsByKey();
+        return textsByKey;
+    }
+
+    public static Dictionary<char, Glyph> GetSymbolsByChar()
+    {
+        if (symbolsByChar == null)
+            LoadSymbolsByChar();
+        return symbolsByChar;
+    }
+
+    public static List<string> GetLines()
+    {
+        if (lines == null)
+            LoadLines();
+        return lines;
+    }
+
+    public static void AppendLine(string line)
+    {
+        List<string> current = GetLines();
+        current.Add(line);
+        try
+        {
+            File.WriteAllLines(Path.Combine(AppEnvironment.GetDataDirectory(), ResourceStrings.GetString(-1392394570)), GetLines().ToArray(), Encoding.GetEncoding(ResourceStrings.GetString(-1392394793)));
+        }
+        catch
+        {
+        }
+    }
+
+    public static void LoadAll()
+    {
+        LoadCodesById();
+        LoadRecordsById();
+        LoadSymbolsByChar();
+        LoadRecordsByKey();
+        LoadSettingsByKey();
+        LoadConfiguration();
+        LoadTextsByKey();
+        LoadLines();
+    }
+}

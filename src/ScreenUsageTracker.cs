@@ -1,0 +1,179 @@
+internal sealed partial class ScreenUsageTracker
+{
+    public enum ScreenWithTutorialEnum
+    {
+        AllCharactersManual = 1,
+        AllCharactersNoCharacters,
+        AllCharactersSomethingElse,
+        Normal,
+        AutoInsert,
+        Tutorial_AllCharactersManual,
+        Tutorial_AllCharactersNoCharacters,
+        Tutorial_AllCharactersSomethingElse,
+        Tutorial_Normal,
+        Tutorial_AutoInsert
+    }
+
+    private static readonly object countsLock = new object();
+    private static System.Collections.Generic.Dictionary<ScreenWithTutorialEnum, int> counts;
+
+    private static readonly object fileLock = new object();
+
+    private static void LoadCounts()
+    {
+        counts = new System.Collections.Generic.Dictionary<ScreenWithTutorialEnum, int>();
+        try
+        {
+            lock (countsLock)
+            {
+                foreach (System.Xml.XmlNode xmlNode in LoadDocument().SelectNodes(ResourceStrings.GetString(-1392408094)))
+                {
+                    counts.Add((ScreenWithTutorialEnum)System.Enum.Parse(typeof(ScreenWithTutorialEnum),
+                        xmlNode.Attributes[ResourceStrings.GetString(-1392408075)].Value),
+                        int.Parse(xmlNode.Attributes[ResourceStrings.GetString(-1392408126)].Value));
+                }
+            }
+        }
+        catch (System.Exception ex)
+        {
+            ErrorLog.ii(ex);
+        }
+    }
+    public static System.Collections.Generic.IDictionary<ScreenWithTutorialEnum, int> GetCounts()
+    {
+        if (counts == null)
+        {
+            LoadCounts();
+        }
+        return new ReadOnlyDictionary<ScreenWithTutorialEnum, int>(counts);
+    }
+    private static System.Xml.XmlDocument LoadDocument()
+    {
+        var xmlDocument = new System.Xml.XmlDocument();
+        try
+        {
+            var text = System.IO.Path.Combine(AppEnvironment.bae(), ResourceStrings.GetString(-1392408114));
+            var path = text;
+            if (System.IO.File.Exists(path))
+            {
+                try
+                {
+                    var xml = string.Empty;
+                    lock (fileLock)
+                    {
+                        xml = System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(
+                            System.IO.File.ReadAllText(text, System.Text.Encoding.UTF8).Trim()));
+                    }
+                    if (!string.IsNullOrEmpty(xml))
+                    {
+                        xmlDocument.LoadXml(xml);
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    xmlDocument = new System.Xml.XmlDocument();
+                    ErrorLog.ii(ex);
+                }
+            }
+        }
+        catch
+        {
+            xmlDocument = new System.Xml.XmlDocument();
+        }
+        if (xmlDocument.SelectSingleNode(ResourceStrings.GetString(-1392408100)) == null)
+        {
+            xmlDocument.AppendChild(xmlDocument.CreateElement(ResourceStrings.GetString(-1392408100)));
+        }
+        return xmlDocument;
+    }
+    private static void SaveDocument(System.Xml.XmlDocument document)
+    {
+        try
+        {
+            var s = System.IO.Path.Combine(AppEnvironment.bae(), ResourceStrings.GetString(-1392408114));
+            lock (fileLock)
+            {
+                System.IO.File.WriteAllText(s, System.Convert.ToBase64String(
+                    System.Text.Encoding.UTF8.GetBytes(document.OuterXml)), System.Text.Encoding.UTF8);
+            }
+        }
+        catch (System.Exception ex)
+        {
+            ErrorLog.ii(ex);
+        }
+    }
+    public static void RecordScreen(ScreenKind screen)
+    {
+        if (counts == null)
+        {
+            LoadCounts();
+        }
+        ScreenWithTutorialEnum key;
+        if (!AppEnvironment.azs().aol())
+        {
+            key = (ScreenWithTutorialEnum)screen;
+        }
+        else
+        {
+            key = (ScreenWithTutorialEnum)((int)screen + 5);
+        }
+        try
+        {
+            lock (countsLock)
+            {
+                if (!counts.ContainsKey(key))
+                {
+                    counts.Add(key, 1);
+                }
+                else
+                {
+                    counts[key] = counts[key] + 1;
+                }
+                var xmlDocument = LoadDocument();
+                var xmlNode = xmlDocument.SelectSingleNode(ResourceStrings.GetString(-1392408100));
+                xmlNode.RemoveAll();
+                using (var enumerator2 = counts.Keys.GetEnumerator())
+                {
+                    while (enumerator2.MoveNext())
+                    {
+                        var screenKey = enumerator2.Current;
+                        var xmlNode2 = xmlDocument.CreateElement(ResourceStrings.GetString(-1392408018));
+                        var xmlAttribute = xmlDocument.CreateAttribute(ResourceStrings.GetString(-1392408075));
+                        xmlAttribute.Value = System.Enum.GetName(typeof(ScreenWithTutorialEnum), screenKey);
+                        xmlNode2.Attributes.Append(xmlAttribute);
+                        xmlAttribute = xmlDocument.CreateAttribute(ResourceStrings.GetString(-1392408126));
+                        xmlAttribute.Value = counts[screenKey].ToString();
+                        xmlNode2.Attributes.Append(xmlAttribute);
+                        xmlNode.AppendChild(xmlNode2);
+                    }
+                }
+                SaveDocument(xmlDocument);
+            }
+        }
+        catch (System.Exception ex)
+        {
+            ErrorLog.ii(ex);
+        }
+    }
+    public static void ResetCounts()
+    {
+        if (counts == null)
+        {
+            LoadCounts();
+        }
+        try
+        {
+            lock (countsLock)
+            {
+                var xmlDocument = LoadDocument();
+                xmlDocument.SelectSingleNode(ResourceStrings.GetString(-1392408100)).RemoveAll();
+                SaveDocument(xmlDocument);
+                counts = new System.Collections.Generic.Dictionary<ScreenWithTutorialEnum, int>();
+            }
+        }
+        catch (System.Exception ex)
+        {
+            ErrorLog.ii(ex);
+        }
+    }
+}

@@ -1,0 +1,327 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+internal sealed class ViewSettings
+{
+    #region Fields
+
+    private static KeyUtils.KeyFlag[] _exclCharIds = null;
+    private static bool? _alwaysShow = null;
+    private static bool? _beep = null;
+    private static bool? _mute = null;
+    private static bool? _saveLogging = null;
+    private static bool? _updateChecking = null;
+    private static bool? _prerelease = null;
+    private static bool? _startWithWindows = null;
+    private static bool? _alignLeft = null;
+    private static ProcessRecord.RecordKind _alignment = default(ProcessRecord.RecordKind);
+    private static ViewSettings.ListStyle? _listStyle = null;
+    private static ViewSettings.ListStyle? _listStyleNoFilter = null;
+    private static ViewSettings.AllCharactersSelectedTypes? _selType = null;
+    private static string _selLanguage = null;
+    private static string _selCharacterType = null;
+    private static char[] _multiCharValues = null;
+    private static string _additionalCharacters = null;
+    private static bool? _proofingTools = null;
+    private static bool? _welcomeScreen = null;
+
+    #endregion Fields
+
+    #region Methods
+
+    #region Various Functions
+
+    public static void SaveItems(KeyUtils.KeyFlag[] value)
+    {
+        if (value == null) RegistryHelper.WriteStringValue(string.Empty, "ExclusionCharIdArray", string.Empty);
+        else
+        {
+            List<string> logValue = new List<string>();
+            foreach (KeyUtils.KeyFlag c in value) logValue.Add(((int)c).ToString());
+            RegistryHelper.WriteStringValue(string.Empty, "ExclusionCharIdArray", string.Join(": ", logValue.ToArray()));
+        }
+        _exclCharIds = value;
+    }
+
+    #endregion Various Functions
+
+    #region Settings
+
+    //	---------------------------	Miscellaneous	--------------------------
+
+    public static bool GetShowToolbar()
+    {
+        if (_alwaysShow == null) _alwaysShow = RegistryHelper.ReadBoolValue(string.Empty, "AlwaysShow", true);
+        return _alwaysShow.Value;
+    }
+
+    public static void SetShowToolbar(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "AlwaysShow", value);
+        _alwaysShow = value;
+    }
+
+    public static bool GetShowStatusBar()
+    {
+        if (_beep == null) _beep = RegistryHelper.ReadBoolValue(string.Empty, "Beep", true);
+        return _beep.Value;
+    }
+
+    public static void SetShowStatusBar(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "Beep", value);
+        _beep = value;
+    }
+
+    public static bool GetShowLineNumbers()
+    {
+        if (_mute == null) _mute = RegistryHelper.ReadBoolValue(string.Empty, "Mute", true);
+        return _mute.Value;
+    }
+
+    public static void SetShowLineNumbers(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "Mute", value);
+        _mute = value;
+    }
+
+    public static bool GetWrapText()
+    {
+        if (_saveLogging == null) _saveLogging = RegistryHelper.ReadBoolValue(string.Empty, "SaveLogging", true);
+        return _saveLogging.Value;
+    }
+
+    public static void SetWrapText(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "SaveLogging", value);
+        _saveLogging = value;
+    }
+
+    public static bool GetAutoSaveEnabled()
+    {
+        if (_updateChecking == null) _updateChecking = RegistryHelper.ReadBoolValue(string.Empty, "UpdateChecking", true);
+        return _updateChecking.Value;
+    }
+
+    public static void SetAutoSaveEnabled(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "UpdateChecking", value);
+        _updateChecking = value;
+    }
+
+    public static bool GetConfirmDelete()
+    {
+        if (_prerelease == null) _prerelease = RegistryHelper.ReadBoolValue(string.Empty, "IncludePrereleaseBuilds", false);
+        return _prerelease.Value;
+    }
+
+    public static void SetConfirmDelete(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "IncludePrereleaseBuilds", value);
+        _prerelease = value;
+    }
+
+    public static bool GetShowHints()
+    {
+        if (_startWithWindows == null) _startWithWindows = RegistryHelper.ReadBoolValue(string.Empty, "StartWithWindows", true);
+        return _startWithWindows.Value;
+    }
+
+    public static void SetShowHints(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "StartWithWindows", value);
+        _startWithWindows = value;
+    }
+
+    public static bool GetEnableSounds()
+    {
+        if (_alignLeft == null) _alignLeft = RegistryHelper.ReadBoolValue(string.Empty, "AlignLeft", true);
+        return _alignLeft.Value;
+    }
+
+    public static void SetEnableSounds(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "AlignLeft", value);
+        _alignLeft = value;
+    }
+
+    public static ProcessRecord.RecordKind GetCurrentMode()
+    {
+        if (_alignment == default(ProcessRecord.RecordKind))
+        {
+            int storedValue = RegistryHelper.ReadIntValue(string.Empty, "Alignment", 1);
+            if (storedValue <= 0 || storedValue > 3) _alignment = ProcessRecord.RecordKind.Right;
+            else _alignment = (ProcessRecord.RecordKind)storedValue;
+        }
+        return _alignment;
+    }
+
+    public static void SetCurrentMode(ProcessRecord.RecordKind value)
+    {
+        if (value == default(ProcessRecord.RecordKind))
+        {
+            RegistryHelper.WriteDwordValue(string.Empty, "Alignment", 1);
+            _alignment = ProcessRecord.RecordKind.Right;
+            return;
+        }
+        RegistryHelper.WriteDwordValue(string.Empty, "Alignment", (int)value);
+        _alignment = value;
+    }
+
+    public static ListStyle GetViewStyle()
+    {
+        if (_listStyle == null) _listStyle = RegistryHelper.ReadStringValue(string.Empty, "ListStyle1", "List") == "List" ? ListStyle.List : ListStyle.Tiles;
+        return _listStyle.Value;
+    }
+
+    public static void SetViewStyle(ListStyle value)
+    {
+        string valueName = "ListStyle1";
+        Type valueType = typeof(ListStyle);
+        RegistryHelper.WriteStringValue(string.Empty, valueName, Enum.GetName(valueType, value));
+        _listStyle = value;
+    }
+
+    public static ListStyle GetSortStyle()
+    {
+        if (_listStyleNoFilter == null) _listStyleNoFilter = RegistryHelper.ReadStringValue(string.Empty, "ListStyleNoFilter", "List") == "List" ? ListStyle.List : ListStyle.Tiles;
+        return _listStyleNoFilter.Value;
+    }
+
+    public static void SetSortStyle(ListStyle value)
+    {
+        string valueName = "ListStyleNoFilter";
+        Type valueType = typeof(ListStyle);
+        RegistryHelper.WriteStringValue(string.Empty, valueName, Enum.GetName(valueType, value));
+        _listStyleNoFilter = value;
+    }
+
+    public static AllCharactersSelectedTypes GetCharacterSelectionMode()
+    {
+        if (_selType == null) _selType = RegistryHelper.ReadStringValue(string.Empty, "SelType", "Languages") == "CharacterTypes" ? AllCharactersSelectedTypes.CharacterTypes : AllCharactersSelectedTypes.Languages;
+        return _selType.Value;
+    }
+
+    public static void SetCharacterSelectionMode(AllCharactersSelectedTypes value)
+    {
+        string valueName = "SelType";
+        Type valueType = typeof(AllCharactersSelectedTypes);
+        RegistryHelper.WriteStringValue(string.Empty, valueName, Enum.GetName(valueType, value));
+        _selType = value;
+    }
+
+    public static string GetDataFolder()
+    {
+        if (_selLanguage == null) _selLanguage = RegistryHelper.ReadStringValue(string.Empty, "SelLanguage", string.Empty);
+        return _selLanguage;
+    }
+
+    public static void SetDataFolder(string value)
+    {
+        if (value == null) { value = string.Empty; }
+        RegistryHelper.WriteStringValue(string.Empty, "SelLanguage", value);
+        _selLanguage = value;
+    }
+
+    public static string GetBackupFolder()
+    {
+        if (_selCharacterType == null) _selCharacterType = RegistryHelper.ReadStringValue(string.Empty, "SelCharacterType", string.Empty);
+        return _selCharacterType;
+    }
+
+    public static void SetBackupFolder(string value)
+    {
+        if (value == null) { value = string.Empty; }
+        RegistryHelper.WriteStringValue(string.Empty, "SelCharacterType", value);
+        _selCharacterType = value;
+    }
+
+    public static char[] GetCachedCharacters()
+    {
+        if (_multiCharValues == null)
+        {
+            List<char> chars = new List<char>();
+            string inputString = GetFilterPattern();
+            string pattern = "<\\[char:(\\d+)\\]>";
+            foreach (Match u in Regex.Matches(inputString, pattern)) chars.Add((char)int.Parse(u.Groups[1].Value));
+            chars.AddRange(Regex.Replace(inputString, pattern, string.Empty).ToCharArray());
+            _multiCharValues = chars.ToArray();
+        }
+        return _multiCharValues;
+    }
+
+    public static string GetFilterPattern()
+    {
+        if (_additionalCharacters == null) _additionalCharacters = RegistryHelper.ReadStringValue(string.Empty, "AdditionalCharacters", string.Empty);
+        return _additionalCharacters;
+    }
+
+    public static void SetFilterPattern(string value)
+    {
+        if (value == null) { value = string.Empty; }
+        RegistryHelper.WriteStringValue(string.Empty, "AdditionalCharacters", value);
+        _additionalCharacters = value;
+        _multiCharValues = null;
+    }
+
+    public static bool IsRegisteredForStartup()
+    {
+        Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+        string currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
+        if (currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase)) return true;
+        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+        currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
+        if (currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase)) return true;
+        return false;
+    }
+
+    public static void UpdateStartupRegistration()
+    {
+        Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+        string currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
+        if (currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase))
+        {
+            key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            key.DeleteValue("TypeAccents", false);
+        }
+        else
+        {
+            key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
+            if (!currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase)) key.SetValue("TypeAccents", "\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"");
+        }
+    }
+
+    public static bool GetShowPreview()
+    {
+        if (_proofingTools == null) _proofingTools = RegistryHelper.ReadBoolValue(string.Empty, "ProofingTools", true);
+        return _proofingTools.Value;
+    }
+
+    public static void SetShowPreview(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "ProofingTools", value);
+        _proofingTools = value;
+    }
+
+    public static bool GetShowGrid()
+    {
+        if (_welcomeScreen == null) _welcomeScreen = RegistryHelper.ReadBoolValue(string.Empty, "WelcomeScreen", true);
+        return _welcomeScreen.Value;
+    }
+
+    public static void SetShowGrid(bool value)
+    {
+        RegistryHelper.WriteBoolValue(string.Empty, "WelcomeScreen", value);
+        _welcomeScreen = value;
+    }
+    #endregion Settings
+
+    #region Setting enumerations
+    public enum ListStyle : int { Tiles, List }
+    public enum AllCharactersSelectedTypes : int { Languages, CharacterTypes }
+    #endregion Setting enumerations
+    #endregion Methods
+}
