@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using KeyFlag = KeyUtils.KeyFlag;
 
 internal sealed class AboutForm3 : Form
 {
@@ -44,7 +45,7 @@ internal sealed class AboutForm3 : Form
             return;
         }
 
-        if (ViewSettings.GetKeyFlags().Contains(KeyFlag.None))
+        if (ViewSettings.GetItems().Contains(KeyFlag.None))
         {
             if (NativeMethods.IsProcessElevated())
             {
@@ -101,12 +102,12 @@ internal sealed class AboutForm3 : Form
     {
         try
         {
-            Process.Start(ResourceStrings.GetString(-1392404928) + ErrorLog.GetReportQuery());
+            Process.Start(ResourceStrings.GetString(-1392404928) + ErrorLog.GetQueryString());
         }
         catch (Exception ex)
         {
             if (!(ex is Win32Exception))
-                ErrorLog.Write(ex);
+                ErrorLog.Log(ex);
         }
     }
 

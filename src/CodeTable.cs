@@ -45,7 +45,7 @@ internal sealed partial class CodeTable
             foreach (CodeRange range in GetGlyphs()[key])
             {
                 string hex = string.Format(ResourceStrings.GetString(-1392405258), range.RangeStart());
-                if (hex.Length > 4) ErrorLog.ih(ResourceStrings.GetString(-1392405310) + hex + ResourceStrings.GetString(-1392405216)); else
+                if (hex.Length > 4) ErrorLog.Log(ResourceStrings.GetString(-1392405310) + hex + ResourceStrings.GetString(-1392405216)); else
                 {
                     hex = new string('0', 4 - hex.Length) + hex;
                     line += hex;

@@ -28,14 +28,14 @@ internal sealed class DiacriticsWindow : ItemPickerForm
 
         if (dsp) PlainTextCheck.Checked = true;
 
-        EntryList.SetWordWrap(ViewSettings.GetWrapText());
+        EntryList.SetShowNumbers(ViewSettings.GetWrapText());
         if (ViewSettings.GetViewStyle() == ViewSettings.ListStyle.List) NewestCheck.Checked = true;
 
         List<CodeRange> allDiacritics = new List<CodeRange>();
         allDiacritics.AddRange(d);
         if (AppSettings.Current().PickUpDownCycling && AppSettings.Current().ShowAllUpEntry) allDiacritics.Add(CodeRange.Default());
 
-        this.EntryList.PopulateWithPattern(allDiacritics);
+        this.EntryList.SetPages(allDiacritics);
     }
 
     private DiacriticsWindow() => InitializeComponent();
@@ -96,7 +96,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
             allRanges.AddRange(group);
 
         allRanges.Add(CodeRange.Default());
-        window.EntryList.PopulateWithPattern(allRanges);
+        window.EntryList.SetPages(allRanges);
         return window;
     }
 
@@ -104,7 +104,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
     {
         base.Window_KeyEvent(source, changedKey, keyDown, ref m, context);
 
-        if (source == KeyInput.Hook && EntryList.GetSelectedIndex(-1) == -1)
+        if (source == KeyInput.Hook && EntryList.GetSelectedIndexOr(-1) == -1)
             EntryList.Items[0].Selected = true;
 
         if (source == KeyInput.Hook && firstPressOfStartKey)
@@ -164,7 +164,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
                 }
             }
 
-            if (EntryList.ShowsNumbers() && number != -1)
+            if (EntryList.GetShowNumbers() && number != -1)
             {
                 if (number == 0) number = 10;
                 number--;
@@ -186,38 +186,38 @@ internal sealed class DiacriticsWindow : ItemPickerForm
             switch (KeyUtils.ToBaseChar(KeyUtils.ToChar(changedKey, context.GetKeyState())))
             {
                 case ',':
-                    index = EntryList.FindIndex(ResourceStrings.GetString(-1392405920));
+                    index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405920));
                     break;
                 case '\'':
                     if (character.ToString().ToLower() == ResourceStrings.GetString(-1392405899))
                     {
-                        index = EntryList.FindIndex(ResourceStrings.GetString(-1392405920));
+                        index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405920));
                     }
                     else
                     {
-                        index = EntryList.FindIndex(ResourceStrings.GetString(-1392405891));
-                        if (index == -1) index = EntryList.FindIndex(ResourceStrings.GetString(-1392405920));
+                        index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405891));
+                        if (index == -1) index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405920));
                     }
                     break;
                 case '"':
-                    index = EntryList.FindIndex(ResourceStrings.GetString(-1392405940));
+                    index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405940));
                     break;
                 case '`':
-                    index = EntryList.FindIndex(ResourceStrings.GetString(-1392405849));
+                    index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405849));
                     break;
                 case '~':
-                    index = EntryList.FindIndex(ResourceStrings.GetString(-1392405834));
+                    index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405834));
                     break;
                 case '^':
-                    index = EntryList.FindIndex(ResourceStrings.GetString(-1392405883));
+                    index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405883));
                     break;
                 case '.':
-                    index = EntryList.FindIndex(ResourceStrings.GetString(-1392405857));
+                    index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405857));
                     break;
                 case '-':
                 case '_':
-                    index = EntryList.FindIndex(ResourceStrings.GetString(-1392405774));
-                    if (index == -1) index = EntryList.FindIndex(ResourceStrings.GetString(-1392405824));
+                    index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405774));
+                    if (index == -1) index = EntryList.FindItemIndex(ResourceStrings.GetString(-1392405824));
                     break;
             }
 
@@ -234,7 +234,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
     {
         if (EntryList.Items.Count > 0)
         {
-            int next = EntryList.GetSelectedIndex(-1) + 1;
+            int next = EntryList.GetSelectedIndexOr(-1) + 1;
             if (next >= EntryList.Items.Count) next = 0;
 
             EntryList.SelectedItems.Clear();

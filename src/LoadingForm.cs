@@ -169,7 +169,7 @@ internal sealed class LoadingForm : Form
         }
         catch (Exception e)
         {
-            ErrorLog.ii(e);
+            ErrorLog.Log(e);
             Invoke(new MethodInvoker(() =>
             {
                 lblStatus.Text = ResourceStrings.GetString(-1392410009);

@@ -748,15 +748,15 @@ internal sealed partial class OptionsForm : Form
 		try
 		{
 			if (tabControl.SelectedTab == generalTab)
-				Process.Start(ResourceStrings.GetString(-1392398506) + ErrorLog.GetUrlSuffix());
+				Process.Start(ResourceStrings.GetString(-1392398506) + ErrorLog.GetQueryString());
 			else if (tabControl.SelectedTab == modulesTab)
-				Process.Start(ResourceStrings.GetString(-1392398365) + ErrorLog.GetUrlSuffix());
+				Process.Start(ResourceStrings.GetString(-1392398365) + ErrorLog.GetQueryString());
 			else if (tabControl.SelectedTab == processesTab)
-				Process.Start(ResourceStrings.GetString(-1392402386) + ErrorLog.GetUrlSuffix());
+				Process.Start(ResourceStrings.GetString(-1392402386) + ErrorLog.GetQueryString());
 			else if (tabControl.SelectedTab == licenceTab)
-				Process.Start(ResourceStrings.GetString(-1392402362) + ErrorLog.GetUrlSuffix());
+				Process.Start(ResourceStrings.GetString(-1392402362) + ErrorLog.GetQueryString());
 			else if (tabControl.SelectedTab == advancedTab)
-				Process.Start(ResourceStrings.GetString(-1392402287) + ErrorLog.GetUrlSuffix());
+				Process.Start(ResourceStrings.GetString(-1392402287) + ErrorLog.GetQueryString());
 		}
 		catch (Exception ex)
 		{
@@ -767,7 +767,7 @@ internal sealed partial class OptionsForm : Form
 	{
 		try
 		{
-			Process.Start(ResourceStrings.GetString(-1392402210) + ErrorLog.GetUrlSuffix() + ResourceStrings.GetString(-1392402058));
+			Process.Start(ResourceStrings.GetString(-1392402210) + ErrorLog.GetQueryString() + ResourceStrings.GetString(-1392402058));
 		}
 		catch (Exception ex)
 		{
@@ -1059,7 +1059,7 @@ internal sealed partial class OptionsForm : Form
 		{
 			try
 			{
-				Process.Start(ResourceStrings.GetString(-1392402101) + ErrorLog.GetUrlSuffix());
+				Process.Start(ResourceStrings.GetString(-1392402101) + ErrorLog.GetQueryString());
 			}
 			catch (Exception ex)
 			{
@@ -1184,7 +1184,7 @@ internal sealed partial class OptionsForm : Form
 		{
 			try
 			{
-				Process.Start(ResourceStrings.GetString(-1392402042) + ErrorLog.GetUrlSuffix());
+				Process.Start(ResourceStrings.GetString(-1392402042) + ErrorLog.GetQueryString());
 			}
 			catch (Exception ex)
 			{
@@ -1695,7 +1695,7 @@ internal sealed partial class OptionsForm : Form
 				}
 			}
 
-			this.showPreviewCheckBox.Enabled = spaceSelected && DataCache.LoadProfile().GetAlternateLayout() != string.Empty;
+			this.showPreviewCheckBox.Enabled = spaceSelected && DataCache.LoadProfile().GetLabel() != string.Empty;
 		};
 		// 
 		// showStatusBarCheckBox

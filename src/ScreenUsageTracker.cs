@@ -36,7 +36,7 @@ internal sealed partial class ScreenUsageTracker
         }
         catch (System.Exception ex)
         {
-            ErrorLog.ii(ex);
+            ErrorLog.Log(ex);
         }
     }
     public static System.Collections.Generic.IDictionary<ScreenWithTutorialEnum, int> GetCounts()
@@ -72,7 +72,7 @@ internal sealed partial class ScreenUsageTracker
                 catch (System.Exception ex)
                 {
                     xmlDocument = new System.Xml.XmlDocument();
-                    ErrorLog.ii(ex);
+                    ErrorLog.Log(ex);
                 }
             }
         }
@@ -99,7 +99,7 @@ internal sealed partial class ScreenUsageTracker
         }
         catch (System.Exception ex)
         {
-            ErrorLog.ii(ex);
+            ErrorLog.Log(ex);
         }
     }
     public static void RecordScreen(ScreenKind screen)
@@ -152,7 +152,7 @@ internal sealed partial class ScreenUsageTracker
         }
         catch (System.Exception ex)
         {
-            ErrorLog.ii(ex);
+            ErrorLog.Log(ex);
         }
     }
     public static void ResetCounts()
@@ -173,7 +173,7 @@ internal sealed partial class ScreenUsageTracker
         }
         catch (System.Exception ex)
         {
-            ErrorLog.ii(ex);
+            ErrorLog.Log(ex);
         }
     }
 }

@@ -289,7 +289,7 @@ internal sealed class SplashForm : HostForm
 		catch (System.Exception ex)
 		{
 			if (!(ex is System.ComponentModel.Win32Exception))
-				ErrorLog.Report(ex);
+				ErrorLog.Log(ex);
 		}
 	}
 }

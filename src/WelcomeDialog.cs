@@ -99,7 +99,7 @@ internal sealed class WelcomeDialog : BaseForm
     public override void SetWindowState(BaseForm.WindowMode mode, bool flag)
     {
         ClientSize = new System.Drawing.Size(ControlScaling.ScalePoint(this, new System.Drawing.Point(525, 214)));
-        var screen = NativeMethods.zy();
+        var screen = NativeMethods.GetActiveScreen();
         Left = screen.Bounds.Left + (screen.Bounds.Width / 2) - (Width / 2);
         Top = screen.Bounds.Top + (screen.Bounds.Height / 2) - (Height / 2);
         base.SetWindowState(mode, flag);
