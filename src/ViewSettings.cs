@@ -45,6 +45,17 @@ internal sealed class ViewSettings
         _exclCharIds = value;
     }
 
+    public static KeyUtils.KeyFlag[] GetItems()
+    {
+        if (_exclCharIds == null)
+        {
+            string stored = RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray");
+            if (stored == string.Empty) _exclCharIds = ((KeyUtils.KeyFlag[])Enum.GetValues(typeof(KeyUtils.KeyFlag))).Where(f => f != KeyUtils.KeyFlag.None).ToArray();
+            else _exclCharIds = stored.Split(new string[] { ": " }, StringSplitOptions.None).Select(s => (KeyUtils.KeyFlag)int.Parse(s)).ToArray();
+        }
+        return _exclCharIds;
+    }
+
     #endregion Various Functions
 
     #region Settings

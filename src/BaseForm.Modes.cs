@@ -1,0 +1,4 @@
+internal partial class BaseForm
+{
+    public enum WindowMode { TopMost, NotTopMost, Normal }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+internal sealed partial class OptionsForm
+{
+    private void LoadModuleList()
+    {
+        moduleList.Items.Clear();
+
+        foreach (CatalogSettings.CatalogEntry entry in DataCache.GetModuleList().GetEntries())
+        {
+            if (!DataCache.GetCatalogs().ContainsKey(entry.GetName())) continue;
+
+            ListViewItem item = moduleList.Items.Add(entry.GetName());
+
+            item.Checked = entry.GetEnabled();
+            item.Tag = entry.GetName();
+        }
+    }
+
+    private void RefreshProcessList()
+    {
+        string name = NativeMethods.GetForegroundProcessName();
+
+        if (string.IsNullOrEmpty(name) || name.Equals(Path.GetFileName(Application.ExecutablePath), StringComparison.InvariantCultureIgnoreCase)) return;
+        if (DataCache.GetPackages().ContainsKey(name) && DataCache.GetPackages()[name].GetFlagged()) return;
+
+        foreach (DataGridViewRow row in processGrid.Rows)
+            if (name.Equals(row.Tag.ToString(), StringComparison.InvariantCultureIgnoreCase)) return;
+
+        if (!processIcons.ContainsKey(name)) processIcons.Add(name, GetForegroundIcon());
+
+        int rowIndex = processGrid.Rows.Add(processIcons[name], NativeMethods.GetForegroundWindowTitle(), kindColumn.Items[0]);
+        processGrid.Rows[rowIndex].Tag = name;
+    }
+
+    private static Image GetForegroundIcon()
+    {
+        try
+        {
+            uint processId;
+            NativeMethods.GetWindowThreadProcessId(NativeMethods.GetForegroundWindow(), out processId);
+
+            IntPtr process = NativeMethods.OpenProcess(0x1000, false, processId);
+            StringBuilder path = new StringBuilder(1024);
+            int size = path.Capacity;
+            bool found = NativeMethods.QueryFullProcessImageName(process, 0, path, ref size);
+
+            NativeMethods.CloseHandle(process);
+
+            if (found) return new Bitmap(Icon.ExtractAssociatedIcon(path.ToString()).ToBitmap(), 16, 16);
+        }
+        catch
+        {
+        }
+
+        return new Bitmap(SystemIcons.Application.ToBitmap(), 16, 16);
+    }
+
+    private void MoreModulesButtonClick(object sender, EventArgs e)
+    {
+        using (PresetPickerForm picker = new PresetPickerForm())
+        {
+            if (picker.ShowDialog(this) == DialogResult.OK) LoadModuleList();
+        }
+    }
+}

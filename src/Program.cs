@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+/// <summary>
+/// The start: loading screen, trial splash, welcome notice, tutorial on the first run, then the tray icon until Exit.
+/// </summary>
+internal static class Program
+{
+    [STAThread]
+    private static void Main()
+    {
+        // One running instance: the first holds a lock on this file until it ends.
+        FileStream instanceLock = new FileStream(Path.Combine(AppEnvironment.bae(), "instance.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+        try
+        {
+            instanceLock.Lock(0, 1);
+        }
+        catch (IOException)
+        {
+            return;
+        }
+
+        Application.EnableVisualStyles();
+
+        Application.Run(new LoadingForm(false, true));
+        if (!bk.IsLoaded())
+            return;
+
+        AppEnvironment.MainForm();
+
+        SplashForm splash = new SplashForm();
+        splash.SetWindowState(BaseForm.WindowMode.TopMost, true);
+        Application.Run(splash);
+
+        if (ViewSettings.GetShowGrid())
+            ShowWelcome();
+
+        AppEnvironment.InstallHook();
+
+        if (!RegistryHelper.ReadBoolValue(string.Empty, ResourceStrings.GetString(-1392406865), false))
+            Application.Run(AppEnvironment.ShowTutorial());
+
+        NotifyIcon trayIcon = new NotifyIcon();
+        trayIcon.Icon = ImageResources.GetIcon01();
+        trayIcon.Text = "TypeAccents";
+        trayIcon.ContextMenuStrip = new ContextMenuStrip();
+        trayIcon.ContextMenuStrip.Items.Add("Options", null, delegate { using (OptionsForm form = new OptionsForm()) form.ShowDialog(); });
+        trayIcon.ContextMenuStrip.Items.Add("Tutorial", null, delegate { AppEnvironment.ShowTutorial(); });
+        trayIcon.ContextMenuStrip.Items.Add("About", null, delegate { using (AboutForm3 form = new AboutForm3()) form.ShowDialog(); });
+        trayIcon.ContextMenuStrip.Items.Add("Exit", null, delegate
+        {
+            trayIcon.Visible = false;
+            AppEnvironment.bal();
+            Application.Exit();
+        });
+        trayIcon.Visible = true;
+
+        Application.Run();
+
+        trayIcon.Dispose();
+        instanceLock.Close();
+    }
+
+    /// <summary>
+    /// The welcome notice: shown on top without taking the focus, it closes itself after a few seconds.
+    /// </summary>
+    private static void ShowWelcome()
+    {
+        WelcomeDialog welcome = new WelcomeDialog();
+        Timer timer = new Timer();
+        timer.Interval = 6000;
+        timer.Tick += delegate
+        {
+            timer.Dispose();
+            welcome.Close();
+        };
+        welcome.SetWindowState(BaseForm.WindowMode.TopMost, true);
+        timer.Start();
+    }
+}

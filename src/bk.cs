@@ -1,0 +1,19 @@
+/// <summary>
+/// The work the loading screen (LoadingForm) waits for.
+/// </summary>
+internal static class bk
+{
+    private static bool loaded;
+
+    public static void ajx(bool runCleanup, bool loadData)
+    {
+        LookupTables.LoadAll();
+        if (loadData) DataCache.Reload();
+        loaded = true;
+    }
+
+    public static bool IsLoaded()
+    {
+        return loaded;
+    }
+}

@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using KeyFlag = KeyUtils.KeyFlag;
+
+// Options (OptionsForm), the module editor (ProfileEditorForm) and their save paths through DataCache.
+public class OptionsTests
+{
+    private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    private static T Field<T>(object owner, string name) { return (T)owner.GetType().GetField(name, Private).GetValue(owner); }
+    private static object Call(object owner, string name, params object[] args) { return owner.GetType().GetMethod(name, Private).Invoke(owner, args); }
+
+    // Runs the action, closing each message box it shows; returns their texts.
+    private static List<string> Messages(Action action)
+    {
+        List<string> texts = new List<string>();
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += delegate
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                texts.Add((string)box.GetType().GetField("msgbox_text", Private).GetValue(box));
+                box.Close();
+            }
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Dispose(); }
+        return texts;
+    }
+
+    private static OptionsForm OpenOptions()
+    {
+        OptionsForm form = new OptionsForm();
+        form.Show();
+        Application.DoEvents();
+        foreach (ListViewItem item in Field<ListView>(form, "keyList").Items) if ((KeyFlag)item.Tag == KeyFlag.A_ACCENTS) item.Checked = true;
+        return form;
+    }
+
+    private static bool Save(OptionsForm form) { return (bool)Call(form, "SaveSettings"); }
+
+    private static ProfileEditorForm OpenEditor()
+    {
+        ProfileEditorForm editor = new ProfileEditorForm();
+        editor.Show();
+        Application.DoEvents();
+        return editor;
+    }
+
+    [Fact]
+    public void GeneralTabSavesKeyGroupsAndCheckBoxes()
+    {
+        bool statusBar;
+        using (OptionsForm form = OpenOptions())
+        {
+            foreach (ListViewItem item in Field<ListView>(form, "keyList").Items)
+                item.Checked = (KeyFlag)item.Tag == KeyFlag.CURRENCY || (KeyFlag)item.Tag == KeyFlag.E_ACCENTS;
+            CheckBox box = Field<CheckBox>(form, "showStatusBarCheckBox");
+            statusBar = box.Checked = !box.Checked;
+            Assert.True(Save(form));
+        }
+        Assert.Equal("3: 9", RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray"));
+        Assert.Equal(statusBar, RegistryHelper.ReadBoolValue(string.Empty, "Beep", !statusBar));
+
+        using (OptionsForm form = new OptionsForm())
+        {
+            form.Show();
+            Application.DoEvents();
+            Assert.Equal(new[] { KeyFlag.CURRENCY, KeyFlag.E_ACCENTS }, Field<ListView>(form, "keyList").CheckedItems.Cast<ListViewItem>().Select(i => (KeyFlag)i.Tag));
+            Assert.Equal(statusBar, Field<CheckBox>(form, "showStatusBarCheckBox").Checked);
+        }
+    }
+
+    [Fact]
+    public void EmptyKeyGroupSelectionShowsMessageAndSavesNothing()
+    {
+        string before = RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray");
+        bool wrap = ViewSettings.GetWrapText();
+        using (OptionsForm form = OpenOptions())
+        {
+            foreach (ListViewItem item in Field<ListView>(form, "keyList").Items) item.Checked = false;
+            Field<CheckBox>(form, "wrapTextCheckBox").Checked = !wrap;
+            bool saved = true;
+            List<string> shown = Messages(() => saved = Save(form));
+            Assert.False(saved);
+            Assert.Equal(new[] { ResourceStrings.GetString(-1392399347) }, shown);
+        }
+        Assert.Equal(before, RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray"));
+        Assert.Equal(wrap, RegistryHelper.ReadBoolValue(string.Empty, "SaveLogging", true));
+    }
+
+    [Fact]
+    public void ModulesTabSavesOrderAndCheckState()
+    {
+        string[] order;
+        bool[] enabled;
+        try
+        {
+            using (OptionsForm form = OpenOptions())
+            {
+                ListView modules = Field<ListView>(form, "moduleList");
+                Assert.Equal(DataCache.GetModuleList().GetEntries().Select(e => e.GetName()).Where(DataCache.GetCatalogs().ContainsKey), modules.Items.Cast<ListViewItem>().Select(i => (string)i.Tag));
+                Assert.True(modules.Items.Count >= 2);
+
+                modules.Items[1].Selected = true;
+                Call(form, "MoveUpButtonClick", null, EventArgs.Empty);
+                modules.Items[0].Checked = true;
+                modules.Items[1].Checked = !modules.Items[1].Checked;
+
+                order = modules.Items.Cast<ListViewItem>().Select(i => (string)i.Tag).ToArray();
+                enabled = modules.Items.Cast<ListViewItem>().Select(i => i.Checked).ToArray();
+                Assert.True(Save(form));
+            }
+            DataCache.Reload();
+            Assert.Equal(order, DataCache.GetModuleList().GetEntries().Select(e => e.GetName()));
+            Assert.Equal(enabled, DataCache.GetModuleList().GetEntries().Select(e => e.GetEnabled()));
+        }
+        finally
+        {
+            DataCache.ClearSettings();
+        }
+    }
+
+    [Fact]
+    public void ProcessesTabKeepsInsertModeOfForegroundApplication()
+    {
+        string name = NativeMethods.GetForegroundProcessName();
+        using (OptionsForm form = OpenOptions())
+        {
+            DataGridViewRow row = Field<DataGridView>(form, "processGrid").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Tag == name);
+            Assert.Equal(NativeMethods.GetForegroundWindowTitle(), row.Cells[1].Value);
+            row.Cells[2].Value = Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[2];
+            Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 2;
+            Assert.True(Save(form));
+        }
+        Assert.Equal(ProcessRecord.RecordKind.Paste, DataCache.GetPackages()[name].GetKind());
+        Assert.Equal(3, RegistryHelper.ReadIntValue(string.Empty, "Alignment", 0));
+        Assert.Contains(name, File.ReadAllText(AppEnvironment.GetProcessIconsPath()));
+
+        using (OptionsForm form = OpenOptions())
+        {
+            DataGridViewRow row = Field<DataGridView>(form, "processGrid").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Tag == name);
+            Assert.Equal(Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[2], row.Cells[2].Value);
+            row.Cells[2].Value = Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[0];
+            Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 0;
+            Assert.True(Save(form));
+        }
+        Assert.False(DataCache.GetPackages().ContainsKey(name) && DataCache.GetPackages()[name].GetKind() != ProcessRecord.RecordKind.Default);
+    }
+
+    [Fact]
+    public void AdvancedTabSavesCheckBox()
+    {
+        bool confirm;
+        using (OptionsForm form = OpenOptions())
+        {
+            CheckBox box = Field<CheckBox>(form, "confirmDeleteCheckBox");
+            confirm = box.Checked = !box.Checked;
+            Assert.True(Save(form));
+        }
+        Assert.Equal(confirm, RegistryHelper.ReadBoolValue(string.Empty, "IncludePrereleaseBuilds", !confirm));
+        using (OptionsForm form = OpenOptions())
+            Assert.Equal(confirm, Field<CheckBox>(form, "confirmDeleteCheckBox").Checked);
+    }
+
+    [Fact]
+    public void ModuleEditorAddsMovesRemovesAndSaves()
+    {
+        const string name = "Options test module";
+        CodeRange[] ranges;
+        try
+        {
+            using (ProfileEditorForm editor = OpenEditor())
+            {
+                ListView keys = Field<ListView>(editor, "listView_wszystkie");
+                PageListView available = Field<PageListView>(editor, "AvailableList");
+                PageListView assigned = Field<PageListView>(editor, "AssignedList");
+
+                keys.SelectedItems.Clear();
+                keys.Items.Cast<ListViewItem>().First(i => ((Glyph)i.Tag).GetSymbol() == 'q').Selected = true;
+                for (int i = 0; i < 3; i++)
+                {
+                    available.SelectedItems.Clear();
+                    available.Items[i].Selected = true;
+                    Call(editor, "dodajDoNakładki", null, EventArgs.Empty);
+                }
+                ranges = available.Items.Cast<ListViewItem>().Take(3).Select(i => (CodeRange)i.Tag).ToArray();
+                Assert.Equal(ranges, assigned.Items.Cast<ListViewItem>().Select(i => (CodeRange)i.Tag));
+
+                Call(editor, "przesuń", Field<Button>(editor, "button_Góra"), EventArgs.Empty);   // third to the top
+                assigned.SelectedItems.Clear();
+                assigned.Items[1].Selected = true;
+                Call(editor, "usuń", null, EventArgs.Empty);                                        // the first one goes
+                Assert.Equal(new[] { ranges[2], ranges[1] }, assigned.Items.Cast<ListViewItem>().Select(i => (CodeRange)i.Tag));
+
+                Field<TextBox>(editor, "textBox_nazwa").Text = name;
+                Assert.True((bool)Call(editor, "Zatwierdź"));
+                Assert.Equal(name, editor.CurrentProfile.GetName());
+            }
+            Assert.Equal(new[] { ranges[2].RangeStart(), ranges[1].RangeStart() }, DataCache.GetCatalogs()[name].GetGlyphs()['q'].Select(r => r.RangeStart()));
+            Assert.True(DataCache.GetModuleList().GetEntries().Single(e => e.GetName() == name).GetEnabled());
+        }
+        finally
+        {
+            DataCache.SaveSetting(name, false);
+            DataCache.ClearSettings();
+        }
+    }
+
+    [Fact]
+    public void ModuleEditorRefusesEmptyOrTakenName()
+    {
+        int before = DataCache.GetCatalogs().Count;
+        string taken = DataCache.GetCatalogs().Keys.First();
+        using (ProfileEditorForm editor = OpenEditor())
+        {
+            foreach (string name in new[] { " ", taken })
+            {
+                Field<TextBox>(editor, "textBox_nazwa").Text = name;
+                bool saved = true;
+                Assert.Single(Messages(() => saved = (bool)Call(editor, "Zatwierdź")));
+                Assert.False(saved);
+                Assert.Equal(string.Empty, editor.CurrentProfile.GetName());
+            }
+        }
+        Assert.Equal(before, DataCache.GetCatalogs().Count);
+    }
+}

@@ -1,0 +1,224 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The keyboard hook, the popups and the insert modes, driven through the keyboard stand-in (TYPEACCENTS_KEYBOARD)
+// and read back from the foreground application's text (TYPEACCENTS_TYPED).
+public class PopupTests : IDisposable
+{
+    private static readonly string keyboard = Path.GetTempFileName();
+    private static readonly string typed = Path.GetTempFileName();
+    private static Form ui;
+
+    public PopupTests()
+    {
+        if (ui == null)
+        {
+            Environment.SetEnvironmentVariable("TYPEACCENTS_KEYBOARD", keyboard);
+            Environment.SetEnvironmentVariable("TYPEACCENTS_TYPED", typed);
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() => { ui = AppEnvironment.MainForm(); AppEnvironment.InstallHook(); ready.Set(); Application.Run(); });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+        }
+        File.Delete(typed);   // the application's text starts empty at its next key
+    }
+
+    public void Dispose()
+    {
+        Ui(() => { foreach (Form form in Application.OpenForms.OfType<BaseForm>().ToList()) form.Close(); return 0; });
+    }
+
+    private static T Ui<T>(Func<T> action) { return (T)ui.Invoke(action); }
+
+    private static void Keys(params string[] lines) { File.AppendAllText(keyboard, string.Join("\n", lines) + "\n"); }
+
+    // Holds the key long enough for the typematic repeat.
+    private static void Hold(string key) { Keys("down " + key); Thread.Sleep(800); }
+
+    private static string Text(string expected)
+    {
+        string text = string.Empty;
+        for (int i = 0; i < 100 && text != expected; i++, Thread.Sleep(50))
+            text = File.Exists(typed) ? File.ReadAllText(typed) : string.Empty;
+        return text;
+    }
+
+    private static string Variant(char key, int index, bool upper = false)
+    {
+        CodeRange range = DataCache.GetGlyphMap()[key][index];
+        return ((char)(upper ? range.RangeEnd() : range.RangeStart())).ToString();
+    }
+
+    private static DiacriticsWindow Popup() { return Ui(() => Application.OpenForms.OfType<DiacriticsWindow>().SingleOrDefault()); }
+
+    [Fact]
+    public void ShortTapsPassThrough()
+    {
+        Keys("down H", "up H", "down I", "up I");
+        Assert.Equal("hi", Text("hi"));
+        Assert.Null(Popup());
+    }
+
+    [Fact]
+    public void HeldKeyOpensPopupAndNumberKeyPicks()
+    {
+        Hold("A");
+        Assert.NotNull(Popup());
+        Keys("down 2", "up 2", "up A");   // the number goes to the popup, not to the application
+        Assert.Equal(Variant('a', 1), Text(Variant('a', 1)));
+        Assert.Null(Popup());
+    }
+
+    [Fact]
+    public void InjectedKeysAreNotTakenForHeldKeys()
+    {
+        NativeMethods.INPUT down = new NativeMethods.INPUT { type = 1 };
+        down.u.ki.wVk = (ushort)System.Windows.Forms.Keys.A;
+        NativeMethods.INPUT up = down;
+        up.u.ki.dwFlags = 2;
+        NativeMethods.SendInput(3, new[] { down, down, up }, Marshal.SizeOf(typeof(NativeMethods.INPUT)));
+        Assert.Equal("aa", Text("aa"));
+        Assert.Null(Popup());
+    }
+
+    [Fact]
+    public void ArrowsAndEnterPick()
+    {
+        ViewSettings.SetViewStyle(ViewSettings.ListStyle.List);
+        Hold("A");
+        Keys("up A");                             // releasing the held key steps to the second variant
+        Keys("down 0x28", "up 0x28", "down 0x0D", "up 0x0D");
+        Assert.Equal(Variant('a', 2), Text(Variant('a', 2)));
+    }
+
+    [Fact]
+    public void HoldingTheKeyAgainPicks()
+    {
+        Hold("A");
+        Keys("up A", "down A", "up A");           // a tap steps on to the third
+        Hold("A");
+        Keys("up A");
+        Assert.Equal(Variant('a', 2), Text(Variant('a', 2)));
+    }
+
+    [Fact]
+    public void PunctuationShortcutFindsTheVariantByCaption()
+    {
+        Hold("E");
+        Keys("down 0xDE", "up 0xDE", "up E");     // ' : acute
+        Assert.Equal("\u00E9", Text("\u00E9"));
+    }
+
+    [Fact]
+    public void PasteButtonInsertsTheSelectedVariant()
+    {
+        Hold("A");
+        Keys("up A");
+        Thread.Sleep(200);
+        Ui(() =>
+        {
+            DiacriticsWindow popup = Application.OpenForms.OfType<DiacriticsWindow>().Single();
+            popup.EntryList.SelectedItems.Clear();
+            popup.EntryList.Items[3].Selected = true;
+            popup.PasteButton.PerformClick();
+            return 0;
+        });
+        Assert.Equal(Variant('a', 3), Text(Variant('a', 3)));
+    }
+
+    [Fact]
+    public void ShiftSwitchesTheCase()
+    {
+        Hold("A");
+        Keys("up A", "down 0x10", "up 0x10");
+        Thread.Sleep(200);
+        Assert.True(Ui(() => Popup().PlainTextCheck.Checked && Popup().EntryList.GetAlternateImages()));
+        Keys("down 2", "up 2");
+        Assert.Equal(Variant('a', 1, true), Text(Variant('a', 1, true)));
+    }
+
+    [Fact]
+    public void EscapeClosesWithoutInserting()
+    {
+        Hold("A");
+        Keys("up A", "down 0x1B", "up 0x1B", "down B", "up B");
+        Assert.Equal("ab", Text("ab"));
+        Assert.Null(Popup());
+    }
+
+    [Fact]
+    public void KeyWithOneVariantInsertsItOnRelease()
+    {
+        char key = DataCache.GetGlyphMap().First(p => p.Value.Length == 1 && p.Key >= 'a' && p.Key <= 'z').Key;
+        Hold(char.ToUpper(key).ToString());
+        Assert.True(Ui(() => Application.OpenForms.OfType<KeyPromptForm>().Any()));
+        Keys("up " + char.ToUpper(key));
+        Assert.Equal(Variant(key, 0), Text(Variant(key, 0)));
+    }
+
+    [Theory]
+    [InlineData(1)]   // Right: typed as Unicode
+    [InlineData(2)]   // Paste: Ctrl+V
+    [InlineData(3)]   // ShiftInsert: Shift+Insert
+    public void EachInsertModeChosenUnderThePopupInsertsAndKeepsTheClipboard(int kind)
+    {
+        ProcessRecord.RecordKind mode = (ProcessRecord.RecordKind)kind;
+        string stored = RegistryHelper.ReadStringValue(string.Empty, ResourceStrings.GetString(-1392410478));
+        SetClipboard("keep");
+        try
+        {
+            Hold("A");
+            Keys("up A");
+            Thread.Sleep(200);
+            Ui(() =>
+            {
+                ProcessPopup strip = Application.OpenForms.OfType<ProcessPopup>().Single();
+                ((ComboBox)typeof(ProcessPopup).GetField("modeComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(strip)).SelectedIndex = (int)mode - 1;
+                return 0;
+            });
+            Assert.Equal(mode, Classifier.GetInsertMode("notepad.exe"));
+            Keys("down 2", "up 2");
+            Assert.Equal(Variant('a', 1), Text(Variant('a', 1)));
+            string clip = null;
+            for (int i = 0; i < 40 && clip != "keep"; i++, Thread.Sleep(50))
+                clip = Ui(() => GetClipboard());
+            Assert.Equal("keep", clip);
+        }
+        finally
+        {
+            RegistryHelper.WriteStringValue(string.Empty, ResourceStrings.GetString(-1392410478), stored);
+            DataCache.Reload();
+        }
+    }
+
+    private static void SetClipboard(string text)
+    {
+        byte[] bytes = Encoding.Unicode.GetBytes(text + "\0");
+        IntPtr handle = ClipboardInterop.GlobalAlloc(2, new UIntPtr((uint)bytes.Length));
+        Marshal.Copy(bytes, 0, ClipboardInterop.GlobalLock(handle), bytes.Length);
+        ClipboardInterop.GlobalUnlock(handle);
+        ClipboardInterop.OpenClipboard(IntPtr.Zero);
+        ClipboardInterop.EmptyClipboard();
+        ClipboardInterop.SetClipboardData(13, handle);
+        ClipboardInterop.CloseClipboard();
+    }
+
+    private static string GetClipboard()
+    {
+        ClipboardInterop.OpenClipboard(IntPtr.Zero);
+        IntPtr handle = ClipboardInterop.GetClipboardData(13);
+        string text = handle == IntPtr.Zero ? null : Marshal.PtrToStringUni(ClipboardInterop.GlobalLock(handle));
+        if (handle != IntPtr.Zero) ClipboardInterop.GlobalUnlock(handle);
+        ClipboardInterop.CloseClipboard();
+        return text;
+    }
+}
