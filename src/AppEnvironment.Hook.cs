@@ -6,9 +6,7 @@ using System.Windows.Forms;
 // The low-level keyboard hook: a held key opens the popup, an open popup takes the keys.
 internal sealed partial class AppEnvironment
 {
-    private const int WM_KEYDOWN = 0x0100;
     private const int WM_SYSKEYDOWN = 0x0104;
-    private const uint LLKHF_INJECTED = 0x10;
 
     private static NativeMethods.LowLevelKeyboardProc hookProc;   // kept alive while the hook is installed
     private static IntPtr hookHandle = IntPtr.Zero;
@@ -46,10 +44,10 @@ internal sealed partial class AppEnvironment
         if (nCode >= 0)
         {
             NativeMethods.KBDLLHOOKSTRUCT data = (NativeMethods.KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(NativeMethods.KBDLLHOOKSTRUCT));
-            if ((data.flags & LLKHF_INJECTED) == 0)
+            if ((data.flags & NativeMethods.LLKHF_INJECTED) == 0)
             {
                 int message = wParam.ToInt32();
-                Func<bool> handle = () => HandleKey((Keys)data.vkCode, message == WM_KEYDOWN || message == WM_SYSKEYDOWN, message);
+                Func<bool> handle = () => HandleKey((Keys)data.vkCode, message == NativeMethods.WM_KEYDOWN || message == WM_SYSKEYDOWN, message);
                 Form main = MainForm();
                 bool swallow;
                 try

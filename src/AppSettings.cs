@@ -101,7 +101,8 @@ internal sealed class AppSettings
 
     public static DisplayStyle GetDisplayStyle()
     {
-        return DisplayStyle.Enabled;
+        // The trial has no licence details to show: Options shows the trial's instead.
+        return GetLicenseState() >= LicenseState.Licensed ? DisplayStyle.Enabled : DisplayStyle.Disabled;
     }
 
     public static string GetInstallationId()

@@ -9,9 +9,6 @@ internal static class Classifier
 {
     private const uint CF_UNICODETEXT = 13;
     private const uint GMEM_MOVEABLE = 0x2;
-    private const uint INPUT_KEYBOARD = 1;
-    private const uint KEYEVENTF_KEYUP = 0x2;
-    private const uint KEYEVENTF_UNICODE = 0x4;
 
     public static void PasteEntry(Form form, CodeRange range, bool swapCase)
     {
@@ -68,12 +65,12 @@ internal static class Classifier
         foreach (Keys key in keys)
         {
             NativeMethods.INPUT input = new NativeMethods.INPUT();
-            input.type = INPUT_KEYBOARD;
+            input.type = NativeMethods.INPUT_KEYBOARD;
             input.u.ki.wVk = (ushort)key;
             input.u.ki.wScan = key == Keys.None ? c : (ushort)0;
-            input.u.ki.dwFlags = key == Keys.None ? KEYEVENTF_UNICODE : 0;
+            input.u.ki.dwFlags = key == Keys.None ? NativeMethods.KEYEVENTF_UNICODE : 0;
             inputs.Insert(middle, input);
-            input.u.ki.dwFlags |= KEYEVENTF_KEYUP;
+            input.u.ki.dwFlags |= NativeMethods.KEYEVENTF_KEYUP;
             inputs.Insert(middle + 1, input);
             middle++;
         }

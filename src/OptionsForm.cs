@@ -390,7 +390,7 @@ internal sealed partial class OptionsForm : Form
 			{
 				int kindIndex = kindColumn.Items.IndexOf(row.Cells[kindColumn.Index].Value.ToString());
 				
-				if (kindIndex != 0)
+				if (kindIndex != 0 || LookupTables.GetTextsByKey().ContainsKey(row.Tag.ToString()))
 				{
 					ProcessRecord record = new ProcessRecord();
 

@@ -387,7 +387,7 @@ internal sealed class PageListView : ThemedListView
   {
     if (this.SelectedItems.Count == 0)
       return fallback;
-    return this.SelectedItems[0].Index;
+    return this.Items.IndexOf(this.SelectedItems[0]);
   }
 
   public void MoveDown()

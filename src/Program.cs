@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 
 /// <summary>
-/// The start: loading screen, trial splash, welcome notice, tutorial on the first run, then the tray icon until Exit.
+/// The start: loading screen, trial splash, tutorial on the first run, then the tray icon (with the welcome notice) until Exit.
 /// </summary>
 internal static class Program
 {
@@ -33,9 +33,6 @@ internal static class Program
         splash.SetWindowState(BaseForm.WindowMode.TopMost, true);
         Application.Run(splash);
 
-        if (ViewSettings.GetShowGrid())
-            ShowWelcome();
-
         AppEnvironment.InstallHook();
 
         if (!RegistryHelper.ReadBoolValue(string.Empty, ResourceStrings.GetString(-1392406865), false))
@@ -55,6 +52,9 @@ internal static class Program
             Application.Exit();
         });
         trayIcon.Visible = true;
+
+        if (ViewSettings.GetShowGrid())
+            ShowWelcome();
 
         Application.Run();
 

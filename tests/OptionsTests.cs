@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using KeyFlag = KeyUtils.KeyFlag;
 
-// Options (OptionsForm), the module editor (ProfileEditorForm) and their save paths through DataCache.
+// Options, the module editor and their save paths through DataCache.
 public class OptionsTests
 {
     private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -15,22 +15,24 @@ public class OptionsTests
     private static T Field<T>(object owner, string name) { return (T)owner.GetType().GetField(name, Private).GetValue(owner); }
     private static object Call(object owner, string name, params object[] args) { return owner.GetType().GetMethod(name, Private).Invoke(owner, args); }
 
-    // Runs the action, closing each message box it shows; returns their texts.
-    private static List<string> Messages(Action action)
+    // Runs the action; each dialog of the named type it opens is handed to answer.
+    private static void WhileOpen(string type, Action<Form> answer, Action action)
     {
-        List<string> texts = new List<string>();
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += delegate
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            {
-                texts.Add((string)box.GetType().GetField("msgbox_text", Private).GetValue(box));
-                box.Close();
-            }
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == type && f.Visible).ToList()) answer(dialog);
         };
         timer.Start();
         try { action(); }
         finally { timer.Dispose(); }
+    }
+
+    // Runs the action, closing each message box it shows; returns their texts.
+    private static List<string> Messages(Action action)
+    {
+        List<string> texts = new List<string>();
+        WhileOpen("MessageBoxForm", box => { texts.Add((string)box.GetType().GetField("msgbox_text", Private).GetValue(box)); box.Close(); }, action);
         return texts;
     }
 
@@ -57,23 +59,32 @@ public class OptionsTests
     public void GeneralTabSavesKeyGroupsAndCheckBoxes()
     {
         bool statusBar;
-        using (OptionsForm form = OpenOptions())
+        KeyFlag[] before = ViewSettings.GetItems();
+        try
         {
-            foreach (ListViewItem item in Field<ListView>(form, "keyList").Items)
-                item.Checked = (KeyFlag)item.Tag == KeyFlag.CURRENCY || (KeyFlag)item.Tag == KeyFlag.E_ACCENTS;
-            CheckBox box = Field<CheckBox>(form, "showStatusBarCheckBox");
-            statusBar = box.Checked = !box.Checked;
-            Assert.True(Save(form));
-        }
-        Assert.Equal("3: 9", RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray"));
-        Assert.Equal(statusBar, RegistryHelper.ReadBoolValue(string.Empty, "Beep", !statusBar));
+            using (OptionsForm form = OpenOptions())
+            {
+                foreach (ListViewItem item in Field<ListView>(form, "keyList").Items)
+                    item.Checked = (KeyFlag)item.Tag == KeyFlag.CURRENCY || (KeyFlag)item.Tag == KeyFlag.E_ACCENTS;
+                CheckBox box = Field<CheckBox>(form, "showStatusBarCheckBox");
+                statusBar = box.Checked = !box.Checked;
+                Assert.True(Save(form));
+            }
+            Assert.Equal("3: 9", RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray"));
+            Assert.Equal(statusBar, RegistryHelper.ReadBoolValue(string.Empty, "Beep", !statusBar));
 
-        using (OptionsForm form = new OptionsForm())
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(new[] { KeyFlag.CURRENCY, KeyFlag.E_ACCENTS }, Field<ListView>(form, "keyList").CheckedItems.Cast<ListViewItem>().Select(i => (KeyFlag)i.Tag).ToArray());
+                Assert.Equal(statusBar, Field<CheckBox>(form, "showStatusBarCheckBox").Checked);
+            }
+        }
+        finally
         {
-            form.Show();
-            Application.DoEvents();
-            Assert.Equal(new[] { KeyFlag.CURRENCY, KeyFlag.E_ACCENTS }, Field<ListView>(form, "keyList").CheckedItems.Cast<ListViewItem>().Select(i => (KeyFlag)i.Tag));
-            Assert.Equal(statusBar, Field<CheckBox>(form, "showStatusBarCheckBox").Checked);
+            ViewSettings.SaveItems(before);
+            DataCache.Reload();
         }
     }
 
@@ -128,30 +139,61 @@ public class OptionsTests
     }
 
     [Fact]
-    public void ProcessesTabKeepsInsertModeOfForegroundApplication()
+    public void ProcessesTabKeepsInsertModes()
     {
         string name = NativeMethods.GetForegroundProcessName();
-        using (OptionsForm form = OpenOptions())
+        try
         {
-            DataGridViewRow row = Field<DataGridView>(form, "processGrid").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Tag == name);
-            Assert.Equal(NativeMethods.GetForegroundWindowTitle(), row.Cells[1].Value);
-            row.Cells[2].Value = Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[2];
-            Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 2;
-            Assert.True(Save(form));
-        }
-        Assert.Equal(ProcessRecord.RecordKind.Paste, DataCache.GetPackages()[name].GetKind());
-        Assert.Equal(3, RegistryHelper.ReadIntValue(string.Empty, "Alignment", 0));
-        Assert.Contains(name, File.ReadAllText(AppEnvironment.GetProcessIconsPath()));
+            using (OptionsForm form = OpenOptions())
+            {
+                DataGridViewRow row = Row(form, name);
+                Assert.Equal(NativeMethods.GetForegroundWindowTitle(), row.Cells[1].Value);
+                row.Cells[2].Value = Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[2];
+                Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 2;
+                Assert.True(Save(form));
+            }
+            Assert.Equal(ProcessRecord.RecordKind.Paste, DataCache.GetPackages()[name].GetKind());
+            Assert.Equal(3, RegistryHelper.ReadIntValue(string.Empty, "Alignment", 0));
+            Assert.Contains(name, File.ReadAllText(AppEnvironment.GetProcessIconsPath()));
 
-        using (OptionsForm form = OpenOptions())
-        {
-            DataGridViewRow row = Field<DataGridView>(form, "processGrid").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Tag == name);
-            Assert.Equal(Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[2], row.Cells[2].Value);
-            row.Cells[2].Value = Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[0];
-            Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 0;
-            Assert.True(Save(form));
+            using (OptionsForm form = OpenOptions())
+            {
+                Assert.Equal(Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[2], Row(form, name).Cells[2].Value);
+                Row(form, "putty.exe").Cells[2].Value = Field<DataGridViewComboBoxColumn>(form, "kindColumn").Items[0]; // shipped: 3
+                Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 0;
+                Assert.True(Save(form));
+            }
+            Assert.Equal(ProcessRecord.RecordKind.Default, DataCache.GetPackages()["putty.exe"].GetKind());
         }
-        Assert.False(DataCache.GetPackages().ContainsKey(name) && DataCache.GetPackages()[name].GetKind() != ProcessRecord.RecordKind.Default);
+        finally
+        {
+            DataCache.ShowUnmatchedPackages(new ProcessRecord[0]);
+        }
+    }
+
+    private static DataGridViewRow Row(OptionsForm form, string name)
+    {
+        return Field<DataGridView>(form, "processGrid").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Tag == name);
+    }
+
+    [Fact]
+    public void PresetPickedFromMoreSwitchesItsModuleOn()
+    {
+        try
+        {
+            using (OptionsForm form = OpenOptions())
+            {
+                ListView modules = Field<ListView>(form, "moduleList");
+                Assert.False(modules.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "White").Checked);
+                WhileOpen("PresetPickerForm", picker => Field<RadioButton>(picker, "rd_Blanco").Checked = true, () => Call(form, "MoreModulesButtonClick", null, EventArgs.Empty));
+                Assert.True(modules.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "White").Checked);
+            }
+            Assert.True(DataCache.GetModuleList().GetEntries().Single(e => e.GetName() == "White").GetEnabled());
+        }
+        finally
+        {
+            DataCache.ClearSettings();
+        }
     }
 
     [Fact]
@@ -169,6 +211,13 @@ public class OptionsTests
             Assert.Equal(confirm, Field<CheckBox>(form, "confirmDeleteCheckBox").Checked);
     }
 
+    private static void Add(ProfileEditorForm editor, PageListView available, int index)
+    {
+        available.SelectedItems.Clear();
+        available.Items[index].Selected = true;
+        Call(editor, "dodajDoNakładki", null, EventArgs.Empty);
+    }
+
     [Fact]
     public void ModuleEditorAddsMovesRemovesAndSaves()
     {
@@ -184,27 +233,22 @@ public class OptionsTests
 
                 keys.SelectedItems.Clear();
                 keys.Items.Cast<ListViewItem>().First(i => ((Glyph)i.Tag).GetSymbol() == 'q').Selected = true;
-                for (int i = 0; i < 3; i++)
-                {
-                    available.SelectedItems.Clear();
-                    available.Items[i].Selected = true;
-                    Call(editor, "dodajDoNakładki", null, EventArgs.Empty);
-                }
                 ranges = available.Items.Cast<ListViewItem>().Take(3).Select(i => (CodeRange)i.Tag).ToArray();
-                Assert.Equal(ranges, assigned.Items.Cast<ListViewItem>().Select(i => (CodeRange)i.Tag));
-
-                Call(editor, "przesuń", Field<Button>(editor, "button_Góra"), EventArgs.Empty);   // third to the top
+                foreach (int index in new[] { 0, 1 }) Add(editor, available, index);
+                Call(editor, "przesuń", Field<Button>(editor, "button_Góra"), EventArgs.Empty); // second to the top
                 assigned.SelectedItems.Clear();
                 assigned.Items[1].Selected = true;
-                Call(editor, "usuń", null, EventArgs.Empty);                                        // the first one goes
-                Assert.Equal(new[] { ranges[2], ranges[1] }, assigned.Items.Cast<ListViewItem>().Select(i => (CodeRange)i.Tag));
+                Call(editor, "usuń", null, EventArgs.Empty); // the first goes
+                Add(editor, available, 2);
+                Assert.Equal(new[] { ranges[1], ranges[2] }, assigned.Items.Cast<ListViewItem>().Select(i => (CodeRange)i.Tag));
 
                 Field<TextBox>(editor, "textBox_nazwa").Text = name;
                 Assert.True((bool)Call(editor, "Zatwierdź"));
                 Assert.Equal(name, editor.CurrentProfile.GetName());
             }
-            Assert.Equal(new[] { ranges[2].RangeStart(), ranges[1].RangeStart() }, DataCache.GetCatalogs()[name].GetGlyphs()['q'].Select(r => r.RangeStart()));
-            Assert.True(DataCache.GetModuleList().GetEntries().Single(e => e.GetName() == name).GetEnabled());
+            Assert.Equal(new[] { ranges[1].RangeStart(), ranges[2].RangeStart() }, DataCache.GetCatalogs()[name].GetGlyphs()['q'].Select(r => r.RangeStart()));
+            using (OptionsForm form = OpenOptions())
+                Assert.True(Field<ListView>(form, "moduleList").Items.Cast<ListViewItem>().Single(i => (string)i.Tag == name).Checked);
         }
         finally
         {

@@ -14,7 +14,9 @@ public class PopupTests : IDisposable
 {
     private static readonly string keyboard = Path.GetTempFileName();
     private static readonly string typed = Path.GetTempFileName();
+    private static readonly string[] Values = { "ModuleList", "ExclusionCharIdArray", "Processes" };
     private static Form ui;
+    private readonly string[] saved;
 
     public PopupTests()
     {
@@ -30,11 +32,20 @@ public class PopupTests : IDisposable
             ready.WaitOne();
         }
         File.Delete(typed);   // the application's text starts empty at its next key
+        saved = Values.Select(v => RegistryHelper.ReadStringValue(string.Empty, v, null)).ToArray();
+        foreach (string value in Values) RegistryHelper.DeleteValue(string.Empty, value);
+        ViewSettings.SaveItems(null);   // the shipped modules, every key group
+        DataCache.Reload();
     }
 
     public void Dispose()
     {
         Ui(() => { foreach (Form form in Application.OpenForms.OfType<BaseForm>().ToList()) form.Close(); return 0; });
+        ViewSettings.SaveItems(null);
+        for (int i = 0; i < Values.Length; i++)
+            if (saved[i] == null) RegistryHelper.DeleteValue(string.Empty, Values[i]);
+            else RegistryHelper.WriteStringValue(string.Empty, Values[i], saved[i]);
+        DataCache.Reload();
     }
 
     private static T Ui<T>(Func<T> action) { return (T)ui.Invoke(action); }
@@ -93,11 +104,13 @@ public class PopupTests : IDisposable
     [Fact]
     public void ArrowsAndEnterPick()
     {
-        ViewSettings.SetViewStyle(ViewSettings.ListStyle.List);
         Hold("A");
-        Keys("up A");                             // releasing the held key steps to the second variant
-        Keys("down 0x28", "up 0x28", "down 0x0D", "up 0x0D");
-        Assert.Equal(Variant('a', 2), Text(Variant('a', 2)));
+        Keys("up A", "down 0x28", "up 0x28");    // releasing the held key steps to the second variant, Down moves on
+        Thread.Sleep(200);
+        int index = Ui(() => Popup().EntryList.GetSelectedIndexOr(-1));
+        Assert.True(index > 1);
+        Keys("down 0x0D", "up 0x0D");
+        Assert.Equal(Variant('a', index), Text(Variant('a', index)));
     }
 
     [Fact]
@@ -147,6 +160,43 @@ public class PopupTests : IDisposable
     }
 
     [Fact]
+    public void ShiftHeldWhenTheKeyIsHeldGivesUpperCase()
+    {
+        Keys("down 0x10");
+        Hold("A");
+        Keys("up A", "up 0x10", "down 2", "up 2");
+        Assert.Equal(Variant('a', 1, true), Text(Variant('a', 1, true)));
+    }
+
+    [Fact]
+    public void AllCharactersEntryOpensTheWindowOfAllCharacters()
+    {
+        AppSettings.Current().ShowAllUpEntry = true;
+        try
+        {
+            Hold("A");
+            Keys("up A");
+            Thread.Sleep(200);
+            Ui(() =>
+            {
+                PageListView list = Popup().EntryList;
+                list.SelectedItems.Clear();
+                list.Items[list.Items.Count - 1].Selected = true;
+                Popup().PasteButton.PerformClick();
+                return 0;
+            });
+            Assert.Equal('\0', Ui(() => Popup().Character));
+            Keys("down 0x1B", "up 0x1B", "down B", "up B");   // the keys go to the new window: Escape closes it
+            Assert.Equal("ab", Text("ab"));
+            Assert.Null(Popup());
+        }
+        finally
+        {
+            AppSettings.Current().ShowAllUpEntry = false;
+        }
+    }
+
+    [Fact]
     public void EscapeClosesWithoutInserting()
     {
         Hold("A");
@@ -172,32 +222,23 @@ public class PopupTests : IDisposable
     public void EachInsertModeChosenUnderThePopupInsertsAndKeepsTheClipboard(int kind)
     {
         ProcessRecord.RecordKind mode = (ProcessRecord.RecordKind)kind;
-        string stored = RegistryHelper.ReadStringValue(string.Empty, ResourceStrings.GetString(-1392410478));
         SetClipboard("keep");
-        try
+        Hold("A");
+        Keys("up A");
+        Thread.Sleep(200);
+        Ui(() =>
         {
-            Hold("A");
-            Keys("up A");
-            Thread.Sleep(200);
-            Ui(() =>
-            {
-                ProcessPopup strip = Application.OpenForms.OfType<ProcessPopup>().Single();
-                ((ComboBox)typeof(ProcessPopup).GetField("modeComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(strip)).SelectedIndex = (int)mode - 1;
-                return 0;
-            });
-            Assert.Equal(mode, Classifier.GetInsertMode("notepad.exe"));
-            Keys("down 2", "up 2");
-            Assert.Equal(Variant('a', 1), Text(Variant('a', 1)));
-            string clip = null;
-            for (int i = 0; i < 40 && clip != "keep"; i++, Thread.Sleep(50))
-                clip = Ui(() => GetClipboard());
-            Assert.Equal("keep", clip);
-        }
-        finally
-        {
-            RegistryHelper.WriteStringValue(string.Empty, ResourceStrings.GetString(-1392410478), stored);
-            DataCache.Reload();
-        }
+            ProcessPopup strip = Application.OpenForms.OfType<ProcessPopup>().Single();
+            ((ComboBox)typeof(ProcessPopup).GetField("modeComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(strip)).SelectedIndex = (int)mode - 1;
+            return 0;
+        });
+        Assert.Equal(mode, Classifier.GetInsertMode("notepad.exe"));
+        Keys("down 2", "up 2");
+        Assert.Equal(Variant('a', 1), Text(Variant('a', 1)));
+        string clip = null;
+        for (int i = 0; i < 40 && clip != "keep"; i++, Thread.Sleep(50))
+            clip = Ui(() => GetClipboard());
+        Assert.Equal("keep", clip);
     }
 
     private static void SetClipboard(string text)

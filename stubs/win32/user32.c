@@ -38,6 +38,7 @@
 #pragma weak mono_object_unbox
 #pragma weak mono_string_to_utf8
 #pragma weak mono_free
+#pragma weak mono_thread_detach
 
 #define WH_KEYBOARD_LL 13
 #define WM_KEYDOWN 0x100
@@ -482,8 +483,11 @@ static void dispatch(event *e)
     for (hook *h = hooks; h && chain_len < 32; h = h->next) chain[chain_len++] = h->proc;
     chain_pos = 0;
     pthread_mutex_unlock(&queue_lock);
+    int chain_len0 = chain_len;
     if (chain_len) swallowed = chain[0](0, up ? WM_KEYUP : WM_KEYDOWN, &kb);
     chain_len = 0;
+    /* A hook in Mono attaches this thread; detached again, it does not keep the runtime from shutting down. */
+    if (chain_len0 && mono_get_root_domain && mono_get_root_domain()) mono_thread_detach(mono_thread_attach(mono_get_root_domain()));
     update_state(keys, e->vk, up);
     if (!swallowed) app_key(e->vk, e->scan, up);
 }
