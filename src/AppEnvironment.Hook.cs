@@ -35,6 +35,13 @@ internal sealed partial class AppEnvironment
     internal static void ShowHookWindow(BaseForm window)
     {
         hookWindow = window;
+        IntroForm intro = GetIntroForm();
+        if (intro != null)
+        {
+            // the tutorial ends its steps and makes room for the popup until it closes
+            intro.InvokeHideIcons();
+            window.FormClosed += delegate { intro.InvokeShowIcons(); };
+        }
         window.SetWindowState(BaseForm.WindowMode.TopMost, true);
     }
 

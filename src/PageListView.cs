@@ -218,6 +218,13 @@ internal sealed class PageListView : ThemedListView
     this.AutoArrange = true;
     this.Refresh();
     this.AutoArrange = false;
+    // Mono's ListView takes set positions as moves within its own grid, which scrambles the order and fails
+    // when the list shrinks: there the list keeps its own layout.
+    if (Type.GetType("Mono.Runtime") != null)
+    {
+      this.Refresh();
+      return;
+    }
     if (this.fullWidth)
     {
       for (int index = 0; index < this.Items.Count; ++index)

@@ -33,6 +33,10 @@ internal static class Program
         splash.SetWindowState(BaseForm.WindowMode.TopMost, true);
         Application.Run(splash);
 
+        // As the installer does on Windows: "start with Windows" (on by default) registers the program.
+        if (ViewSettings.GetShowToolbar())
+            ViewSettings.UpdateStartupRegistration();
+
         AppEnvironment.InstallHook();
 
         if (!RegistryHelper.ReadBoolValue(string.Empty, ResourceStrings.GetString(-1392406865), false))
@@ -72,8 +76,10 @@ internal static class Program
         timer.Interval = 6000;
         timer.Tick += delegate
         {
-            timer.Dispose();
+            // Under a modal dialog (Options, About) the close does not take: tried again on the next tick.
             welcome.Close();
+            if (welcome.IsDisposed)
+                timer.Dispose();
         };
         welcome.SetWindowState(BaseForm.WindowMode.TopMost, true);
         timer.Start();

@@ -220,7 +220,7 @@ internal static class ResourceStrings
         { -1392409209, "label7" },
         { -1392409199, "E" },
         { -1392409191, "label8" },
-        { -1392409110, "2. Pick a number" },
+        { -1392409110, "2. Pick one" },
         { -1392409149, "label9" },
         { -1392409133, "2" },
         { -1392409039, "Ready to go?" },

@@ -84,6 +84,12 @@ public class PopupTests : IDisposable
     {
         Hold("A");
         Assert.NotNull(Popup());
+        Assert.True(Ui(() =>   // the variants show in their order, one after the other
+        {
+            ListView list = Popup().EntryList;
+            return Enumerable.Range(1, list.Items.Count - 1).All(i => list.Items[i].Index == i && (list.Items[i].Bounds.Y > list.Items[i - 1].Bounds.Y
+                || list.Items[i].Bounds.Y == list.Items[i - 1].Bounds.Y && list.Items[i].Bounds.X > list.Items[i - 1].Bounds.X));
+        }));
         Keys("down 2", "up 2", "up A");   // the number goes to the popup, not to the application
         Assert.Equal(Variant('a', 1), Text(Variant('a', 1)));
         Assert.Null(Popup());
