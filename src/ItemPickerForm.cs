@@ -101,7 +101,6 @@ internal class ItemPickerForm : BaseForm
         PasteButton.Click += (sender, e) => ConfirmSelection();
         EntryList.MultiSelect = false;
         EntryList.HideSelection = false;
-        EntryList.SmallImageList = new ImageList();   // Mono gives a tile its image list (needed to draw it) from this one
         EntryList.DoubleClick += (sender, e) => ConfirmSelection();
         LogoBox.Image = ImageResources.GetBitmap10();
         LogoBox.Size = new System.Drawing.Size(136, 49);

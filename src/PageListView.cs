@@ -39,6 +39,7 @@ internal sealed class PageListView : ThemedListView
       imageList.ImageSize = ControlScaling.ScaleSize((Control) this, new Size(64, 64));
       imageList.ColorDepth = ColorDepth.Depth32Bit;
     }
+    this.SmallImageList = new ImageList();   // Mono gives a tile its image list (OnDrawItem needs one) from this one
   }
 
   public ImageList GetCurrentImageList()

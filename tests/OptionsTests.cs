@@ -258,6 +258,17 @@ public class OptionsTests
     }
 
     [Fact]
+    public void ModuleEditorTilesHaveTheImageListTheyAreDrawnFrom()
+    {
+        using (ProfileEditorForm editor = OpenEditor())
+        {
+            PageListView available = Field<PageListView>(editor, "AvailableList");
+            Assert.Equal(View.Tile, available.View);
+            Assert.NotNull(available.Items[0].ImageList); // PageListView.OnDrawItem draws the glyph only then
+        }
+    }
+
+    [Fact]
     public void ModuleEditorRefusesEmptyOrTakenName()
     {
         int before = DataCache.GetCatalogs().Count;
