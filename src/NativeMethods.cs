@@ -176,6 +176,13 @@ internal static class NativeMethods
     /// </summary>
     public static string GetForegroundProcessName()
     {
+        string path = GetForegroundProcessPath();
+        return path.Substring(path.LastIndexOfAny(new[] { '\\', '/' }) + 1).ToLowerInvariant();
+    }
+
+    // helper: the full image path of the foreground process ("" when it can't be read)
+    public static string GetForegroundProcessPath()
+    {
         uint pid;
         GetWindowThreadProcessId(GetForegroundWindow(), out pid);
         IntPtr process = OpenProcess(PROCESS_QUERY_LIMITED_INFORMATION, false, pid);
@@ -185,10 +192,7 @@ internal static class NativeMethods
         {
             StringBuilder name = new StringBuilder(1024);
             int size = name.Capacity;
-            if (!QueryFullProcessImageName(process, 0, name, ref size))
-                return string.Empty;
-            string path = name.ToString();
-            return path.Substring(path.LastIndexOfAny(new[] { '\\', '/' }) + 1).ToLowerInvariant();
+            return QueryFullProcessImageName(process, 0, name, ref size) ? name.ToString() : string.Empty;
         }
         finally
         {

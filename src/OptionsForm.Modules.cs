@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 
 internal sealed partial class OptionsForm
@@ -41,17 +40,8 @@ internal sealed partial class OptionsForm
     {
         try
         {
-            uint processId;
-            NativeMethods.GetWindowThreadProcessId(NativeMethods.GetForegroundWindow(), out processId);
-
-            IntPtr process = NativeMethods.OpenProcess(0x1000, false, processId);
-            StringBuilder path = new StringBuilder(1024);
-            int size = path.Capacity;
-            bool found = NativeMethods.QueryFullProcessImageName(process, 0, path, ref size);
-
-            NativeMethods.CloseHandle(process);
-
-            if (found) return new Bitmap(Icon.ExtractAssociatedIcon(path.ToString()).ToBitmap(), 16, 16);
+            string path = NativeMethods.GetForegroundProcessPath();
+            if (path != string.Empty) return new Bitmap(Icon.ExtractAssociatedIcon(path).ToBitmap(), 16, 16);
         }
         catch
         {
