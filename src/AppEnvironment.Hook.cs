@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -13,6 +14,7 @@ internal sealed partial class AppEnvironment
     private static BaseForm hookWindow;                          // the open popup the keys go to
     private static readonly HashSet<Keys> keysDown = new HashSet<Keys>();
     private static readonly HashSet<Keys> keysTaken = new HashSet<Keys>(); // pressed while a popup was open
+    private static readonly HashSet<Keys> keysBeeped = new HashSet<Keys>(); // held with no variants: beeped once
 
     public static void InstallHook()
     {
@@ -80,7 +82,10 @@ internal sealed partial class AppEnvironment
         if (keyDown)
             keysDown.Add(key);
         else
+        {
             keysDown.Remove(key);
+            keysBeeped.Remove(key);
+        }
 
         if (hookWindow != null && (hookWindow.IsDisposed || !hookWindow.Visible))
             hookWindow = null;
@@ -111,7 +116,13 @@ internal sealed partial class AppEnvironment
         char c = char.ToLower(KeyUtils.ToChar(key, context.GetKeyState()));
         CodeRange[] variants;
         if (!DataCache.GetGlyphMap().TryGetValue(c, out variants) || variants.Length == 0)
+        {
+            // Options: "Beep when a key has no accented variants", muted while a full-screen program has the focus
+            if (!char.IsControl(c) && keysBeeped.Add(key) && ViewSettings.GetShowStatusBar() && !(ViewSettings.GetShowLineNumbers() && NativeMethods.IsForegroundFullScreen()))
+                NativeMethods.MessageBeep(0);
             return false;
+        }
+        variants = variants.Concat(ViewSettings.GetCachedCharacters().Select(AdditionalEntry)).ToArray();
 
         bool swapCase = InputContext.IsUpperCase();
         BaseForm window;
@@ -123,5 +134,15 @@ internal sealed partial class AppEnvironment
         ShowHookWindow(window);
         window.Window_KeyEvent(KeyInput.Hook, key, true, ref m, context);
         return true;
+    }
+
+    // A character of Options' "Additional characters" as a popup entry (Shift gives its upper case).
+    private static CodeRange AdditionalEntry(char c)
+    {
+        CodeRange range = new CodeRange();
+        range.SetRangeStart(c);
+        range.SetRangeEnd(char.ToUpper(c) == c ? 0 : char.ToUpper(c));
+        range.SetCaption(c.ToString());
+        return range;
     }
 }

@@ -36,7 +36,7 @@ internal sealed class AppSettings
         AllowExtraEntry = true
     };
 
-    private static readonly Behaviour behaviour = new Behaviour { PickUpDownCycling = true, ShowAllUpEntry = false };
+    private static readonly Behaviour behaviour = new Behaviour { PickUpDownCycling = true, ShowAllUpEntry = true };
 
     public static FeatureSet GetFeatures()
     {

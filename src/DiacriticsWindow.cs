@@ -90,6 +90,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
     {
         DiacriticsWindow window = new DiacriticsWindow();
         window.hasMdiParent = true;
+        if (ViewSettings.GetSortStyle() == ViewSettings.ListStyle.List) window.NewestCheck.Checked = true;
 
         List<CodeRange> allRanges = new List<CodeRange>();
         foreach (CodeRange[] group in DataCache.GetGlyphMap().Values)
@@ -245,6 +246,12 @@ internal sealed class DiacriticsWindow : ItemPickerForm
 
     private void ListStyleCheck_CheckedChanged(object sender, System.EventArgs e)
     {
+        if (hasMdiParent)   // the window of all characters keeps the unfiltered list style
+        {
+            ViewSettings.SetSortStyle(NewestCheck.Checked ? ViewSettings.ListStyle.List : ViewSettings.ListStyle.Tiles);
+            return;
+        }
+
         if (NewestCheck.Checked)
         {
             ViewSettings.SetViewStyle(ViewSettings.ListStyle.List);
@@ -260,6 +267,9 @@ internal sealed class DiacriticsWindow : ItemPickerForm
 
         Left = activeScreen.Bounds.Left + activeScreen.Bounds.Width / 2 - this.Width / 2;
         Top = activeScreen.Bounds.Top + activeScreen.Bounds.Height / 2 - this.Height / 2;
+
+        HintLabel.Visible = ViewSettings.GetShowHints();
+        if (ViewSettings.GetEnableSounds()) HintLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
         this.popup = ProcessPopup.TryCreateFor(this);
         if (this.popup != null)

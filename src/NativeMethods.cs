@@ -23,6 +23,12 @@ internal static class NativeMethods
         public int horizontal, vertical, width, height;
     }
 
+    [StructLayout(LayoutKind.Sequential)]
+    public struct RECT
+    {
+        public int left, top, right, bottom;
+    }
+
     public delegate IntPtr LowLevelKeyboardProc(int nCode, IntPtr wParam, IntPtr lParam);
 
     [StructLayout(LayoutKind.Sequential)]
@@ -130,6 +136,12 @@ internal static class NativeMethods
     [DllImport("user32.dll")]
     public static extern uint MapVirtualKey(uint code, uint mapType);
 
+    [DllImport("user32.dll")]
+    public static extern bool GetWindowRect(IntPtr hWnd, out RECT rect);
+
+    [DllImport("user32.dll")]
+    public static extern bool MessageBeep(uint type);
+
     #endregion
 
     /// <summary>
@@ -146,6 +158,18 @@ internal static class NativeMethods
     public static Screen GetActiveScreen()
     {
         return Screen.FromHandle(GetForegroundWindow());
+    }
+
+    /// <summary>
+    /// Whether the foreground window covers its whole screen (a full-screen program).
+    /// </summary>
+    public static bool IsForegroundFullScreen()
+    {
+        RECT rect;
+        if (!GetWindowRect(GetForegroundWindow(), out rect))
+            return false;
+        System.Drawing.Rectangle bounds = GetActiveScreen().Bounds;
+        return rect.left <= bounds.Left && rect.top <= bounds.Top && rect.right >= bounds.Right && rect.bottom >= bounds.Bottom;
     }
 
     /// <summary>

@@ -29,9 +29,7 @@ internal static class Program
 
         AppEnvironment.MainForm();
 
-        SplashForm splash = new SplashForm();
-        splash.SetWindowState(BaseForm.WindowMode.TopMost, true);
-        Application.Run(splash);
+        Application.Run(ShowSplash(AppSettings.GetLicenseState()));
 
         // As the installer does on Windows: "start with Windows" (on by default) registers the program.
         if (ViewSettings.GetShowToolbar())
@@ -64,6 +62,23 @@ internal static class Program
 
         trayIcon.Dispose();
         instanceLock.Close();
+    }
+
+    /// <summary>
+    /// The splash, on top; for a trial AboutForm2 stands beside it until it closes.
+    /// </summary>
+    internal static SplashForm ShowSplash(AppSettings.LicenseState state)
+    {
+        SplashForm splash = new SplashForm();
+        splash.SetWindowState(BaseForm.WindowMode.TopMost, true);
+        if (state < AppSettings.LicenseState.Licensed)
+        {
+            AboutForm2 trialNotice = new AboutForm2();
+            trialNotice.SetWindowState(BaseForm.WindowMode.TopMost, true);
+            trialNotice.Location = new System.Drawing.Point(splash.Right, splash.Top);
+            splash.FormClosed += delegate { trialNotice.Close(); };
+        }
+        return splash;
     }
 
     /// <summary>

@@ -175,14 +175,36 @@ public class PopupTests : IDisposable
     }
 
     [Fact]
-    public void AllCharactersEntryOpensTheWindowOfAllCharacters()
+    public void AllCharactersEntryOpensTheWindowOfAllCharactersToPickFrom()
     {
-        AppSettings.Current().ShowAllUpEntry = true;
+        Hold("E");
+        Keys("up E", "down 0x25", "up 0x25");   // Left to the first column, then Down and Right to the last entry
+        for (int i = 0; i < 10; i++) Keys("down 0x28", "up 0x28");
+        for (int i = 0; i < 3; i++) Keys("down 0x27", "up 0x27");
+        Thread.Sleep(300);
+        Assert.Same(CodeRange.Default(), Ui(() => Popup().EntryList.SelectedItems[0].Tag));
+        Keys("down 0x0D", "up 0x0D");
+        Thread.Sleep(300);
+        Assert.Equal('\0', Ui(() => Popup().Character));   // the window of all characters: the keys go to it
+        Keys("down 0x28", "up 0x28");
+        Thread.Sleep(200);
+        CodeRange picked = Ui(() => (CodeRange)Popup().EntryList.SelectedItems[0].Tag);
+        Keys("down 0x0D", "up 0x0D");
+        Assert.Equal(((char)picked.RangeStart()).ToString(), Text(((char)picked.RangeStart()).ToString()));
+        Assert.Null(Popup());
+    }
+
+    [Fact]
+    public void WindowOfAllCharactersOpensInTheUnfilteredListStyle()
+    {
+        ViewSettings.SetViewStyle(ViewSettings.ListStyle.Tiles);
+        ViewSettings.SetSortStyle(ViewSettings.ListStyle.List);
         try
         {
             Hold("A");
             Keys("up A");
             Thread.Sleep(200);
+            Assert.False(Ui(() => Popup().EntryList.GetFullWidth()));
             Ui(() =>
             {
                 PageListView list = Popup().EntryList;
@@ -191,15 +213,119 @@ public class PopupTests : IDisposable
                 Popup().PasteButton.PerformClick();
                 return 0;
             });
-            Assert.Equal('\0', Ui(() => Popup().Character));
-            Keys("down 0x1B", "up 0x1B", "down B", "up B");   // the keys go to the new window: Escape closes it
-            Assert.Equal("ab", Text("ab"));
-            Assert.Null(Popup());
+            Assert.True(Ui(() => Popup().EntryList.GetFullWidth()));
+            Assert.Equal(ViewSettings.ListStyle.Tiles, ViewSettings.GetViewStyle());   // the popup keeps its own style
         }
         finally
         {
-            AppSettings.Current().ShowAllUpEntry = false;
+            ViewSettings.SetViewStyle(ViewSettings.ListStyle.List);
         }
+    }
+
+    [Fact]
+    public void AdditionalCharactersFollowTheKeysOwnVariants()
+    {
+        ViewSettings.SetFilterPattern("\u0175<[char:8364]>");
+        try
+        {
+            Hold("A");
+            int own = DataCache.GetGlyphMap()['a'].Length;
+            Assert.Equal(new[] { 0x20AC, 0x175, -1 }, Ui(() => Popup().EntryList.Items.Cast<ListViewItem>().Skip(own).Select(i => ((CodeRange)i.Tag).RangeStart()).ToArray()));
+            Keys("down " + (own + 1), "up " + (own + 1), "up A");   // its number picks the first
+            Assert.Equal("\u20AC", Text("\u20AC"));
+        }
+        finally
+        {
+            ViewSettings.SetFilterPattern(string.Empty);
+        }
+        Hold("Q");   // a key with no variants still opens no popup
+        Keys("up Q");
+        Assert.Null(Popup());
+    }
+
+    [Fact]
+    public void HintLineShowsWhenItsSettingIsOnAndOnTheLeftWithTheOther()
+    {
+        try
+        {
+            foreach (bool[] setting in new[] { new[] { false, true }, new[] { true, false }, new[] { true, true } })
+            {
+                ViewSettings.SetShowHints(setting[0]);
+                ViewSettings.SetEnableSounds(setting[1]);
+                Hold("A");
+                Assert.Equal(setting[0], Ui(() => Popup().HintLabel.Visible));
+                if (setting[0])
+                    Assert.Equal(setting[1] ? System.Drawing.ContentAlignment.MiddleLeft : System.Drawing.ContentAlignment.MiddleCenter, Ui(() => Popup().HintLabel.TextAlign));
+                Keys("up A", "down 0x1B", "up 0x1B");
+                Thread.Sleep(200);
+            }
+        }
+        finally
+        {
+            ViewSettings.SetShowHints(true);
+            ViewSettings.SetEnableSounds(true);
+        }
+    }
+
+    [Fact]
+    public void HeldKeyWithoutVariantsBeepsOncePerHoldWhenBeepIsOn()
+    {
+        ViewSettings.SetShowStatusBar(true);   // (OptionsTests switches it)
+        try
+        {
+            Assert.Equal(1, Bells(() => { Hold("Q"); Thread.Sleep(400); Keys("up Q"); }));
+            ViewSettings.SetShowStatusBar(false);
+            Assert.Equal(0, Bells(() => { Hold("Q"); Keys("up Q"); }));
+        }
+        finally
+        {
+            ViewSettings.SetShowStatusBar(true);
+        }
+    }
+
+    [Fact]
+    public void BeepIsMutedWhileAFullScreenProgramHasTheFocus()
+    {
+        System.Drawing.Rectangle screen = Screen.PrimaryScreen.Bounds;
+        Environment.SetEnvironmentVariable("TYPEACCENTS_FOREGROUND", string.Format(@"C:\Games\game.exe|Game|{0},{1},{2},{3}", screen.X, screen.Y, screen.Width, screen.Height));
+        ViewSettings.SetShowStatusBar(true);
+        ViewSettings.SetShowLineNumbers(true);
+        try
+        {
+            Assert.Equal(0, Bells(() => { Hold("Q"); Keys("up Q"); }));
+            ViewSettings.SetShowLineNumbers(false);
+            Assert.Equal(1, Bells(() => { Hold("Q"); Keys("up Q"); }));
+        }
+        finally
+        {
+            ViewSettings.SetShowLineNumbers(true);
+            Environment.SetEnvironmentVariable("TYPEACCENTS_FOREGROUND", null);
+        }
+    }
+
+    [DllImport("libc")] private static extern int creat(string path, int mode);
+    [DllImport("libc")] private static extern int dup(int fd);
+    [DllImport("libc")] private static extern int dup2(int fd, int fd2);
+    [DllImport("libc")] private static extern int close(int fd);
+
+    // The BEL characters written to the program's standard error while the action runs.
+    private static int Bells(Action action)
+    {
+        string file = Path.GetTempFileName();
+        int saved = dup(2), captured = creat(file, 0x180);
+        dup2(captured, 2);
+        try
+        {
+            action();
+            Thread.Sleep(300);
+        }
+        finally
+        {
+            dup2(saved, 2);
+            close(captured);
+            close(saved);
+        }
+        return File.ReadAllBytes(file).Count(b => b == 7);
     }
 
     [Fact]

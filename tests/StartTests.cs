@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 // The start: the trial's state, the splash's countdown and the screen usage counts.
@@ -66,6 +68,20 @@ public class StartTests
             RegistryHelper.DeleteValue(string.Empty, "FirstRunDate");
             RegistryHelper.DeleteValue(string.Empty, "LicenceKey");
         }
+    }
+
+    [Fact]
+    public void TrialSplashHasAboutForm2BesideItUntilItCloses()
+    {
+        SplashForm splash = Program.ShowSplash(AppSettings.GetLicenseState());
+        AboutForm2 notice = Application.OpenForms.OfType<AboutForm2>().Single();
+        Assert.True(splash.Visible && notice.Visible);
+        Assert.Equal(splash.Right, notice.Left);
+        splash.Close();
+        Assert.True(notice.IsDisposed);
+
+        using (Program.ShowSplash(AppSettings.LicenseState.Licensed))
+            Assert.Empty(Application.OpenForms.OfType<AboutForm2>());
     }
 
     [Fact]

@@ -4,8 +4,9 @@
      in order, on this library's thread, through the WH_KEYBOARD_LL hooks and, unless a hook swallows
      them, to the foreground application; a held key repeats (500 ms, then every 33 ms);
      GetKeyState/GetAsyncKeyState/GetKeyboardState answer from the keys down;
-   - the foreground application: one window (TYPEACCENTS_FOREGROUND = "image path|title") holding a
-     text typed as a US keyboard types it, written (UTF-8) to the file named by TYPEACCENTS_TYPED;
+   - the foreground application: one window (TYPEACCENTS_FOREGROUND = "image path|title", optionally
+     "|x,y,width,height", its rectangle) holding a text typed as a US keyboard types it, written (UTF-8)
+     to the file named by TYPEACCENTS_TYPED; MessageBeep writes a BEL character to standard error;
    - the clipboard, in memory; the US keyboard layout (GetKeyboardLayout, ToUnicode, MapVirtualKey);
    - ShowWindow, SetWindowPos, GetWindowText on the program's own windows act on the Control of the
      handle through Mono's embedding API. */
@@ -412,6 +413,25 @@ int GetWindowText(intptr_t hwnd, char *buf, int max)
     }
     int n = snprintf(buf, max, "%s", tmp);
     return n < max ? n : max - 1;
+}
+
+typedef struct { int32_t left, top, right, bottom; } RECT;
+
+/* The foreground window's rectangle: TYPEACCENTS_FOREGROUND's third field, else an ordinary window's. */
+BOOL GetWindowRect(intptr_t hwnd, RECT *rect)
+{
+    char spec[128];
+    int x = 100, y = 100, w = 640, h = 480;
+    if (hwnd != FG_HWND) return 0;
+    sscanf(fg_part(2, spec, sizeof spec), "%d,%d,%d,%d", &x, &y, &w, &h);
+    *rect = (RECT){x, y, x + w, y + h};
+    return 1;
+}
+
+/* The sound: a BEL character on standard error. */
+BOOL MessageBeep(UINT type)
+{
+    return write(2, "\a", 1) == 1;
 }
 
 uint32_t GetWindowThreadProcessId(intptr_t hwnd, uint32_t *pid)

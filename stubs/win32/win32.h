@@ -20,14 +20,16 @@ typedef struct { size_t size; size_t pad; char data[]; } global_block;
 #define FG_TID 5136u
 #define FG_PROCESS ((intptr_t)0x2c4)
 
-/* TYPEACCENTS_FOREGROUND = "image path|window title"; part 0 = image path, 1 = title. */
+/* TYPEACCENTS_FOREGROUND = "image path|window title|x,y,width,height" (the rectangle optional);
+   part 0 = image path, 1 = title, 2 = rectangle. */
 static inline const char *fg_part(int part, char *buf, size_t size)
 {
-    const char *spec = getenv("TYPEACCENTS_FOREGROUND");
-    if (!spec || !*spec) spec = "C:\\Windows\\notepad.exe|Untitled - Notepad";
-    const char *bar = strchr(spec, '|');
-    const char *from = part == 0 ? spec : (bar ? bar + 1 : "");
-    size_t n = part == 0 ? (bar ? (size_t)(bar - spec) : strlen(spec)) : strlen(from);
+    const char *from = getenv("TYPEACCENTS_FOREGROUND");
+    if (!from || !*from) from = "C:\\Windows\\notepad.exe|Untitled - Notepad";
+    for (; part > 0 && from; part--)
+        if ((from = strchr(from, '|'))) from++;
+    if (!from) from = "";
+    size_t n = strcspn(from, "|");
     if (n >= size) n = size - 1;
     memcpy(buf, from, n);
     buf[n] = 0;
