@@ -325,7 +325,9 @@ public class PopupTests : IDisposable
             close(captured);
             close(saved);
         }
-        return File.ReadAllBytes(file).Count(b => b == 7);
+        int bells = File.ReadAllBytes(file).Count(b => b == 7);
+        File.Delete(file);
+        return bells;
     }
 
     [Fact]
