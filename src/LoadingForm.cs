@@ -14,7 +14,7 @@ internal sealed class LoadingForm : Form
 
         this.runCleanup = runCleanup;
         this.loadFlag = loadFlag;
-        StartWork();
+        Load += delegate { StartWork(); };
     }
 
     private void StartWork()

@@ -445,6 +445,8 @@ internal sealed class PageListView : ThemedListView
     int target = this.GetSelectedIndexOr(0) + this.GetRowCount() * columns;
     while (target >= this.Items.Count)
       target -= columns;
+    if (target < 0)
+      return;
     this.SelectedItems.Clear();
     this.Items[target].Selected = true;
     this.SelectedItems[0].EnsureVisible();
@@ -471,6 +473,8 @@ internal sealed class PageListView : ThemedListView
     int target = this.GetSelectedIndexOr(0) - this.GetRowCount() * columns;
     while (target < 0)
       target += columns;
+    if (target >= this.Items.Count)
+      return;
     this.SelectedItems.Clear();
     this.Items[target].Selected = true;
     this.SelectedItems[0].EnsureVisible();

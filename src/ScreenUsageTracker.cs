@@ -21,11 +21,12 @@ internal sealed partial class ScreenUsageTracker
 
     private static void LoadCounts()
     {
-        counts = new System.Collections.Generic.Dictionary<ScreenWithTutorialEnum, int>();
         try
         {
             lock (countsLock)
             {
+                if (counts != null) return;
+                counts = new System.Collections.Generic.Dictionary<ScreenWithTutorialEnum, int>();
                 foreach (System.Xml.XmlNode xmlNode in LoadDocument().SelectNodes(ResourceStrings.GetString(-1392408094)))
                 {
                     counts.Add((ScreenWithTutorialEnum)System.Enum.Parse(typeof(ScreenWithTutorialEnum),

@@ -4,7 +4,7 @@ using Xunit;
 
 public class PageListViewTests
 {
-    // The module editor and the popup refill their lists with fewer variants than before.
+    // The module editor and the popup refill their lists with fewer variants than before, down to none.
     [Fact]
     public void ListsRefilledWithFewerVariantsKeepThemInOrder()
     {
@@ -22,6 +22,8 @@ public class PageListViewTests
                     list.SetPages(ranges.Take(count).ToList());
                     Application.DoEvents();
                     Assert.Equal(ranges.Take(count), list.Items.Cast<ListViewItem>().Select(item => (CodeRange)item.Tag));
+                    list.HandleKey(Keys.PageDown);   // an empty list has nothing to select
+                    list.HandleKey(Keys.PageUp);
                 }
             }
         }

@@ -85,6 +85,20 @@ public class StartTests
     }
 
     [Fact]
+    public void LoadingScreenWhoseWorkEndsBeforeItIsShownStillCloses()
+    {
+        LoadingForm loading = new LoadingForm(false, false);
+        System.Threading.Thread.Sleep(1000);
+        loading.Show();
+        for (int i = 0; i < 100 && !loading.IsDisposed; i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(50);
+        }
+        Assert.True(bk.IsLoaded() && loading.IsDisposed);
+    }
+
+    [Fact]
     public void ScreenUsageCountsTheTutorialApart()
     {
         int normal = Count(ScreenUsageTracker.ScreenWithTutorialEnum.Normal);
