@@ -28,11 +28,14 @@ internal sealed class Glyph
   public Image RenderImage()
   {
     Bitmap image = (Bitmap)ImageResources.GetBitmap02().Clone();
-    Graphics graphics = Graphics.FromImage((Image)image);
-    StringFormat format = new StringFormat();
-    format.Alignment = StringAlignment.Center;
-    format.LineAlignment = StringAlignment.Center;
-    graphics.DrawString(this.symbol.ToString(), new Font(ResourceStrings.GetString(-1392408054), 10f, FontStyle.Regular), Brushes.White, (RectangleF)new Rectangle(0, 0, 24, 24), format);
+    using (Graphics graphics = Graphics.FromImage((Image)image))
+    using (StringFormat format = new StringFormat())
+    using (Font font = new Font(ResourceStrings.GetString(-1392408054), 10f, FontStyle.Regular))
+    {
+      format.Alignment = StringAlignment.Center;
+      format.LineAlignment = StringAlignment.Center;
+      graphics.DrawString(this.symbol.ToString(), font, Brushes.White, (RectangleF)new Rectangle(0, 0, 24, 24), format);
+    }
     return (Image)image;
   }
 

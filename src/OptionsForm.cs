@@ -287,6 +287,9 @@ internal sealed partial class OptionsForm : Form
 
 		updatingKeyText = false;
 		applyButton.Enabled = false;
+
+		keyGraphics.Dispose();
+		moduleGraphics.Dispose();
 	}
 	private void SettingChanged(object sender, EventArgs e)
 	{
@@ -530,6 +533,7 @@ internal sealed partial class OptionsForm : Form
 
 			applyButton.Enabled = true;
 		}
+		editor.Dispose();
 	}
 	private void ModuleListItemChecked(object sender, ItemCheckedEventArgs e)
 	{
@@ -1472,7 +1476,7 @@ internal sealed partial class OptionsForm : Form
 		this.editModuleButton.Click += delegate(object sender, EventArgs e)
 		{
 			if (this.moduleList.SelectedItems.Count == 1)
-				(new ProfileEditorForm(this.moduleList.SelectedItems[0].Tag.ToString())).ShowDialog();
+				using (ProfileEditorForm editor = new ProfileEditorForm(this.moduleList.SelectedItems[0].Tag.ToString())) editor.ShowDialog();
 		};
 		// 
 		// newModuleButton

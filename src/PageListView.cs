@@ -280,12 +280,12 @@ internal sealed class PageListView : ThemedListView
         if (range == CodeRange.Default())
           graphics.DrawImage((Image) ImageResources.GetBitmap12(), new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(36, 36))));
         else
-          graphics.DrawString(range.Caption(), new Font(ResourceStrings.GetString(-1392408042), 4f, FontStyle.Bold), brush, (RectangleF) new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
+          using (Font font = new Font(ResourceStrings.GetString(-1392408042), 4f, FontStyle.Bold)) graphics.DrawString(range.Caption(), font, brush, (RectangleF) new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
       }
       else if (range == CodeRange.Default())
         graphics.DrawImage((Image) ImageResources.GetBitmap11(), new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))));
       else
-        graphics.DrawString(range.Caption(), new Font(ResourceStrings.GetString(-1392408042), 10f, FontStyle.Bold), brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))), stringFormat);
+        using (Font font = new Font(ResourceStrings.GetString(-1392408042), 10f, FontStyle.Bold)) graphics.DrawString(range.Caption(), font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))), stringFormat);
     }
     else
     {
@@ -293,16 +293,20 @@ internal sealed class PageListView : ThemedListView
       if (range.RangeEnd() != 0 && alternate)
         str = ((char) range.RangeEnd()).ToString();
       if (this.fullWidth)
-        graphics.DrawString(str, new Font(ResourceStrings.GetString(-1392408054), 22f, FontStyle.Bold), brush, (RectangleF) new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
+        using (Font font = new Font(ResourceStrings.GetString(-1392408054), 22f, FontStyle.Bold)) graphics.DrawString(str, font, brush, (RectangleF) new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
       else
-        graphics.DrawString(str, new Font(ResourceStrings.GetString(-1392408054), 26f, FontStyle.Bold), brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))), stringFormat);
+        using (Font font = new Font(ResourceStrings.GetString(-1392408054), 26f, FontStyle.Bold)) graphics.DrawString(str, font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))), stringFormat);
     }
     if (!this.GetShowNumbers() || number > 10)
+    {
+      stringFormat.Dispose();
       return;
+    }
     if (this.fullWidth)
-      graphics.DrawString((number % 10).ToString(), new Font(ResourceStrings.GetString(-1392407957), 6f, FontStyle.Regular), brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(10, 14))), stringFormat);
+      using (Font font = new Font(ResourceStrings.GetString(-1392407957), 6f, FontStyle.Regular)) graphics.DrawString((number % 10).ToString(), font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(10, 14))), stringFormat);
     else
-      graphics.DrawString((number % 10).ToString(), new Font(ResourceStrings.GetString(-1392407957), 7f, FontStyle.Regular), brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(24, 24))), stringFormat);
+      using (Font font = new Font(ResourceStrings.GetString(-1392407957), 7f, FontStyle.Regular)) graphics.DrawString((number % 10).ToString(), font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(24, 24))), stringFormat);
+    stringFormat.Dispose();
   }
 
   internal int FindItemIndex(string text)
@@ -350,8 +354,15 @@ internal sealed class PageListView : ThemedListView
       Size imageSize = this.LargeImageList.ImageSize;
       int textOffset = imageSize.Width + 4;
       e.Graphics.DrawString(e.Item.Text, e.Item.Font, textBrush, (RectangleF) new Rectangle(e.Bounds.X + textOffset, e.Bounds.Y, e.Bounds.Width - textOffset, e.Bounds.Height), stringFormat);
+      stringFormat.Dispose();
     }
-    e.Graphics.DrawRectangle(new Pen(this.BackColor, 4f), e.Bounds.X - 2, e.Bounds.Y - 1, e.Bounds.Width + 4, e.Bounds.Height + 2);
+    using (Pen pen = new Pen(this.BackColor, 4f))
+      e.Graphics.DrawRectangle(pen, e.Bounds.X - 2, e.Bounds.Y - 1, e.Bounds.Width + 4, e.Bounds.Height + 2);
+    if (!e.Item.Selected)
+    {
+      backBrush.Dispose();
+      textBrush.Dispose();
+    }
     base.OnDrawItem(e);
   }
 

@@ -8,9 +8,9 @@ internal sealed class RegistryHelper
     {
         try
         {
-            RegistryKey subkey = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339));
-            subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-            subkey.SetValue(valueName, value, RegistryValueKind.String);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+                subkey.SetValue(valueName, value, RegistryValueKind.String);
         }
         catch
         {
@@ -21,9 +21,9 @@ internal sealed class RegistryHelper
     {
         try
         {
-            RegistryKey subkey = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339));
-            subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-            subkey.SetValue(valueName, value, RegistryValueKind.DWord);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+                subkey.SetValue(valueName, value, RegistryValueKind.DWord);
         }
         catch
         {
@@ -34,9 +34,9 @@ internal sealed class RegistryHelper
     {
         try
         {
-            RegistryKey subkey = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339));
-            subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-            subkey.SetValue(valueName, ((value) ? (ResourceStrings.GetString(-1392403374)) : (ResourceStrings.GetString(-1392409878))), RegistryValueKind.String);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+                subkey.SetValue(valueName, ((value) ? (ResourceStrings.GetString(-1392403374)) : (ResourceStrings.GetString(-1392409878))), RegistryValueKind.String);
         }
         catch
         {
@@ -47,9 +47,9 @@ internal sealed class RegistryHelper
     {
         try
         {
-            RegistryKey subkey = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339));
-            subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-            subkey.DeleteValue(valueName, false);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+                subkey.DeleteValue(valueName, false);
         }
         catch
         {
@@ -58,30 +58,30 @@ internal sealed class RegistryHelper
 
     private static void WriteUserString(string subKeyName, string valueName, string value)
     {
-        RegistryKey subkey = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339));
-        subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-        subkey.SetValue(valueName, value, RegistryValueKind.String);
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+            subkey.SetValue(valueName, value, RegistryValueKind.String);
     }
 
     private static void WriteUserDword(string subKeyName, string valueName, int value)
     {
-        RegistryKey subkey = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339));
-        subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-        subkey.SetValue(valueName, value, RegistryValueKind.DWord);
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+            subkey.SetValue(valueName, value, RegistryValueKind.DWord);
     }
 
     private static void WriteUserBool(string subKeyName, string valueName, bool value)
     {
-        RegistryKey subkey = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339));
-        subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-        subkey.SetValue(valueName, (value ? ResourceStrings.GetString(-1392403374) : ResourceStrings.GetString(-1392409878)), RegistryValueKind.String);
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+            subkey.SetValue(valueName, (value ? ResourceStrings.GetString(-1392403374) : ResourceStrings.GetString(-1392409878)), RegistryValueKind.String);
     }
 
     private static void DeleteUserValue(string subKeyName, string valueName)
     {
-        RegistryKey subkey = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339));
-        subkey = (((subKeyName == string.Empty)) ? (subkey) : (subkey.CreateSubKey(subKeyName)));
-        subkey.DeleteValue(valueName, false);
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
+        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+            subkey.DeleteValue(valueName, false);
     }
 
     public static void WriteStringValue(string subKeyName, string valueName, string value)

@@ -89,6 +89,9 @@ internal sealed class VerticalLabel : Control
         }
         // Draw the string
         e.Graphics.DrawString(_text, Font, textBrush, x_pos, y_pos);
+        borderPen.Dispose();
+        fillBrush.Dispose();
+        textBrush.Dispose();
     }
 
     protected override void OnResize(EventArgs e)

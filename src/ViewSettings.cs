@@ -281,9 +281,11 @@ internal sealed class ViewSettings
     {
         Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
         string currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
+        key.Close();
         if (currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase)) return true;
         key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
         currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
+        key.Close();
         if (currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase)) return true;
         return false;
     }
@@ -292,16 +294,19 @@ internal sealed class ViewSettings
     {
         Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
         string currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
+        key.Close();
         if (currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase))
         {
             key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
             key.DeleteValue("TypeAccents", false);
+            key.Close();
         }
         else
         {
             key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
             currentSettingValue = (string)key.GetValue("TypeAccents", string.Empty);
             if (!currentSettingValue.Equals("\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"", StringComparison.InvariantCultureIgnoreCase)) key.SetValue("TypeAccents", "\"" + System.IO.Path.Combine(AppEnvironment.AssemblyDirectory(), "TypeAccents.exe") + "\"");
+            key.Close();
         }
     }
 

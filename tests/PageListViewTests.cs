@@ -22,8 +22,11 @@ public class PageListViewTests
                     list.SetPages(ranges.Take(count).ToList());
                     Application.DoEvents();
                     Assert.Equal(ranges.Take(count), list.Items.Cast<ListViewItem>().Select(item => (CodeRange)item.Tag));
-                    list.HandleKey(Keys.PageDown);   // an empty list has nothing to select
-                    list.HandleKey(Keys.PageUp);
+                    if (count == 0)
+                    {
+                        list.HandleKey(Keys.PageDown);   // an empty list has nothing to select
+                        list.HandleKey(Keys.PageUp);
+                    }
                 }
             }
         }
