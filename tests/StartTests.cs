@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-// The start: the trial's state, the splash's countdown and the screen usage counts.
+// The start: the loading screen, the trial's state, the splash's countdown and the screen usage counts.
 public class StartTests
 {
     private static void SetDaysInUse(int days)
