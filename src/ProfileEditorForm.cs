@@ -22,6 +22,10 @@ internal sealed partial class ProfileEditorForm : Form
 	/// Czy formularz jest wyświetlany po raz pierwszy.
 	/// </summary>
 	private bool pierwszeWyświetlenie = true;
+	/// <summary>
+	/// Pogrubiona czcionka znaków, które mają przypisane ciągi.
+	/// </summary>
+	private Font pogrubionaCzcionka;
 	#endregion
 	#region Konstruktory
 	/// <summary>
@@ -30,6 +34,7 @@ internal sealed partial class ProfileEditorForm : Form
 	public ProfileEditorForm()
 	{
 		InitializeComponent();
+		pogrubionaCzcionka = new Font(listView_wszystkie.Font, FontStyle.Bold);
 		Text = ResourceStrings.GetString(-1392404123);
 		CurrentProfile = new CodeTable();
 		checkZaznaczone.Checked = false;
@@ -43,6 +48,7 @@ internal sealed partial class ProfileEditorForm : Form
 	{
 		pierwszeWyświetlenie = true;
 		InitializeComponent();
+		pogrubionaCzcionka = new Font(listView_wszystkie.Font, FontStyle.Bold);
 		CurrentProfile = DataCache.GetCatalogs()[nazwa].Clone();
 		textBox_nazwa.Text = CurrentProfile.GetName();
 		textBox_nazwa.Enabled = false;
@@ -59,6 +65,8 @@ internal sealed partial class ProfileEditorForm : Form
 		{
 			components.Dispose();
 		}
+		if (disposing)
+			pogrubionaCzcionka.Dispose();
 		base.Dispose(disposing);
 	}
 	#endregion
@@ -84,7 +92,7 @@ internal sealed partial class ProfileEditorForm : Form
 				nowy.ImageIndex = modułGrafiki.Images.Count - 1;
 				nowy.UseItemStyleForSubItems = false;
 				if (dodawaj)
-					nowy.Font = new Font(nowy.Font, FontStyle.Bold);
+					nowy.Font = pogrubionaCzcionka;
 				nowy.Tag = znak;
 				if (znak.GetSymbol() == referencja)
 					wybrany = nowy;
@@ -147,7 +155,7 @@ internal sealed partial class ProfileEditorForm : Form
 				AssignedList.Items[AssignedList.Items.Count - 1].Selected = true;
 				AssignedList.Items[AssignedList.Items.Count - 1].EnsureVisible();
 			}
-			listView_wszystkie.SelectedItems[0].Font = new Font(listView_wszystkie.SelectedItems[0].Font, FontStyle.Bold);
+			listView_wszystkie.SelectedItems[0].Font = pogrubionaCzcionka;
 			button_Zatwierdź.Enabled = true;
 		}
 	}

@@ -121,7 +121,8 @@ internal sealed class RegistryHelper
 
             if (subKeyName != string.Empty)
             {
-                registryKey2 = registryKey2.OpenSubKey(subKeyName);
+                using (RegistryKey parentKey = registryKey2)
+                    registryKey2 = parentKey.OpenSubKey(subKeyName);
             }
 
             if (registryKey2 == null)
@@ -129,7 +130,8 @@ internal sealed class RegistryHelper
                 return defaultValue;
             }
 
-            return (string)registryKey2.GetValue(valueName, defaultValue);
+            using (registryKey2)
+                return (string)registryKey2.GetValue(valueName, defaultValue);
         }
         catch
         {
@@ -150,7 +152,8 @@ internal sealed class RegistryHelper
 
             if (subKeyName != string.Empty)
             {
-                registryKey2 = registryKey2.OpenSubKey(subKeyName);
+                using (RegistryKey parentKey = registryKey2)
+                    registryKey2 = parentKey.OpenSubKey(subKeyName);
             }
 
             if (registryKey2 == null)
@@ -158,7 +161,8 @@ internal sealed class RegistryHelper
                 return defaultValue;
             }
 
-            return (int)registryKey2.GetValue(valueName, defaultValue);
+            using (registryKey2)
+                return (int)registryKey2.GetValue(valueName, defaultValue);
         }
         catch
         {
@@ -179,7 +183,8 @@ internal sealed class RegistryHelper
 
             if (subKeyName != string.Empty)
             {
-                registryKey2 = registryKey2.OpenSubKey(subKeyName);
+                using (RegistryKey parentKey = registryKey2)
+                    registryKey2 = parentKey.OpenSubKey(subKeyName);
             }
 
             if (registryKey2 == null)
@@ -187,7 +192,8 @@ internal sealed class RegistryHelper
                 return defaultValue;
             }
 
-            return ParseBool((string)registryKey2.GetValue(valueName, string.Empty), defaultValue);
+            using (registryKey2)
+                return ParseBool((string)registryKey2.GetValue(valueName, string.Empty), defaultValue);
         }
         catch
         {
@@ -205,7 +211,8 @@ internal sealed class RegistryHelper
 
         if (subKeyName != string.Empty)
         {
-            registryKey = registryKey.OpenSubKey(subKeyName);
+            using (RegistryKey parentKey = registryKey)
+                registryKey = parentKey.OpenSubKey(subKeyName);
         }
 
         if (registryKey == null)
@@ -213,7 +220,8 @@ internal sealed class RegistryHelper
             return defaultValue;
         }
 
-        return (string)registryKey.GetValue(valueName, defaultValue);
+        using (registryKey)
+            return (string)registryKey.GetValue(valueName, defaultValue);
     }
 
     private static int ReadUserInt(string subKeyName, string valueName, int defaultValue)
@@ -226,7 +234,8 @@ internal sealed class RegistryHelper
 
         if (subKeyName != string.Empty)
         {
-            registryKey = registryKey.OpenSubKey(subKeyName);
+            using (RegistryKey parentKey = registryKey)
+                registryKey = parentKey.OpenSubKey(subKeyName);
         }
 
         if (registryKey == null)
@@ -234,7 +243,8 @@ internal sealed class RegistryHelper
             return defaultValue;
         }
 
-        return (int)registryKey.GetValue(valueName, defaultValue);
+        using (registryKey)
+            return (int)registryKey.GetValue(valueName, defaultValue);
     }
 
     private static bool ReadUserBool(string subKeyName, string valueName, bool defaultValue)
@@ -247,7 +257,8 @@ internal sealed class RegistryHelper
 
         if (subKeyName != string.Empty)
         {
-            registryKey = registryKey.OpenSubKey(subKeyName);
+            using (RegistryKey parentKey = registryKey)
+                registryKey = parentKey.OpenSubKey(subKeyName);
         }
 
         if (registryKey == null)
@@ -255,7 +266,8 @@ internal sealed class RegistryHelper
             return defaultValue;
         }
 
-        return ParseBool((string)registryKey.GetValue(valueName, string.Empty), defaultValue);
+        using (registryKey)
+            return ParseBool((string)registryKey.GetValue(valueName, string.Empty), defaultValue);
     }
 
     public static string ReadStringValue(string subKeyName, string valueName)
@@ -271,9 +283,11 @@ internal sealed class RegistryHelper
             RegistryKey registryKey2 = registryKey.OpenSubKey(ResourceStrings.GetString(-1392403339));
             if (registryKey2 != null && subKeyName != string.Empty)
             {
-                registryKey2 = registryKey2.OpenSubKey(subKeyName);
+                using (RegistryKey parentKey = registryKey2)
+                    registryKey2 = parentKey.OpenSubKey(subKeyName);
             }
 
+            using (registryKey2)
             if (registryKey2 != null && (from t in registryKey2.GetValueNames()
                                          where t.Equals(valueName, StringComparison.InvariantCultureIgnoreCase)
                                          select t).Any())
@@ -301,9 +315,11 @@ internal sealed class RegistryHelper
             RegistryKey registryKey2 = registryKey.OpenSubKey(ResourceStrings.GetString(-1392403339));
             if (registryKey2 != null && subKeyName != string.Empty)
             {
-                registryKey2 = registryKey2.OpenSubKey(subKeyName);
+                using (RegistryKey parentKey = registryKey2)
+                    registryKey2 = parentKey.OpenSubKey(subKeyName);
             }
 
+            using (registryKey2)
             if (registryKey2 != null && (from t in registryKey2.GetValueNames()
                                          where t.Equals(valueName, StringComparison.InvariantCultureIgnoreCase)
                                          select t).Any())
@@ -331,9 +347,11 @@ internal sealed class RegistryHelper
             RegistryKey registryKey2 = registryKey.OpenSubKey(ResourceStrings.GetString(-1392403339));
             if (registryKey2 != null && subKeyName != string.Empty)
             {
-                registryKey2 = registryKey2.OpenSubKey(subKeyName);
+                using (RegistryKey parentKey = registryKey2)
+                    registryKey2 = parentKey.OpenSubKey(subKeyName);
             }
 
+            using (registryKey2)
             if (registryKey2 != null && (from t in registryKey2.GetValueNames()
                                          where t.Equals(valueName, StringComparison.InvariantCultureIgnoreCase)
                                          select t).Any())
