@@ -47,11 +47,6 @@ internal sealed partial class AppEnvironment
         return current;
     }
 
-    public static AppEnvironment azs()
-    {
-        return current;
-    }
-
     public void CheckForUpdates()
     {
         try
@@ -70,7 +65,7 @@ internal sealed partial class AppEnvironment
         AppSettings.SetLicenceKey(string.Empty);
     }
 
-    public bool aol()
+    public bool IsTutorialOpen()
     {
         return GetIntroForm() != null;
     }
@@ -95,15 +90,10 @@ internal sealed partial class AppEnvironment
         return introForm;
     }
 
-    public static string bae()
+    public static string GetUserDataDirectory()
     {
         string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TypeAccents");
         Directory.CreateDirectory(folder);
         return folder;
-    }
-
-    public static void bal()
-    {
-        RemoveHook();
     }
 }

@@ -23,7 +23,7 @@ internal sealed partial class CodeTable
     {
         CodeTable copy = new CodeTable();
         copy.SetName(GetName());
-        axr(copy, Serialize());
+        Deserialize(copy, Serialize());
         return copy;
     }
 
@@ -31,7 +31,7 @@ internal sealed partial class CodeTable
     {
         CodeTable table = new CodeTable();
         table.SetName(name);
-        axr(table, data);
+        Deserialize(table, data);
         return table;
     }
 

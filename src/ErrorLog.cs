@@ -16,7 +16,7 @@ internal static class ErrorLog
     {
         try
         {
-            File.AppendAllText(Path.Combine(AppEnvironment.bae(), "error.log"), DateTime.Now.ToString("s") + " " + message + Environment.NewLine);
+            File.AppendAllText(Path.Combine(AppEnvironment.GetUserDataDirectory(), "error.log"), DateTime.Now.ToString("s") + " " + message + Environment.NewLine);
         }
         catch
         {

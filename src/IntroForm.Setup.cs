@@ -23,7 +23,7 @@ internal sealed partial class IntroForm
     /// <summary>
     /// Ends the intro steps and shows the try-it part.
     /// </summary>
-    private void kn()
+    private void FinishIntro()
     {
         if (this.introFinished)
             return;

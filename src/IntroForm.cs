@@ -120,7 +120,7 @@ internal sealed partial class IntroForm : Form
     {
         try
         {
-            this.Invoke(new MethodInvoker(this.kn));
+            this.Invoke(new MethodInvoker(this.FinishIntro));
         }
         catch
         {
@@ -558,7 +558,7 @@ internal sealed partial class IntroForm : Form
                 this.form.editorLabel.Size = new Size(this.form.editorPictureBox.Width, ControlScaling.ScaleHeight(this.form, 70));
                 this.form.editorPictureBox.Location = new Point(this.form.editorLabel.Left, this.form.editorLabel.Bottom + ControlScaling.ScaleHeight(this.form, 3));
                 this.form.editorLabel.Font = new Font(this.form.editorLabel.Font.FontFamily, 13f, FontStyle.Bold);
-                if (NativeMethods.aap())
+                if (NativeMethods.IsForegroundNotepad())
                 {
                     this.form.editorLabel.Text = ResourceStrings.GetString(-1392409769);
                 }

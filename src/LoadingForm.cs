@@ -4,16 +4,16 @@ using System.Windows.Forms;
 internal sealed class LoadingForm : Form
 {
     private bool runCleanup;
-    private bool loadFlag;
+    private bool loadData;
 
-    public LoadingForm(bool runCleanup, bool loadFlag)
+    public LoadingForm(bool runCleanup, bool loadData)
     {
         InitializeComponent();
 
         FormBorderStyle = FormBorderStyle.FixedDialog;
 
         this.runCleanup = runCleanup;
-        this.loadFlag = loadFlag;
+        this.loadData = loadData;
         Load += delegate { StartWork(); };
     }
 
@@ -35,7 +35,7 @@ internal sealed class LoadingForm : Form
     private void btnCancelErr_Click(object sender, EventArgs e)
     {
         Close();
-        if (runCleanup) AppEnvironment.bal();
+        if (runCleanup) AppEnvironment.RemoveHook();
         Application.Exit();
     }
 
@@ -164,7 +164,7 @@ internal sealed class LoadingForm : Form
     {
         try
         {
-            bk.ajx(false, loadFlag);
+            StartupLoader.Load(false, loadData);
             Invoke(new MethodInvoker(CloseAndExit));
         }
         catch (Exception e)
@@ -184,7 +184,7 @@ internal sealed class LoadingForm : Form
     private void CloseAndExit()
     {
         Close();
-        if (runCleanup) AppEnvironment.bal();
+        if (runCleanup) AppEnvironment.RemoveHook();
         Application.Exit();
     }
 }

@@ -80,7 +80,7 @@ internal static class NativeMethods
     public static extern int SetWindowTheme(IntPtr hWnd, string subAppName, string subIdList);
 
     [DllImport("uxtheme.dll")]
-    private static extern bool IsThemeActive();
+    public static extern bool IsThemeActive();
 
     [DllImport("shell32.dll")]
     private static extern bool IsUserAnAdmin();
@@ -143,14 +143,6 @@ internal static class NativeMethods
     public static extern bool MessageBeep(uint type);
 
     #endregion
-
-    /// <summary>
-    /// Whether visual styles (themes) are active.
-    /// </summary>
-    public static bool zr()
-    {
-        return IsThemeActive();
-    }
 
     /// <summary>
     /// The screen of the foreground window.
@@ -227,7 +219,7 @@ internal static class NativeMethods
     /// <summary>
     /// Whether the foreground application is Notepad (the tutorial then suggests "any other program").
     /// </summary>
-    public static bool aap()
+    public static bool IsForegroundNotepad()
     {
         return GetForegroundProcessName() == "notepad.exe";
     }

@@ -11,7 +11,7 @@ internal static class Program
     private static void Main()
     {
         // One running instance: the first holds a lock on this file until it ends.
-        FileStream instanceLock = new FileStream(Path.Combine(AppEnvironment.bae(), "instance.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+        FileStream instanceLock = new FileStream(Path.Combine(AppEnvironment.GetUserDataDirectory(), "instance.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
         try
         {
             instanceLock.Lock(0, 1);
@@ -24,7 +24,7 @@ internal static class Program
         Application.EnableVisualStyles();
 
         Application.Run(new LoadingForm(false, true));
-        if (!bk.IsLoaded())
+        if (!StartupLoader.IsLoaded())
             return;
 
         AppEnvironment.MainForm();
@@ -50,7 +50,7 @@ internal static class Program
         trayIcon.ContextMenuStrip.Items.Add("Exit", null, delegate
         {
             trayIcon.Visible = false;
-            AppEnvironment.bal();
+            AppEnvironment.RemoveHook();
             Application.Exit();
         });
         trayIcon.Visible = true;

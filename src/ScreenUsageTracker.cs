@@ -53,7 +53,7 @@ internal sealed partial class ScreenUsageTracker
         var xmlDocument = new System.Xml.XmlDocument();
         try
         {
-            var text = System.IO.Path.Combine(AppEnvironment.bae(), ResourceStrings.GetString(-1392408114));
+            var text = System.IO.Path.Combine(AppEnvironment.GetUserDataDirectory(), ResourceStrings.GetString(-1392408114));
             var path = text;
             if (System.IO.File.Exists(path))
             {
@@ -91,7 +91,7 @@ internal sealed partial class ScreenUsageTracker
     {
         try
         {
-            var s = System.IO.Path.Combine(AppEnvironment.bae(), ResourceStrings.GetString(-1392408114));
+            var s = System.IO.Path.Combine(AppEnvironment.GetUserDataDirectory(), ResourceStrings.GetString(-1392408114));
             lock (fileLock)
             {
                 System.IO.File.WriteAllText(s, System.Convert.ToBase64String(
@@ -110,7 +110,7 @@ internal sealed partial class ScreenUsageTracker
             LoadCounts();
         }
         ScreenWithTutorialEnum key;
-        if (!AppEnvironment.azs().aol())
+        if (!AppEnvironment.Current().IsTutorialOpen())
         {
             key = (ScreenWithTutorialEnum)screen;
         }

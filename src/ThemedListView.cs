@@ -19,7 +19,7 @@ internal class ThemedListView : ListView
   protected bool UseModernTheme()
   {
     if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
-      return NativeMethods.zr();
+      return NativeMethods.IsThemeActive();
     return false;
   }
 }

@@ -95,7 +95,7 @@ public class StartTests
             Application.DoEvents();
             System.Threading.Thread.Sleep(50);
         }
-        Assert.True(bk.IsLoaded() && loading.IsDisposed);
+        Assert.True(StartupLoader.IsLoaded() && loading.IsDisposed);
     }
 
     [Fact]
@@ -110,7 +110,7 @@ public class StartTests
         IntroForm intro = AppEnvironment.ShowTutorial();
         try
         {
-            Assert.True(AppEnvironment.azs().aol());
+            Assert.True(AppEnvironment.Current().IsTutorialOpen());
             ScreenUsageTracker.RecordScreen(ScreenUsageTracker.ScreenKind.Diacritics);
         }
         finally
@@ -119,7 +119,7 @@ public class StartTests
             RegistryHelper.DeleteValue(string.Empty, ResourceStrings.GetString(-1392406865));
         }
 
-        Assert.False(AppEnvironment.azs().aol());
+        Assert.False(AppEnvironment.Current().IsTutorialOpen());
         Assert.Equal(normal + 1, Count(ScreenUsageTracker.ScreenWithTutorialEnum.Normal));
         Assert.Equal(tutorial + 1, Count(ScreenUsageTracker.ScreenWithTutorialEnum.Tutorial_Normal));
     }

@@ -27,9 +27,9 @@ public class Win32StandInTests
             Environment.SetEnvironmentVariable("TYPEACCENTS_FOREGROUND", @"C:\Program Files\Office\WINWORD.EXE|Document1 - Word");
             Assert.Equal("winword.exe", NativeMethods.GetForegroundProcessName());
             Assert.Equal("Document1 - Word", NativeMethods.GetForegroundWindowTitle());
-            Assert.False(NativeMethods.aap());
+            Assert.False(NativeMethods.IsForegroundNotepad());
             Environment.SetEnvironmentVariable("TYPEACCENTS_FOREGROUND", @"C:\WINDOWS\NOTEPAD.EXE|Untitled - Notepad");
-            Assert.True(NativeMethods.aap());
+            Assert.True(NativeMethods.IsForegroundNotepad());
             Assert.Equal(1033, NativeMethods.GetInputLanguageId());
         }
         finally

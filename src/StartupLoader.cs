@@ -1,11 +1,11 @@
 /// <summary>
 /// The work the loading screen (LoadingForm) waits for.
 /// </summary>
-internal static class bk
+internal static class StartupLoader
 {
     private static bool loaded;
 
-    public static void ajx(bool runCleanup, bool loadData)
+    public static void Load(bool runCleanup, bool loadData)
     {
         LookupTables.LoadAll();
         if (loadData) DataCache.Reload();

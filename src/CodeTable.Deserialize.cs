@@ -6,7 +6,7 @@ internal sealed partial class CodeTable
 {
     // The reverse of Serialize: entries "<key as int><separator><4 hex digits per variant>...".
     // Variants are the shared CodeRange objects of LookupTables; codes it does not hold are left out.
-    static void axr(CodeTable table, string data)
+    static void Deserialize(CodeTable table, string data)
     {
         string separator = ResourceStrings.GetString(-1392405266);
         foreach (string entry in data.Split(new string[] { ResourceStrings.GetString(-1392402591) }, StringSplitOptions.RemoveEmptyEntries))
