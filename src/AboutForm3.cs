@@ -38,14 +38,14 @@ internal sealed class AboutForm3 : Form
             this.Height -= ControlScaling.ScaleHeight(this, 54);
         }
 
-        if (!ViewSettings.GetShowToolbar() || !ViewSettings.IsRegisteredForStartup())
+        if (!ViewSettings.GetStartWithWindows() || !ViewSettings.IsRegisteredForStartup())
         {
             this.statusLabel.Text = ResourceStrings.GetString(-1392405065);
             this.statusLabel.ForeColor = Color.Red;
             return;
         }
 
-        if (ViewSettings.GetItems().Contains(KeyFlag.None))
+        if (ViewSettings.GetKeyGroups().Contains(KeyFlag.None))
         {
             if (NativeMethods.IsProcessElevated())
             {

@@ -118,11 +118,11 @@ internal sealed partial class AppEnvironment
         if (!DataCache.GetGlyphMap().TryGetValue(c, out variants) || variants.Length == 0)
         {
             // Options: "Beep when a key has no accented variants", muted while a full-screen program has the focus
-            if (!char.IsControl(c) && keysBeeped.Add(key) && ViewSettings.GetShowStatusBar() && !(ViewSettings.GetShowLineNumbers() && NativeMethods.IsForegroundFullScreen()))
+            if (!char.IsControl(c) && keysBeeped.Add(key) && ViewSettings.GetBeep() && !(ViewSettings.GetMute() && NativeMethods.IsForegroundFullScreen()))
                 NativeMethods.MessageBeep(0);
             return false;
         }
-        variants = variants.Concat(ViewSettings.GetCachedCharacters().Select(AdditionalEntry)).ToArray();
+        variants = variants.Concat(ViewSettings.GetAdditionalCharacters().Select(AdditionalEntry)).ToArray();
 
         bool swapCase = InputContext.IsUpperCase();
         BaseForm window;

@@ -55,7 +55,7 @@ internal static class Classifier
         ProcessRecord record;
         if (processName != null && DataCache.GetPackages().TryGetValue(processName, out record) && record.GetKind() != ProcessRecord.RecordKind.Default)
             return record.GetKind();
-        return ViewSettings.GetCurrentMode();
+        return ViewSettings.GetDefaultInsertMode();
     }
 
     // Presses the keys in order and releases them in reverse; Keys.None stands for the character c (KEYEVENTF_UNICODE).

@@ -26,7 +26,7 @@ internal sealed partial class DataCache
     // checked in Options (a variant's group is its CodeRange.Order(), the KeyFlag value).
     private static void LoadGlyphMap()
     {
-        KeyUtils.KeyFlag[] groups = ViewSettings.GetItems();
+        KeyUtils.KeyFlag[] groups = ViewSettings.GetKeyGroups();
         Dictionary<char, List<CodeRange>> lists = new Dictionary<char, List<CodeRange>>();
 
         foreach (CatalogSettings.CatalogEntry entry in moduleList.GetEntries())

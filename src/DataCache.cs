@@ -102,7 +102,7 @@ internal sealed partial class DataCache
 
     public static CharMap LoadProfile()
     {
-        if (ViewSettings.GetShowPreview())
+        if (ViewSettings.GetUseKeyboardLanguage())
         {
             string language = ResourceStrings.GetString(-1392410430) + NativeMethods.GetInputLanguageId();
             language = language.Substring(language.Length - 4);

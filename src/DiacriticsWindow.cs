@@ -28,8 +28,8 @@ internal sealed class DiacriticsWindow : ItemPickerForm
 
         if (dsp) PlainTextCheck.Checked = true;
 
-        EntryList.SetShowNumbers(ViewSettings.GetWrapText());
-        if (ViewSettings.GetViewStyle() == ViewSettings.ListStyle.List) NewestCheck.Checked = true;
+        EntryList.SetShowNumbers(ViewSettings.GetShowNumbers());
+        if (ViewSettings.GetListStyle() == ViewSettings.ListStyle.List) NewestCheck.Checked = true;
 
         List<CodeRange> allDiacritics = new List<CodeRange>();
         allDiacritics.AddRange(d);
@@ -90,7 +90,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
     {
         DiacriticsWindow window = new DiacriticsWindow();
         window.hasMdiParent = true;
-        if (ViewSettings.GetSortStyle() == ViewSettings.ListStyle.List) window.NewestCheck.Checked = true;
+        if (ViewSettings.GetUnfilteredListStyle() == ViewSettings.ListStyle.List) window.NewestCheck.Checked = true;
 
         List<CodeRange> allRanges = new List<CodeRange>();
         foreach (CodeRange[] group in DataCache.GetGlyphMap().Values)
@@ -248,17 +248,17 @@ internal sealed class DiacriticsWindow : ItemPickerForm
     {
         if (hasMdiParent)   // the window of all characters keeps the unfiltered list style
         {
-            ViewSettings.SetSortStyle(NewestCheck.Checked ? ViewSettings.ListStyle.List : ViewSettings.ListStyle.Tiles);
+            ViewSettings.SetUnfilteredListStyle(NewestCheck.Checked ? ViewSettings.ListStyle.List : ViewSettings.ListStyle.Tiles);
             return;
         }
 
         if (NewestCheck.Checked)
         {
-            ViewSettings.SetViewStyle(ViewSettings.ListStyle.List);
+            ViewSettings.SetListStyle(ViewSettings.ListStyle.List);
             return;
         }
 
-        ViewSettings.SetViewStyle(ViewSettings.ListStyle.Tiles);
+        ViewSettings.SetListStyle(ViewSettings.ListStyle.Tiles);
     }
 
     public override void SetWindowState(BaseForm.WindowMode mode, bool lockSize)
@@ -269,7 +269,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
         Top = activeScreen.Bounds.Top + activeScreen.Bounds.Height / 2 - this.Height / 2;
 
         HintLabel.Visible = ViewSettings.GetShowHints();
-        if (ViewSettings.GetEnableSounds()) HintLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        if (ViewSettings.GetAlignHintsLeft()) HintLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
         this.popup = ProcessPopup.TryCreateFor(this);
         if (this.popup != null)

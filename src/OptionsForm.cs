@@ -20,13 +20,13 @@ internal sealed partial class OptionsForm : Form
 	private Button cancelButton;
 	private Button applyButton;
 	private TabPage advancedTab;
-	private LinkLabel filterHelpLink;
-	private Label filterHintLabel;
-	private TextBox filterPatternTextBox;
-	private Label filterPatternLabel;
-	private CheckBox confirmDeleteCheckBox;
-	private CheckBox autoSaveCheckBox;
-	private CheckBox wrapTextCheckBox;
+	private LinkLabel additionalCharactersHelpLink;
+	private Label additionalCharactersHintLabel;
+	private TextBox additionalCharactersTextBox;
+	private Label additionalCharactersLabel;
+	private CheckBox includePrereleaseCheckBox;
+	private CheckBox checkForUpdatesCheckBox;
+	private CheckBox showNumbersCheckBox;
 	private TabPage licenceTab;
 	private TabPage processesTab;
 	private ComboBox defaultModeComboBox;
@@ -49,23 +49,23 @@ internal sealed partial class OptionsForm : Form
 	private ListView moduleList;
 	private ColumnHeader moduleColumn;
 	private TabPage generalTab;
-	private CheckBox enableSoundsCheckBox;
+	private CheckBox alignHintsLeftCheckBox;
 	private CheckBox showHintsCheckBox;
-	private CheckBox showLineNumbersCheckBox;
+	private CheckBox muteCheckBox;
 	private ListView keyList;
 	private ColumnHeader keyColumn;
-	private CheckBox showStatusBarCheckBox;
+	private CheckBox beepCheckBox;
 	private Label keysLabel;
-	private CheckBox showToolbarCheckBox;
+	private CheckBox startWithWindowsCheckBox;
 	private TabControl tabControl;
 	private Label viewStyleLabel;
 	private Panel viewStylePanel;
 	private RadioButton viewTilesRadio;
 	private RadioButton viewListRadio;
-	private Label sortStyleLabel;
-	private Panel sortStylePanel;
-	private RadioButton sortTilesRadio;
-	private RadioButton sortListRadio;
+	private Label unfilteredStyleLabel;
+	private Panel unfilteredStylePanel;
+	private RadioButton unfilteredTilesRadio;
+	private RadioButton unfilteredListRadio;
 	private Label licenceInfoLabel;
 	private TextBox licenceKeyTextBox;
 	private Label licenceKeyLabel;
@@ -83,8 +83,8 @@ internal sealed partial class OptionsForm : Form
 	private Label holderLabel;
 	private PictureBox buyPicture;
 	private Button helpButton;
-	private CheckBox showPreviewCheckBox;
-	private CheckBox showGridCheckBox;
+	private CheckBox keyboardLanguageCheckBox;
+	private CheckBox showWelcomeCheckBox;
 	private bool updatingKeyText = true;
 
 	public OptionsForm()
@@ -203,14 +203,14 @@ internal sealed partial class OptionsForm : Form
 		bool extended = AppSettings.GetFeatures().ExtendedOptions;
 
 		if (extended)
-			showLineNumbersCheckBox.Text = ResourceStrings.GetString(-1392399512);
+			muteCheckBox.Text = ResourceStrings.GetString(-1392399512);
 		else
-			showLineNumbersCheckBox.Text = ResourceStrings.GetString(-1392399471);
+			muteCheckBox.Text = ResourceStrings.GetString(-1392399471);
 
-		sortStyleLabel.Enabled = extended;
-		sortListRadio.Enabled = extended;
-		sortTilesRadio.Enabled = extended;
-		autoSaveCheckBox.Enabled = extended;
+		unfilteredStyleLabel.Enabled = extended;
+		unfilteredListRadio.Enabled = extended;
+		unfilteredTilesRadio.Enabled = extended;
+		checkForUpdatesCheckBox.Enabled = extended;
 		newModuleButton.Enabled = AppSettings.GetFeatures().CanCreateModules;
 	}
 	private void OptionsFormLoad(object sender, EventArgs e)
@@ -220,7 +220,7 @@ internal sealed partial class OptionsForm : Form
 		Graphics keyGraphics = keyList.CreateGraphics();
 		Graphics moduleGraphics = moduleList.CreateGraphics();
 
-		foreach (KeyFlag flag in ViewSettings.GetItems())
+		foreach (KeyFlag flag in ViewSettings.GetKeyGroups())
 		{
 			foreach (ListViewItem item in keyList.Items)
 			{
@@ -228,26 +228,26 @@ internal sealed partial class OptionsForm : Form
 			}
 		}
 		
-		showToolbarCheckBox.Checked = ViewSettings.GetShowToolbar() && ViewSettings.IsRegisteredForStartup();
-		showStatusBarCheckBox.Checked = ViewSettings.GetShowStatusBar();
-		showLineNumbersCheckBox.Checked = ViewSettings.GetShowLineNumbers();
+		startWithWindowsCheckBox.Checked = ViewSettings.GetStartWithWindows() && ViewSettings.IsRegisteredForStartup();
+		beepCheckBox.Checked = ViewSettings.GetBeep();
+		muteCheckBox.Checked = ViewSettings.GetMute();
 		showHintsCheckBox.Checked = ViewSettings.GetShowHints();
-		enableSoundsCheckBox.Checked = ViewSettings.GetEnableSounds();
+		alignHintsLeftCheckBox.Checked = ViewSettings.GetAlignHintsLeft();
 		
-		if (ViewSettings.GetViewStyle() == ViewSettings.ListStyle.Tiles)
+		if (ViewSettings.GetListStyle() == ViewSettings.ListStyle.Tiles)
 			viewTilesRadio.Checked = true;
 		else
 			viewListRadio.Checked = true;
 		
-		if (ViewSettings.GetSortStyle() == ViewSettings.ListStyle.Tiles)
-			sortTilesRadio.Checked = true;
+		if (ViewSettings.GetUnfilteredListStyle() == ViewSettings.ListStyle.Tiles)
+			unfilteredTilesRadio.Checked = true;
 		else
-			sortListRadio.Checked = true;
+			unfilteredListRadio.Checked = true;
 
 		ShowHintsCheckedChanged(null, null);
 		LoadModuleList();
 
-		defaultModeComboBox.SelectedIndex = (int)ViewSettings.GetCurrentMode() - 1;
+		defaultModeComboBox.SelectedIndex = (int)ViewSettings.GetDefaultInsertMode() - 1;
 
 		if (File.Exists(AppEnvironment.GetProcessIconsPath()))
 		{
@@ -276,14 +276,14 @@ internal sealed partial class OptionsForm : Form
 
 		if (licenceKeyTextBox.Text == string.Empty) LicenceKeyTextChanged(null, null);
 
-		wrapTextCheckBox.Checked = ViewSettings.GetWrapText();
-		autoSaveCheckBox.Checked = ViewSettings.GetAutoSaveEnabled();
-		confirmDeleteCheckBox.Checked = ViewSettings.GetConfirmDelete();
+		showNumbersCheckBox.Checked = ViewSettings.GetShowNumbers();
+		checkForUpdatesCheckBox.Checked = ViewSettings.GetCheckForUpdates();
+		includePrereleaseCheckBox.Checked = ViewSettings.GetIncludePrerelease();
 		
-		showPreviewCheckBox.Checked = ViewSettings.GetShowPreview();
-		showGridCheckBox.Checked = ViewSettings.GetShowGrid();
+		keyboardLanguageCheckBox.Checked = ViewSettings.GetUseKeyboardLanguage();
+		showWelcomeCheckBox.Checked = ViewSettings.GetShowWelcome();
 
-		filterPatternTextBox.Text = ViewSettings.GetFilterPattern();
+		additionalCharactersTextBox.Text = ViewSettings.GetAdditionalCharactersText();
 
 		updatingKeyText = false;
 		applyButton.Enabled = false;
@@ -344,28 +344,28 @@ internal sealed partial class OptionsForm : Form
 			foreach (ListViewItem item in keyList.CheckedItems)
 				flags.Add((KeyFlag)item.Tag);
 			
-			ViewSettings.SaveItems(flags.ToArray());
+			ViewSettings.SaveKeyGroups(flags.ToArray());
 			
-			ViewSettings.SetShowToolbar(showToolbarCheckBox.Checked);
-			if (showToolbarCheckBox.Checked)
+			ViewSettings.SetStartWithWindows(startWithWindowsCheckBox.Checked);
+			if (startWithWindowsCheckBox.Checked)
 			{
 				ViewSettings.UpdateStartupRegistration();
 			}
 			
-			ViewSettings.SetShowStatusBar(showStatusBarCheckBox.Checked);
-			ViewSettings.SetShowLineNumbers(showLineNumbersCheckBox.Checked);
+			ViewSettings.SetBeep(beepCheckBox.Checked);
+			ViewSettings.SetMute(muteCheckBox.Checked);
 			ViewSettings.SetShowHints(showHintsCheckBox.Checked);
-			ViewSettings.SetEnableSounds(enableSoundsCheckBox.Checked);
+			ViewSettings.SetAlignHintsLeft(alignHintsLeftCheckBox.Checked);
 			
 			if (viewTilesRadio.Checked)
-				ViewSettings.SetViewStyle(ViewSettings.ListStyle.Tiles);
+				ViewSettings.SetListStyle(ViewSettings.ListStyle.Tiles);
 			else
-				ViewSettings.SetViewStyle(ViewSettings.ListStyle.List);
+				ViewSettings.SetListStyle(ViewSettings.ListStyle.List);
 			
-			if (sortTilesRadio.Checked)
-				ViewSettings.SetSortStyle(ViewSettings.ListStyle.Tiles);
+			if (unfilteredTilesRadio.Checked)
+				ViewSettings.SetUnfilteredListStyle(ViewSettings.ListStyle.Tiles);
 			else
-				ViewSettings.SetSortStyle(ViewSettings.ListStyle.List);
+				ViewSettings.SetUnfilteredListStyle(ViewSettings.ListStyle.List);
 
 			CatalogSettings catalog = new CatalogSettings();
 
@@ -385,7 +385,7 @@ internal sealed partial class OptionsForm : Form
 
 			DataCache.SaveModules(catalog);
 
-			ViewSettings.SetCurrentMode((ProcessRecord.RecordKind)(defaultModeComboBox.SelectedIndex + 1));
+			ViewSettings.SetDefaultInsertMode((ProcessRecord.RecordKind)(defaultModeComboBox.SelectedIndex + 1));
 
 			List<ProcessRecord> records = new List<ProcessRecord>();
 
@@ -429,14 +429,14 @@ internal sealed partial class OptionsForm : Form
 			Directory.CreateDirectory(AppEnvironment.GetDataDirectory());
 			document.Save(AppEnvironment.GetProcessIconsPath());
 
-			ViewSettings.SetWrapText(wrapTextCheckBox.Checked);
-			ViewSettings.SetAutoSaveEnabled(autoSaveCheckBox.Checked);
-			ViewSettings.SetConfirmDelete(confirmDeleteCheckBox.Checked);
+			ViewSettings.SetShowNumbers(showNumbersCheckBox.Checked);
+			ViewSettings.SetCheckForUpdates(checkForUpdatesCheckBox.Checked);
+			ViewSettings.SetIncludePrerelease(includePrereleaseCheckBox.Checked);
 
-			ViewSettings.SetShowPreview(showPreviewCheckBox.Checked);
-			ViewSettings.SetShowGrid(showGridCheckBox.Checked);
+			ViewSettings.SetUseKeyboardLanguage(keyboardLanguageCheckBox.Checked);
+			ViewSettings.SetShowWelcome(showWelcomeCheckBox.Checked);
 
-			ViewSettings.SetFilterPattern(filterPatternTextBox.Text);
+			ViewSettings.SetAdditionalCharactersText(additionalCharactersTextBox.Text);
 
 			return true;
 		}
@@ -465,7 +465,7 @@ internal sealed partial class OptionsForm : Form
 	}
 	private void ShowHintsCheckedChanged(object sender, EventArgs e)
 	{
-		enableSoundsCheckBox.Enabled = showHintsCheckBox.Checked;
+		alignHintsLeftCheckBox.Enabled = showHintsCheckBox.Checked;
 		applyButton.Enabled = true;
 	}
 	private void BeginKindEdit()
@@ -567,7 +567,7 @@ internal sealed partial class OptionsForm : Form
 			applyButton.Enabled = true;
 		}
 	}
-	private void FilterPatternTextChanged(object sender, EventArgs e)
+	private void AdditionalCharactersTextChanged(object sender, EventArgs e)
 	{
 		applyButton.Enabled = true;
 	}
@@ -767,7 +767,7 @@ internal sealed partial class OptionsForm : Form
 			if (ex != null && !(ex is System.ComponentModel.Win32Exception)) ErrorLog.Log(ex);
 		}
 	}
-	private void FilterHelpLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+	private void AdditionalCharactersHelpLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	{
 		try
 		{
@@ -798,15 +798,15 @@ internal sealed partial class OptionsForm : Form
 		this.cancelButton = new Button();
 		this.applyButton = new Button();
 		this.advancedTab = new TabPage();
-		this.showGridCheckBox = new CheckBox();
-		this.showPreviewCheckBox = new CheckBox();
-		this.filterHelpLink = new LinkLabel();
-		this.filterHintLabel = new Label();
-		this.filterPatternTextBox = new TextBox();
-		this.filterPatternLabel = new Label();
-		this.confirmDeleteCheckBox = new CheckBox();
-		this.autoSaveCheckBox = new CheckBox();
-		this.wrapTextCheckBox = new CheckBox();
+		this.showWelcomeCheckBox = new CheckBox();
+		this.keyboardLanguageCheckBox = new CheckBox();
+		this.additionalCharactersHelpLink = new LinkLabel();
+		this.additionalCharactersHintLabel = new Label();
+		this.additionalCharactersTextBox = new TextBox();
+		this.additionalCharactersLabel = new Label();
+		this.includePrereleaseCheckBox = new CheckBox();
+		this.checkForUpdatesCheckBox = new CheckBox();
+		this.showNumbersCheckBox = new CheckBox();
 		this.licenceTab = new TabPage();
 		this.buyPicture = new PictureBox();
 		this.licenceTypeValueLabel = new Label();
@@ -845,22 +845,22 @@ internal sealed partial class OptionsForm : Form
 		this.moduleList = new ListView();
 		this.moduleColumn = new ColumnHeader();
 		this.generalTab = new TabPage();
-		this.sortStylePanel = new Panel();
-		this.sortTilesRadio = new RadioButton();
-		this.sortListRadio = new RadioButton();
+		this.unfilteredStylePanel = new Panel();
+		this.unfilteredTilesRadio = new RadioButton();
+		this.unfilteredListRadio = new RadioButton();
 		this.viewStylePanel = new Panel();
 		this.viewTilesRadio = new RadioButton();
 		this.viewListRadio = new RadioButton();
-		this.sortStyleLabel = new Label();
+		this.unfilteredStyleLabel = new Label();
 		this.viewStyleLabel = new Label();
-		this.enableSoundsCheckBox = new CheckBox();
+		this.alignHintsLeftCheckBox = new CheckBox();
 		this.showHintsCheckBox = new CheckBox();
-		this.showLineNumbersCheckBox = new CheckBox();
+		this.muteCheckBox = new CheckBox();
 		this.keyList = new ListView();
 		this.keyColumn = new ColumnHeader();
-		this.showStatusBarCheckBox = new CheckBox();
+		this.beepCheckBox = new CheckBox();
 		this.keysLabel = new Label();
-		this.showToolbarCheckBox = new CheckBox();
+		this.startWithWindowsCheckBox = new CheckBox();
 		this.tabControl = new TabControl();
 		this.helpButton = new Button();
 		this.advancedTab.SuspendLayout();
@@ -871,7 +871,7 @@ internal sealed partial class OptionsForm : Form
 		((System.ComponentModel.ISupportInitialize)this.processGrid).BeginInit();
 		this.modulesTab.SuspendLayout();
 		this.generalTab.SuspendLayout();
-		this.sortStylePanel.SuspendLayout();
+		this.unfilteredStylePanel.SuspendLayout();
 		this.viewStylePanel.SuspendLayout();
 		this.tabControl.SuspendLayout();
 		this.SuspendLayout();
@@ -913,15 +913,15 @@ internal sealed partial class OptionsForm : Form
 		// 
 		// advancedTab
 		// 
-		this.advancedTab.Controls.Add(this.showGridCheckBox);
-		this.advancedTab.Controls.Add(this.showPreviewCheckBox);
-		this.advancedTab.Controls.Add(this.filterHelpLink);
-		this.advancedTab.Controls.Add(this.filterHintLabel);
-		this.advancedTab.Controls.Add(this.filterPatternTextBox);
-		this.advancedTab.Controls.Add(this.filterPatternLabel);
-		this.advancedTab.Controls.Add(this.confirmDeleteCheckBox);
-		this.advancedTab.Controls.Add(this.autoSaveCheckBox);
-		this.advancedTab.Controls.Add(this.wrapTextCheckBox);
+		this.advancedTab.Controls.Add(this.showWelcomeCheckBox);
+		this.advancedTab.Controls.Add(this.keyboardLanguageCheckBox);
+		this.advancedTab.Controls.Add(this.additionalCharactersHelpLink);
+		this.advancedTab.Controls.Add(this.additionalCharactersHintLabel);
+		this.advancedTab.Controls.Add(this.additionalCharactersTextBox);
+		this.advancedTab.Controls.Add(this.additionalCharactersLabel);
+		this.advancedTab.Controls.Add(this.includePrereleaseCheckBox);
+		this.advancedTab.Controls.Add(this.checkForUpdatesCheckBox);
+		this.advancedTab.Controls.Add(this.showNumbersCheckBox);
 		this.advancedTab.Location = new System.Drawing.Point(4, 22);
 		this.advancedTab.Name = ResourceStrings.GetString(-1392401866);
 		this.advancedTab.Size = new System.Drawing.Size(389, 358);
@@ -929,100 +929,100 @@ internal sealed partial class OptionsForm : Form
 		this.advancedTab.Text = ResourceStrings.GetString(-1392401915);
 		this.advancedTab.UseVisualStyleBackColor = true;
 		// 
-		// showGridCheckBox
+		// showWelcomeCheckBox
 		// 
-		this.showGridCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-		this.showGridCheckBox.Location = new System.Drawing.Point(12, 177);
-		this.showGridCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.showGridCheckBox.Name = ResourceStrings.GetString(-1392401898);
-		this.showGridCheckBox.Size = new System.Drawing.Size(355, 30);
-		this.showGridCheckBox.TabIndex = 8;
-		this.showGridCheckBox.Text = ResourceStrings.GetString(-1392401807);
-		this.showGridCheckBox.UseVisualStyleBackColor = true;
-		this.showGridCheckBox.CheckedChanged += SettingChanged;
+		this.showWelcomeCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+		this.showWelcomeCheckBox.Location = new System.Drawing.Point(12, 177);
+		this.showWelcomeCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.showWelcomeCheckBox.Name = ResourceStrings.GetString(-1392401898);
+		this.showWelcomeCheckBox.Size = new System.Drawing.Size(355, 30);
+		this.showWelcomeCheckBox.TabIndex = 8;
+		this.showWelcomeCheckBox.Text = ResourceStrings.GetString(-1392401807);
+		this.showWelcomeCheckBox.UseVisualStyleBackColor = true;
+		this.showWelcomeCheckBox.CheckedChanged += SettingChanged;
 		// 
-		// showPreviewCheckBox
+		// keyboardLanguageCheckBox
 		// 
-		this.showPreviewCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-		this.showPreviewCheckBox.Location = new System.Drawing.Point(12, 137);
-		this.showPreviewCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.showPreviewCheckBox.Name = ResourceStrings.GetString(-1392401768);
-		this.showPreviewCheckBox.Size = new System.Drawing.Size(355, 30);
-		this.showPreviewCheckBox.TabIndex = 3;
-		this.showPreviewCheckBox.Text = ResourceStrings.GetString(-1392401667);
-		this.showPreviewCheckBox.UseVisualStyleBackColor = true;
-		this.showPreviewCheckBox.CheckedChanged += SettingChanged;
+		this.keyboardLanguageCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+		this.keyboardLanguageCheckBox.Location = new System.Drawing.Point(12, 137);
+		this.keyboardLanguageCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.keyboardLanguageCheckBox.Name = ResourceStrings.GetString(-1392401768);
+		this.keyboardLanguageCheckBox.Size = new System.Drawing.Size(355, 30);
+		this.keyboardLanguageCheckBox.TabIndex = 3;
+		this.keyboardLanguageCheckBox.Text = ResourceStrings.GetString(-1392401667);
+		this.keyboardLanguageCheckBox.UseVisualStyleBackColor = true;
+		this.keyboardLanguageCheckBox.CheckedChanged += SettingChanged;
 		// 
-		// filterHelpLink
+		// additionalCharactersHelpLink
 		// 
-		this.filterHelpLink.Location = new System.Drawing.Point(209, 253);
-		this.filterHelpLink.Name = ResourceStrings.GetString(-1392401563);
-		this.filterHelpLink.Size = new System.Drawing.Size(59, 17);
-		this.filterHelpLink.TabIndex = 7;
-		this.filterHelpLink.TabStop = true;
-		this.filterHelpLink.Text = ResourceStrings.GetString(-1392401540);
-		this.filterHelpLink.LinkClicked += FilterHelpLinkClicked;
+		this.additionalCharactersHelpLink.Location = new System.Drawing.Point(209, 253);
+		this.additionalCharactersHelpLink.Name = ResourceStrings.GetString(-1392401563);
+		this.additionalCharactersHelpLink.Size = new System.Drawing.Size(59, 17);
+		this.additionalCharactersHelpLink.TabIndex = 7;
+		this.additionalCharactersHelpLink.TabStop = true;
+		this.additionalCharactersHelpLink.Text = ResourceStrings.GetString(-1392401540);
+		this.additionalCharactersHelpLink.LinkClicked += AdditionalCharactersHelpLinkClicked;
 		// 
-		// filterHintLabel
+		// additionalCharactersHintLabel
 		// 
-		this.filterHintLabel.Location = new System.Drawing.Point(13, 240);
-		this.filterHintLabel.Name = ResourceStrings.GetString(-1392409050);
-		this.filterHintLabel.Size = new System.Drawing.Size(365, 30);
-		this.filterHintLabel.TabIndex = 6;
-		this.filterHintLabel.Text = ResourceStrings.GetString(-1392401582);
+		this.additionalCharactersHintLabel.Location = new System.Drawing.Point(13, 240);
+		this.additionalCharactersHintLabel.Name = ResourceStrings.GetString(-1392409050);
+		this.additionalCharactersHintLabel.Size = new System.Drawing.Size(365, 30);
+		this.additionalCharactersHintLabel.TabIndex = 6;
+		this.additionalCharactersHintLabel.Text = ResourceStrings.GetString(-1392401582);
 		// 
-		// filterPatternTextBox
+		// additionalCharactersTextBox
 		// 
-		this.filterPatternTextBox.Location = new System.Drawing.Point(141, 218);
-		this.filterPatternTextBox.Name = ResourceStrings.GetString(-1392401464);
-		this.filterPatternTextBox.Size = new System.Drawing.Size(231, 20);
-		this.filterPatternTextBox.TabIndex = 5;
-		this.filterPatternTextBox.TextChanged += FilterPatternTextChanged;
+		this.additionalCharactersTextBox.Location = new System.Drawing.Point(141, 218);
+		this.additionalCharactersTextBox.Name = ResourceStrings.GetString(-1392401464);
+		this.additionalCharactersTextBox.Size = new System.Drawing.Size(231, 20);
+		this.additionalCharactersTextBox.TabIndex = 5;
+		this.additionalCharactersTextBox.TextChanged += AdditionalCharactersTextChanged;
 		// 
-		// filterPatternLabel
+		// additionalCharactersLabel
 		// 
-		this.filterPatternLabel.AutoSize = true;
-		this.filterPatternLabel.Location = new System.Drawing.Point(10, 221);
-		this.filterPatternLabel.Name = ResourceStrings.GetString(-1392408289);
-		this.filterPatternLabel.Size = new System.Drawing.Size(121, 13);
-		this.filterPatternLabel.TabIndex = 4;
-		this.filterPatternLabel.Text = ResourceStrings.GetString(-1392401373);
+		this.additionalCharactersLabel.AutoSize = true;
+		this.additionalCharactersLabel.Location = new System.Drawing.Point(10, 221);
+		this.additionalCharactersLabel.Name = ResourceStrings.GetString(-1392408289);
+		this.additionalCharactersLabel.Size = new System.Drawing.Size(121, 13);
+		this.additionalCharactersLabel.TabIndex = 4;
+		this.additionalCharactersLabel.Text = ResourceStrings.GetString(-1392401373);
 		// 
-		// confirmDeleteCheckBox
+		// includePrereleaseCheckBox
 		// 
-		this.confirmDeleteCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-		this.confirmDeleteCheckBox.Location = new System.Drawing.Point(13, 97);
-		this.confirmDeleteCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.confirmDeleteCheckBox.Name = ResourceStrings.GetString(-1392401405);
-		this.confirmDeleteCheckBox.Size = new System.Drawing.Size(355, 30);
-		this.confirmDeleteCheckBox.TabIndex = 2;
-		this.confirmDeleteCheckBox.Text = ResourceStrings.GetString(-1392401384);
-		this.confirmDeleteCheckBox.UseVisualStyleBackColor = true;
-		this.confirmDeleteCheckBox.CheckedChanged += SettingChanged;
+		this.includePrereleaseCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+		this.includePrereleaseCheckBox.Location = new System.Drawing.Point(13, 97);
+		this.includePrereleaseCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.includePrereleaseCheckBox.Name = ResourceStrings.GetString(-1392401405);
+		this.includePrereleaseCheckBox.Size = new System.Drawing.Size(355, 30);
+		this.includePrereleaseCheckBox.TabIndex = 2;
+		this.includePrereleaseCheckBox.Text = ResourceStrings.GetString(-1392401384);
+		this.includePrereleaseCheckBox.UseVisualStyleBackColor = true;
+		this.includePrereleaseCheckBox.CheckedChanged += SettingChanged;
 		// 
-		// autoSaveCheckBox
+		// checkForUpdatesCheckBox
 		// 
-		this.autoSaveCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-		this.autoSaveCheckBox.Location = new System.Drawing.Point(13, 57);
-		this.autoSaveCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.autoSaveCheckBox.Name = ResourceStrings.GetString(-1392401278);
-		this.autoSaveCheckBox.Size = new System.Drawing.Size(355, 30);
-		this.autoSaveCheckBox.TabIndex = 1;
-		this.autoSaveCheckBox.Text = ResourceStrings.GetString(-1392401176);
-		this.autoSaveCheckBox.UseVisualStyleBackColor = true;
-		this.autoSaveCheckBox.CheckedChanged += SettingChanged;
+		this.checkForUpdatesCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+		this.checkForUpdatesCheckBox.Location = new System.Drawing.Point(13, 57);
+		this.checkForUpdatesCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.checkForUpdatesCheckBox.Name = ResourceStrings.GetString(-1392401278);
+		this.checkForUpdatesCheckBox.Size = new System.Drawing.Size(355, 30);
+		this.checkForUpdatesCheckBox.TabIndex = 1;
+		this.checkForUpdatesCheckBox.Text = ResourceStrings.GetString(-1392401176);
+		this.checkForUpdatesCheckBox.UseVisualStyleBackColor = true;
+		this.checkForUpdatesCheckBox.CheckedChanged += SettingChanged;
 		// 
-		// wrapTextCheckBox
+		// showNumbersCheckBox
 		// 
-		this.wrapTextCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
-		this.wrapTextCheckBox.Location = new System.Drawing.Point(13, 17);
-		this.wrapTextCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.wrapTextCheckBox.Name = ResourceStrings.GetString(-1392401136);
-		this.wrapTextCheckBox.Size = new System.Drawing.Size(355, 30);
-		this.wrapTextCheckBox.TabIndex = 0;
-		this.wrapTextCheckBox.Text = ResourceStrings.GetString(-1392401045);
-		this.wrapTextCheckBox.UseVisualStyleBackColor = true;
-		this.wrapTextCheckBox.CheckedChanged += SettingChanged;
+		this.showNumbersCheckBox.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
+		this.showNumbersCheckBox.Location = new System.Drawing.Point(13, 17);
+		this.showNumbersCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.showNumbersCheckBox.Name = ResourceStrings.GetString(-1392401136);
+		this.showNumbersCheckBox.Size = new System.Drawing.Size(355, 30);
+		this.showNumbersCheckBox.TabIndex = 0;
+		this.showNumbersCheckBox.Text = ResourceStrings.GetString(-1392401045);
+		this.showNumbersCheckBox.UseVisualStyleBackColor = true;
+		this.showNumbersCheckBox.CheckedChanged += SettingChanged;
 		// 
 		// licenceTab
 		// 
@@ -1534,17 +1534,17 @@ internal sealed partial class OptionsForm : Form
 		// 
 		// generalTab
 		// 
-		this.generalTab.Controls.Add(this.sortStylePanel);
+		this.generalTab.Controls.Add(this.unfilteredStylePanel);
 		this.generalTab.Controls.Add(this.viewStylePanel);
-		this.generalTab.Controls.Add(this.sortStyleLabel);
+		this.generalTab.Controls.Add(this.unfilteredStyleLabel);
 		this.generalTab.Controls.Add(this.viewStyleLabel);
-		this.generalTab.Controls.Add(this.enableSoundsCheckBox);
+		this.generalTab.Controls.Add(this.alignHintsLeftCheckBox);
 		this.generalTab.Controls.Add(this.showHintsCheckBox);
-		this.generalTab.Controls.Add(this.showLineNumbersCheckBox);
+		this.generalTab.Controls.Add(this.muteCheckBox);
 		this.generalTab.Controls.Add(this.keyList);
-		this.generalTab.Controls.Add(this.showStatusBarCheckBox);
+		this.generalTab.Controls.Add(this.beepCheckBox);
 		this.generalTab.Controls.Add(this.keysLabel);
-		this.generalTab.Controls.Add(this.showToolbarCheckBox);
+		this.generalTab.Controls.Add(this.startWithWindowsCheckBox);
 		this.generalTab.Location = new System.Drawing.Point(4, 22);
 		this.generalTab.Name = ResourceStrings.GetString(-1392395640);
 		this.generalTab.Padding = new Padding(14);
@@ -1553,38 +1553,38 @@ internal sealed partial class OptionsForm : Form
 		this.generalTab.Text = ResourceStrings.GetString(-1392395624);
 		this.generalTab.UseVisualStyleBackColor = true;
 		// 
-		// sortStylePanel
+		// unfilteredStylePanel
 		// 
-		this.sortStylePanel.Controls.Add(this.sortTilesRadio);
-		this.sortStylePanel.Controls.Add(this.sortListRadio);
-		this.sortStylePanel.Location = new System.Drawing.Point(186, 256);
-		this.sortStylePanel.Name = ResourceStrings.GetString(-1392409125);
-		this.sortStylePanel.Size = new System.Drawing.Size(141, 17);
-		this.sortStylePanel.TabIndex = 13;
+		this.unfilteredStylePanel.Controls.Add(this.unfilteredTilesRadio);
+		this.unfilteredStylePanel.Controls.Add(this.unfilteredListRadio);
+		this.unfilteredStylePanel.Location = new System.Drawing.Point(186, 256);
+		this.unfilteredStylePanel.Name = ResourceStrings.GetString(-1392409125);
+		this.unfilteredStylePanel.Size = new System.Drawing.Size(141, 17);
+		this.unfilteredStylePanel.TabIndex = 13;
 		// 
-		// sortTilesRadio
+		// unfilteredTilesRadio
 		// 
-		this.sortTilesRadio.AutoSize = true;
-		this.sortTilesRadio.Location = new System.Drawing.Point(0, 0);
-		this.sortTilesRadio.Name = ResourceStrings.GetString(-1392395542);
-		this.sortTilesRadio.Size = new System.Drawing.Size(47, 17);
-		this.sortTilesRadio.TabIndex = 10;
-		this.sortTilesRadio.TabStop = true;
-		this.sortTilesRadio.Text = ResourceStrings.GetString(-1392395575);
-		this.sortTilesRadio.UseVisualStyleBackColor = true;
-		this.sortTilesRadio.CheckedChanged += SettingChanged;
+		this.unfilteredTilesRadio.AutoSize = true;
+		this.unfilteredTilesRadio.Location = new System.Drawing.Point(0, 0);
+		this.unfilteredTilesRadio.Name = ResourceStrings.GetString(-1392395542);
+		this.unfilteredTilesRadio.Size = new System.Drawing.Size(47, 17);
+		this.unfilteredTilesRadio.TabIndex = 10;
+		this.unfilteredTilesRadio.TabStop = true;
+		this.unfilteredTilesRadio.Text = ResourceStrings.GetString(-1392395575);
+		this.unfilteredTilesRadio.UseVisualStyleBackColor = true;
+		this.unfilteredTilesRadio.CheckedChanged += SettingChanged;
 		// 
-		// sortListRadio
+		// unfilteredListRadio
 		// 
-		this.sortListRadio.AutoSize = true;
-		this.sortListRadio.Location = new System.Drawing.Point(66, 0);
-		this.sortListRadio.Name = ResourceStrings.GetString(-1392395563);
-		this.sortListRadio.Size = new System.Drawing.Size(41, 17);
-		this.sortListRadio.TabIndex = 11;
-		this.sortListRadio.TabStop = true;
-		this.sortListRadio.Text = ResourceStrings.GetString(-1392395467);
-		this.sortListRadio.UseVisualStyleBackColor = true;
-		this.sortListRadio.CheckedChanged += SettingChanged;
+		this.unfilteredListRadio.AutoSize = true;
+		this.unfilteredListRadio.Location = new System.Drawing.Point(66, 0);
+		this.unfilteredListRadio.Name = ResourceStrings.GetString(-1392395563);
+		this.unfilteredListRadio.Size = new System.Drawing.Size(41, 17);
+		this.unfilteredListRadio.TabIndex = 11;
+		this.unfilteredListRadio.TabStop = true;
+		this.unfilteredListRadio.Text = ResourceStrings.GetString(-1392395467);
+		this.unfilteredListRadio.UseVisualStyleBackColor = true;
+		this.unfilteredListRadio.CheckedChanged += SettingChanged;
 		// 
 		// viewStylePanel
 		// 
@@ -1619,14 +1619,14 @@ internal sealed partial class OptionsForm : Form
 		this.viewListRadio.UseVisualStyleBackColor = true;
 		this.viewListRadio.CheckedChanged += SettingChanged;
 		// 
-		// sortStyleLabel
+		// unfilteredStyleLabel
 		// 
-		this.sortStyleLabel.AutoSize = true;
-		this.sortStyleLabel.Location = new System.Drawing.Point(17, 258);
-		this.sortStyleLabel.Name = ResourceStrings.GetString(-1392395455);
-		this.sortStyleLabel.Size = new System.Drawing.Size(134, 13);
-		this.sortStyleLabel.TabIndex = 8;
-		this.sortStyleLabel.Text = ResourceStrings.GetString(-1392395353);
+		this.unfilteredStyleLabel.AutoSize = true;
+		this.unfilteredStyleLabel.Location = new System.Drawing.Point(17, 258);
+		this.unfilteredStyleLabel.Name = ResourceStrings.GetString(-1392395455);
+		this.unfilteredStyleLabel.Size = new System.Drawing.Size(134, 13);
+		this.unfilteredStyleLabel.TabIndex = 8;
+		this.unfilteredStyleLabel.Text = ResourceStrings.GetString(-1392395353);
 		// 
 		// viewStyleLabel
 		// 
@@ -1637,16 +1637,16 @@ internal sealed partial class OptionsForm : Form
 		this.viewStyleLabel.TabIndex = 7;
 		this.viewStyleLabel.Text = ResourceStrings.GetString(-1392395286);
 		// 
-		// enableSoundsCheckBox
+		// alignHintsLeftCheckBox
 		// 
-		this.enableSoundsCheckBox.Location = new System.Drawing.Point(36, 321);
-		this.enableSoundsCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.enableSoundsCheckBox.Name = ResourceStrings.GetString(-1392395313);
-		this.enableSoundsCheckBox.Size = new System.Drawing.Size(182, 19);
-		this.enableSoundsCheckBox.TabIndex = 6;
-		this.enableSoundsCheckBox.Text = ResourceStrings.GetString(-1392395219);
-		this.enableSoundsCheckBox.UseVisualStyleBackColor = true;
-		this.enableSoundsCheckBox.CheckedChanged += SettingChanged;
+		this.alignHintsLeftCheckBox.Location = new System.Drawing.Point(36, 321);
+		this.alignHintsLeftCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.alignHintsLeftCheckBox.Name = ResourceStrings.GetString(-1392395313);
+		this.alignHintsLeftCheckBox.Size = new System.Drawing.Size(182, 19);
+		this.alignHintsLeftCheckBox.TabIndex = 6;
+		this.alignHintsLeftCheckBox.Text = ResourceStrings.GetString(-1392395219);
+		this.alignHintsLeftCheckBox.UseVisualStyleBackColor = true;
+		this.alignHintsLeftCheckBox.CheckedChanged += SettingChanged;
 		// 
 		// showHintsCheckBox
 		// 
@@ -1659,16 +1659,16 @@ internal sealed partial class OptionsForm : Form
 		this.showHintsCheckBox.UseVisualStyleBackColor = true;
 		this.showHintsCheckBox.CheckedChanged += ShowHintsCheckedChanged;
 		// 
-		// showLineNumbersCheckBox
+		// muteCheckBox
 		// 
-		this.showLineNumbersCheckBox.Location = new System.Drawing.Point(17, 185);
-		this.showLineNumbersCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.showLineNumbersCheckBox.Name = ResourceStrings.GetString(-1392395119);
-		this.showLineNumbersCheckBox.Size = new System.Drawing.Size(355, 34);
-		this.showLineNumbersCheckBox.TabIndex = 4;
-		this.showLineNumbersCheckBox.Text = ResourceStrings.GetString(-1392399512);
-		this.showLineNumbersCheckBox.UseVisualStyleBackColor = true;
-		this.showLineNumbersCheckBox.CheckedChanged += SettingChanged;
+		this.muteCheckBox.Location = new System.Drawing.Point(17, 185);
+		this.muteCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.muteCheckBox.Name = ResourceStrings.GetString(-1392395119);
+		this.muteCheckBox.Size = new System.Drawing.Size(355, 34);
+		this.muteCheckBox.TabIndex = 4;
+		this.muteCheckBox.Text = ResourceStrings.GetString(-1392399512);
+		this.muteCheckBox.UseVisualStyleBackColor = true;
+		this.muteCheckBox.CheckedChanged += SettingChanged;
 		// 
 		// keyList
 		// 
@@ -1699,19 +1699,19 @@ internal sealed partial class OptionsForm : Form
 				}
 			}
 
-			this.showPreviewCheckBox.Enabled = spaceSelected && DataCache.LoadProfile().GetLabel() != string.Empty;
+			this.keyboardLanguageCheckBox.Enabled = spaceSelected && DataCache.LoadProfile().GetLabel() != string.Empty;
 		};
 		// 
-		// showStatusBarCheckBox
+		// beepCheckBox
 		// 
-		this.showStatusBarCheckBox.Location = new System.Drawing.Point(17, 156);
-		this.showStatusBarCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.showStatusBarCheckBox.Name = ResourceStrings.GetString(-1392395068);
-		this.showStatusBarCheckBox.Size = new System.Drawing.Size(355, 19);
-		this.showStatusBarCheckBox.TabIndex = 3;
-		this.showStatusBarCheckBox.Text = ResourceStrings.GetString(-1392395042);
-		this.showStatusBarCheckBox.UseVisualStyleBackColor = true;
-		this.showStatusBarCheckBox.CheckedChanged += SettingChanged;
+		this.beepCheckBox.Location = new System.Drawing.Point(17, 156);
+		this.beepCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.beepCheckBox.Name = ResourceStrings.GetString(-1392395068);
+		this.beepCheckBox.Size = new System.Drawing.Size(355, 19);
+		this.beepCheckBox.TabIndex = 3;
+		this.beepCheckBox.Text = ResourceStrings.GetString(-1392395042);
+		this.beepCheckBox.UseVisualStyleBackColor = true;
+		this.beepCheckBox.CheckedChanged += SettingChanged;
 		// 
 		// keysLabel
 		// 
@@ -1722,16 +1722,16 @@ internal sealed partial class OptionsForm : Form
 		this.keysLabel.TabIndex = 0;
 		this.keysLabel.Text = ResourceStrings.GetString(-1392394977);
 		// 
-		// showToolbarCheckBox
+		// startWithWindowsCheckBox
 		// 
-		this.showToolbarCheckBox.Location = new System.Drawing.Point(17, 127);
-		this.showToolbarCheckBox.Margin = new Padding(3, 5, 3, 5);
-		this.showToolbarCheckBox.Name = ResourceStrings.GetString(-1392394900);
-		this.showToolbarCheckBox.Size = new System.Drawing.Size(355, 19);
-		this.showToolbarCheckBox.TabIndex = 2;
-		this.showToolbarCheckBox.Text = ResourceStrings.GetString(-1392394942);
-		this.showToolbarCheckBox.UseVisualStyleBackColor = true;
-		this.showToolbarCheckBox.CheckedChanged += SettingChanged;
+		this.startWithWindowsCheckBox.Location = new System.Drawing.Point(17, 127);
+		this.startWithWindowsCheckBox.Margin = new Padding(3, 5, 3, 5);
+		this.startWithWindowsCheckBox.Name = ResourceStrings.GetString(-1392394900);
+		this.startWithWindowsCheckBox.Size = new System.Drawing.Size(355, 19);
+		this.startWithWindowsCheckBox.TabIndex = 2;
+		this.startWithWindowsCheckBox.Text = ResourceStrings.GetString(-1392394942);
+		this.startWithWindowsCheckBox.UseVisualStyleBackColor = true;
+		this.startWithWindowsCheckBox.CheckedChanged += SettingChanged;
 		// 
 		// tabControl
 		// 
@@ -1792,8 +1792,8 @@ internal sealed partial class OptionsForm : Form
 		this.modulesTab.ResumeLayout(false);
 		this.generalTab.ResumeLayout(false);
 		this.generalTab.PerformLayout();
-		this.sortStylePanel.ResumeLayout(false);
-		this.sortStylePanel.PerformLayout();
+		this.unfilteredStylePanel.ResumeLayout(false);
+		this.unfilteredStylePanel.PerformLayout();
 		this.viewStylePanel.ResumeLayout(false);
 		this.viewStylePanel.PerformLayout();
 		this.tabControl.ResumeLayout(false);

@@ -347,7 +347,7 @@ internal sealed partial class ProfileEditorForm : Form
 		{
 			AvailableList.SetPages(((Category2)listView_hex.SelectedItems[0].Tag).GetEntries());
 			if (Visible)
-				ViewSettings.SetBackupFolder(((Category2)listView_hex.SelectedItems[0].Tag).GetTitle());
+				ViewSettings.SetSelectedCharacterType(((Category2)listView_hex.SelectedItems[0].Tag).GetTitle());
 			if (AvailableList.Items.Count > 0)
 				AvailableList.Items[0].Selected = true;
 			listView_wszystkie_ItemSelectionChanged(null, null);

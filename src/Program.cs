@@ -32,7 +32,7 @@ internal static class Program
         Application.Run(ShowSplash(AppSettings.GetLicenseState()));
 
         // As the installer does on Windows: "start with Windows" (on by default) registers the program.
-        if (ViewSettings.GetShowToolbar())
+        if (ViewSettings.GetStartWithWindows())
             ViewSettings.UpdateStartupRegistration();
 
         AppEnvironment.InstallHook();
@@ -55,7 +55,7 @@ internal static class Program
         });
         trayIcon.Visible = true;
 
-        if (ViewSettings.GetShowGrid())
+        if (ViewSettings.GetShowWelcome())
             ShowWelcome();
 
         Application.Run();

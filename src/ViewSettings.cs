@@ -33,7 +33,7 @@ internal sealed class ViewSettings
 
     #region Various Functions
 
-    public static void SaveItems(KeyUtils.KeyFlag[] value)
+    public static void SaveKeyGroups(KeyUtils.KeyFlag[] value)
     {
         if (value == null) RegistryHelper.WriteStringValue(string.Empty, "ExclusionCharIdArray", string.Empty);
         else
@@ -45,7 +45,7 @@ internal sealed class ViewSettings
         _exclCharIds = value;
     }
 
-    public static KeyUtils.KeyFlag[] GetItems()
+    public static KeyUtils.KeyFlag[] GetKeyGroups()
     {
         if (_exclCharIds == null)
         {
@@ -62,73 +62,73 @@ internal sealed class ViewSettings
 
     //	---------------------------	Miscellaneous	--------------------------
 
-    public static bool GetShowToolbar()
+    public static bool GetStartWithWindows()
     {
         if (_alwaysShow == null) _alwaysShow = RegistryHelper.ReadBoolValue(string.Empty, "AlwaysShow", true);
         return _alwaysShow.Value;
     }
 
-    public static void SetShowToolbar(bool value)
+    public static void SetStartWithWindows(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "AlwaysShow", value);
         _alwaysShow = value;
     }
 
-    public static bool GetShowStatusBar()
+    public static bool GetBeep()
     {
         if (_beep == null) _beep = RegistryHelper.ReadBoolValue(string.Empty, "Beep", true);
         return _beep.Value;
     }
 
-    public static void SetShowStatusBar(bool value)
+    public static void SetBeep(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "Beep", value);
         _beep = value;
     }
 
-    public static bool GetShowLineNumbers()
+    public static bool GetMute()
     {
         if (_mute == null) _mute = RegistryHelper.ReadBoolValue(string.Empty, "Mute", true);
         return _mute.Value;
     }
 
-    public static void SetShowLineNumbers(bool value)
+    public static void SetMute(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "Mute", value);
         _mute = value;
     }
 
-    public static bool GetWrapText()
+    public static bool GetShowNumbers()
     {
         if (_saveLogging == null) _saveLogging = RegistryHelper.ReadBoolValue(string.Empty, "SaveLogging", true);
         return _saveLogging.Value;
     }
 
-    public static void SetWrapText(bool value)
+    public static void SetShowNumbers(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "SaveLogging", value);
         _saveLogging = value;
     }
 
-    public static bool GetAutoSaveEnabled()
+    public static bool GetCheckForUpdates()
     {
         if (_updateChecking == null) _updateChecking = RegistryHelper.ReadBoolValue(string.Empty, "UpdateChecking", true);
         return _updateChecking.Value;
     }
 
-    public static void SetAutoSaveEnabled(bool value)
+    public static void SetCheckForUpdates(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "UpdateChecking", value);
         _updateChecking = value;
     }
 
-    public static bool GetConfirmDelete()
+    public static bool GetIncludePrerelease()
     {
         if (_prerelease == null) _prerelease = RegistryHelper.ReadBoolValue(string.Empty, "IncludePrereleaseBuilds", false);
         return _prerelease.Value;
     }
 
-    public static void SetConfirmDelete(bool value)
+    public static void SetIncludePrerelease(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "IncludePrereleaseBuilds", value);
         _prerelease = value;
@@ -146,19 +146,19 @@ internal sealed class ViewSettings
         _startWithWindows = value;
     }
 
-    public static bool GetEnableSounds()
+    public static bool GetAlignHintsLeft()
     {
         if (_alignLeft == null) _alignLeft = RegistryHelper.ReadBoolValue(string.Empty, "AlignLeft", true);
         return _alignLeft.Value;
     }
 
-    public static void SetEnableSounds(bool value)
+    public static void SetAlignHintsLeft(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "AlignLeft", value);
         _alignLeft = value;
     }
 
-    public static ProcessRecord.RecordKind GetCurrentMode()
+    public static ProcessRecord.RecordKind GetDefaultInsertMode()
     {
         if (_alignment == default(ProcessRecord.RecordKind))
         {
@@ -169,7 +169,7 @@ internal sealed class ViewSettings
         return _alignment;
     }
 
-    public static void SetCurrentMode(ProcessRecord.RecordKind value)
+    public static void SetDefaultInsertMode(ProcessRecord.RecordKind value)
     {
         if (value == default(ProcessRecord.RecordKind))
         {
@@ -181,13 +181,13 @@ internal sealed class ViewSettings
         _alignment = value;
     }
 
-    public static ListStyle GetViewStyle()
+    public static ListStyle GetListStyle()
     {
         if (_listStyle == null) _listStyle = RegistryHelper.ReadStringValue(string.Empty, "ListStyle1", "List") == "List" ? ListStyle.List : ListStyle.Tiles;
         return _listStyle.Value;
     }
 
-    public static void SetViewStyle(ListStyle value)
+    public static void SetListStyle(ListStyle value)
     {
         string valueName = "ListStyle1";
         Type valueType = typeof(ListStyle);
@@ -195,13 +195,13 @@ internal sealed class ViewSettings
         _listStyle = value;
     }
 
-    public static ListStyle GetSortStyle()
+    public static ListStyle GetUnfilteredListStyle()
     {
         if (_listStyleNoFilter == null) _listStyleNoFilter = RegistryHelper.ReadStringValue(string.Empty, "ListStyleNoFilter", "List") == "List" ? ListStyle.List : ListStyle.Tiles;
         return _listStyleNoFilter.Value;
     }
 
-    public static void SetSortStyle(ListStyle value)
+    public static void SetUnfilteredListStyle(ListStyle value)
     {
         string valueName = "ListStyleNoFilter";
         Type valueType = typeof(ListStyle);
@@ -223,38 +223,38 @@ internal sealed class ViewSettings
         _selType = value;
     }
 
-    public static string GetDataFolder()
+    public static string GetSelectedLanguage()
     {
         if (_selLanguage == null) _selLanguage = RegistryHelper.ReadStringValue(string.Empty, "SelLanguage", string.Empty);
         return _selLanguage;
     }
 
-    public static void SetDataFolder(string value)
+    public static void SetSelectedLanguage(string value)
     {
         if (value == null) { value = string.Empty; }
         RegistryHelper.WriteStringValue(string.Empty, "SelLanguage", value);
         _selLanguage = value;
     }
 
-    public static string GetBackupFolder()
+    public static string GetSelectedCharacterType()
     {
         if (_selCharacterType == null) _selCharacterType = RegistryHelper.ReadStringValue(string.Empty, "SelCharacterType", string.Empty);
         return _selCharacterType;
     }
 
-    public static void SetBackupFolder(string value)
+    public static void SetSelectedCharacterType(string value)
     {
         if (value == null) { value = string.Empty; }
         RegistryHelper.WriteStringValue(string.Empty, "SelCharacterType", value);
         _selCharacterType = value;
     }
 
-    public static char[] GetCachedCharacters()
+    public static char[] GetAdditionalCharacters()
     {
         if (_multiCharValues == null)
         {
             List<char> chars = new List<char>();
-            string inputString = GetFilterPattern();
+            string inputString = GetAdditionalCharactersText();
             string pattern = "<\\[char:(\\d+)\\]>";
             foreach (Match u in Regex.Matches(inputString, pattern)) chars.Add((char)int.Parse(u.Groups[1].Value));
             chars.AddRange(Regex.Replace(inputString, pattern, string.Empty).ToCharArray());
@@ -263,13 +263,13 @@ internal sealed class ViewSettings
         return _multiCharValues;
     }
 
-    public static string GetFilterPattern()
+    public static string GetAdditionalCharactersText()
     {
         if (_additionalCharacters == null) _additionalCharacters = RegistryHelper.ReadStringValue(string.Empty, "AdditionalCharacters", string.Empty);
         return _additionalCharacters;
     }
 
-    public static void SetFilterPattern(string value)
+    public static void SetAdditionalCharactersText(string value)
     {
         if (value == null) { value = string.Empty; }
         RegistryHelper.WriteStringValue(string.Empty, "AdditionalCharacters", value);
@@ -310,25 +310,25 @@ internal sealed class ViewSettings
         }
     }
 
-    public static bool GetShowPreview()
+    public static bool GetUseKeyboardLanguage()
     {
         if (_proofingTools == null) _proofingTools = RegistryHelper.ReadBoolValue(string.Empty, "ProofingTools", true);
         return _proofingTools.Value;
     }
 
-    public static void SetShowPreview(bool value)
+    public static void SetUseKeyboardLanguage(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "ProofingTools", value);
         _proofingTools = value;
     }
 
-    public static bool GetShowGrid()
+    public static bool GetShowWelcome()
     {
         if (_welcomeScreen == null) _welcomeScreen = RegistryHelper.ReadBoolValue(string.Empty, "WelcomeScreen", true);
         return _welcomeScreen.Value;
     }
 
-    public static void SetShowGrid(bool value)
+    public static void SetShowWelcome(bool value)
     {
         RegistryHelper.WriteBoolValue(string.Empty, "WelcomeScreen", value);
         _welcomeScreen = value;

@@ -17,14 +17,14 @@ public class DataTests : IDisposable
     {
         saved = Values.Select(v => RegistryHelper.ReadStringValue(string.Empty, v, null)).ToArray();
         foreach (string value in Values) RegistryHelper.DeleteValue(string.Empty, value);
-        ViewSettings.SaveItems(null);
+        ViewSettings.SaveKeyGroups(null);
         RegistryHelper.DeleteValue(string.Empty, "ExclusionCharIdArray");
         DataCache.Reload();
     }
 
     public void Dispose()
     {
-        ViewSettings.SaveItems(null);
+        ViewSettings.SaveKeyGroups(null);
         for (int i = 0; i < Values.Length; i++)
             if (saved[i] == null) RegistryHelper.DeleteValue(string.Empty, Values[i]);
             else RegistryHelper.WriteStringValue(string.Empty, Values[i], saved[i]);
@@ -94,7 +94,7 @@ public class DataTests : IDisposable
     [Fact]
     public void UncheckedKeyGroupsLoseTheirVariants()
     {
-        ViewSettings.SaveItems(new[] { KeyFlag.A_ACCENTS, KeyFlag.MDASH });
+        ViewSettings.SaveKeyGroups(new[] { KeyFlag.A_ACCENTS, KeyFlag.MDASH });
         DataCache.Reload();
         Assert.Equal("àáâäãā", Variants('a'));   // å and æ are groups of their own
         Assert.Equal("\u2013\u2014", Variants('-'));

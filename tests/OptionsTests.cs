@@ -58,32 +58,32 @@ public class OptionsTests
     [Fact]
     public void GeneralTabSavesKeyGroupsAndCheckBoxes()
     {
-        bool statusBar;
-        KeyFlag[] before = ViewSettings.GetItems();
+        bool beep;
+        KeyFlag[] before = ViewSettings.GetKeyGroups();
         try
         {
             using (OptionsForm form = OpenOptions())
             {
                 foreach (ListViewItem item in Field<ListView>(form, "keyList").Items)
                     item.Checked = (KeyFlag)item.Tag == KeyFlag.CURRENCY || (KeyFlag)item.Tag == KeyFlag.E_ACCENTS;
-                CheckBox box = Field<CheckBox>(form, "showStatusBarCheckBox");
-                statusBar = box.Checked = !box.Checked;
+                CheckBox box = Field<CheckBox>(form, "beepCheckBox");
+                beep = box.Checked = !box.Checked;
                 Assert.True(Save(form));
             }
             Assert.Equal("3: 9", RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray"));
-            Assert.Equal(statusBar, RegistryHelper.ReadBoolValue(string.Empty, "Beep", !statusBar));
+            Assert.Equal(beep, RegistryHelper.ReadBoolValue(string.Empty, "Beep", !beep));
 
             using (OptionsForm form = new OptionsForm())
             {
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal(new[] { KeyFlag.CURRENCY, KeyFlag.E_ACCENTS }, Field<ListView>(form, "keyList").CheckedItems.Cast<ListViewItem>().Select(i => (KeyFlag)i.Tag).ToArray());
-                Assert.Equal(statusBar, Field<CheckBox>(form, "showStatusBarCheckBox").Checked);
+                Assert.Equal(beep, Field<CheckBox>(form, "beepCheckBox").Checked);
             }
         }
         finally
         {
-            ViewSettings.SaveItems(before);
+            ViewSettings.SaveKeyGroups(before);
             DataCache.Reload();
         }
     }
@@ -92,18 +92,18 @@ public class OptionsTests
     public void EmptyKeyGroupSelectionShowsMessageAndSavesNothing()
     {
         string before = RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray");
-        bool wrap = ViewSettings.GetWrapText();
+        bool showNumbers = ViewSettings.GetShowNumbers();
         using (OptionsForm form = OpenOptions())
         {
             foreach (ListViewItem item in Field<ListView>(form, "keyList").Items) item.Checked = false;
-            Field<CheckBox>(form, "wrapTextCheckBox").Checked = !wrap;
+            Field<CheckBox>(form, "showNumbersCheckBox").Checked = !showNumbers;
             bool saved = true;
             List<string> shown = Messages(() => saved = Save(form));
             Assert.False(saved);
             Assert.Equal(new[] { ResourceStrings.GetString(-1392399347) }, shown);
         }
         Assert.Equal(before, RegistryHelper.ReadStringValue(string.Empty, "ExclusionCharIdArray"));
-        Assert.Equal(wrap, RegistryHelper.ReadBoolValue(string.Empty, "SaveLogging", true));
+        Assert.Equal(showNumbers, RegistryHelper.ReadBoolValue(string.Empty, "SaveLogging", true));
     }
 
     [Fact]
@@ -199,16 +199,16 @@ public class OptionsTests
     [Fact]
     public void AdvancedTabSavesCheckBox()
     {
-        bool confirm;
+        bool includePrerelease;
         using (OptionsForm form = OpenOptions())
         {
-            CheckBox box = Field<CheckBox>(form, "confirmDeleteCheckBox");
-            confirm = box.Checked = !box.Checked;
+            CheckBox box = Field<CheckBox>(form, "includePrereleaseCheckBox");
+            includePrerelease = box.Checked = !box.Checked;
             Assert.True(Save(form));
         }
-        Assert.Equal(confirm, RegistryHelper.ReadBoolValue(string.Empty, "IncludePrereleaseBuilds", !confirm));
+        Assert.Equal(includePrerelease, RegistryHelper.ReadBoolValue(string.Empty, "IncludePrereleaseBuilds", !includePrerelease));
         using (OptionsForm form = OpenOptions())
-            Assert.Equal(confirm, Field<CheckBox>(form, "confirmDeleteCheckBox").Checked);
+            Assert.Equal(includePrerelease, Field<CheckBox>(form, "includePrereleaseCheckBox").Checked);
     }
 
     private static void Add(ProfileEditorForm editor, PageListView available, int index)

@@ -34,14 +34,14 @@ public class PopupTests : IDisposable
         File.Delete(typed);   // the application's text starts empty at its next key
         saved = Values.Select(v => RegistryHelper.ReadStringValue(string.Empty, v, null)).ToArray();
         foreach (string value in Values) RegistryHelper.DeleteValue(string.Empty, value);
-        ViewSettings.SaveItems(null);   // the shipped modules, every key group
+        ViewSettings.SaveKeyGroups(null);   // the shipped modules, every key group
         DataCache.Reload();
     }
 
     public void Dispose()
     {
         Ui(() => { foreach (Form form in Application.OpenForms.OfType<BaseForm>().ToList()) form.Close(); return 0; });
-        ViewSettings.SaveItems(null);
+        ViewSettings.SaveKeyGroups(null);
         for (int i = 0; i < Values.Length; i++)
             if (saved[i] == null) RegistryHelper.DeleteValue(string.Empty, Values[i]);
             else RegistryHelper.WriteStringValue(string.Empty, Values[i], saved[i]);
@@ -197,8 +197,8 @@ public class PopupTests : IDisposable
     [Fact]
     public void WindowOfAllCharactersOpensInTheUnfilteredListStyle()
     {
-        ViewSettings.SetViewStyle(ViewSettings.ListStyle.Tiles);
-        ViewSettings.SetSortStyle(ViewSettings.ListStyle.List);
+        ViewSettings.SetListStyle(ViewSettings.ListStyle.Tiles);
+        ViewSettings.SetUnfilteredListStyle(ViewSettings.ListStyle.List);
         try
         {
             Hold("A");
@@ -214,18 +214,18 @@ public class PopupTests : IDisposable
                 return 0;
             });
             Assert.True(Ui(() => Popup().EntryList.GetFullWidth()));
-            Assert.Equal(ViewSettings.ListStyle.Tiles, ViewSettings.GetViewStyle());   // the popup keeps its own style
+            Assert.Equal(ViewSettings.ListStyle.Tiles, ViewSettings.GetListStyle());   // the popup keeps its own style
         }
         finally
         {
-            ViewSettings.SetViewStyle(ViewSettings.ListStyle.List);
+            ViewSettings.SetListStyle(ViewSettings.ListStyle.List);
         }
     }
 
     [Fact]
     public void AdditionalCharactersFollowTheKeysOwnVariants()
     {
-        ViewSettings.SetFilterPattern("\u0175<[char:8364]>");
+        ViewSettings.SetAdditionalCharactersText("\u0175<[char:8364]>");
         try
         {
             Hold("A");
@@ -236,7 +236,7 @@ public class PopupTests : IDisposable
         }
         finally
         {
-            ViewSettings.SetFilterPattern(string.Empty);
+            ViewSettings.SetAdditionalCharactersText(string.Empty);
         }
         Hold("Q");   // a key with no variants still opens no popup
         Keys("up Q");
@@ -251,7 +251,7 @@ public class PopupTests : IDisposable
             foreach (bool[] setting in new[] { new[] { false, true }, new[] { true, false }, new[] { true, true } })
             {
                 ViewSettings.SetShowHints(setting[0]);
-                ViewSettings.SetEnableSounds(setting[1]);
+                ViewSettings.SetAlignHintsLeft(setting[1]);
                 Hold("A");
                 Assert.Equal(setting[0], Ui(() => Popup().HintLabel.Visible));
                 if (setting[0])
@@ -263,23 +263,23 @@ public class PopupTests : IDisposable
         finally
         {
             ViewSettings.SetShowHints(true);
-            ViewSettings.SetEnableSounds(true);
+            ViewSettings.SetAlignHintsLeft(true);
         }
     }
 
     [Fact]
     public void HeldKeyWithoutVariantsBeepsOncePerHoldWhenBeepIsOn()
     {
-        ViewSettings.SetShowStatusBar(true);   // (OptionsTests switches it)
+        ViewSettings.SetBeep(true);   // (OptionsTests switches it)
         try
         {
             Assert.Equal(1, Bells(() => { Hold("Q"); Thread.Sleep(400); Keys("up Q"); }));
-            ViewSettings.SetShowStatusBar(false);
+            ViewSettings.SetBeep(false);
             Assert.Equal(0, Bells(() => { Hold("Q"); Keys("up Q"); }));
         }
         finally
         {
-            ViewSettings.SetShowStatusBar(true);
+            ViewSettings.SetBeep(true);
         }
     }
 
@@ -288,17 +288,17 @@ public class PopupTests : IDisposable
     {
         System.Drawing.Rectangle screen = Screen.PrimaryScreen.Bounds;
         Environment.SetEnvironmentVariable("TYPEACCENTS_FOREGROUND", string.Format(@"C:\Games\game.exe|Game|{0},{1},{2},{3}", screen.X, screen.Y, screen.Width, screen.Height));
-        ViewSettings.SetShowStatusBar(true);
-        ViewSettings.SetShowLineNumbers(true);
+        ViewSettings.SetBeep(true);
+        ViewSettings.SetMute(true);
         try
         {
             Assert.Equal(0, Bells(() => { Hold("Q"); Keys("up Q"); }));
-            ViewSettings.SetShowLineNumbers(false);
+            ViewSettings.SetMute(false);
             Assert.Equal(1, Bells(() => { Hold("Q"); Keys("up Q"); }));
         }
         finally
         {
-            ViewSettings.SetShowLineNumbers(true);
+            ViewSettings.SetMute(true);
             Environment.SetEnvironmentVariable("TYPEACCENTS_FOREGROUND", null);
         }
     }
