@@ -16,23 +16,23 @@ internal sealed class DiacriticsWindow : ItemPickerForm
 
     private bool shiftHandled = true;
 
-    public DiacriticsWindow(Keys triggerKey, char c, CodeRange[] d, bool dsp)
+    public DiacriticsWindow(Keys triggerKey, char c, CodeRange[] variants, bool upperCase)
     {
         InitializeComponent();
         ControlScaling.FitPictureBox(LogoBox);
 
         startKey = triggerKey;
         character = c;
-        diacritics = d;
+        diacritics = variants;
         shiftHandled = !InputContext.IsShiftPressed();
 
-        if (dsp) PlainTextCheck.Checked = true;
+        if (upperCase) UpperCaseCheck.Checked = true;
 
         EntryList.SetShowNumbers(ViewSettings.GetShowNumbers());
-        if (ViewSettings.GetListStyle() == ViewSettings.ListStyle.List) NewestCheck.Checked = true;
+        if (ViewSettings.GetListStyle() == ViewSettings.ListStyle.List) ListLayoutCheck.Checked = true;
 
         List<CodeRange> allDiacritics = new List<CodeRange>();
-        allDiacritics.AddRange(d);
+        allDiacritics.AddRange(variants);
         if (AppSettings.Current().PickUpDownCycling && AppSettings.Current().ShowAllUpEntry) allDiacritics.Add(CodeRange.Default());
 
         this.EntryList.SetPages(allDiacritics);
@@ -57,17 +57,17 @@ internal sealed class DiacriticsWindow : ItemPickerForm
         // 
         // DiacriticsWindow
         // 
-        this.PlainTextCheck.Location = new System.Drawing.Point(62, 74);
-        this.RichTextCheck.Location = new System.Drawing.Point(12, 74);
+        this.UpperCaseCheck.Location = new System.Drawing.Point(62, 74);
+        this.LowerCaseCheck.Location = new System.Drawing.Point(12, 74);
         this.PasteButton.Location = new System.Drawing.Point(175, 327);
         this.EntryList.Anchor = AnchorStyles.Top | AnchorStyles.Left;
         this.EntryList.Location = new System.Drawing.Point(12, 102);
         this.EntryList.Size = new System.Drawing.Size(238, 216);
-        this.NewestCheck.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        this.NewestCheck.Location = new System.Drawing.Point(228, 74);
-        this.OldestCheck.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        this.OldestCheck.Location = new System.Drawing.Point(203, 74);
-        this.OldestCheck.CheckedChanged += new System.EventHandler(ListStyleCheck_CheckedChanged);
+        this.ListLayoutCheck.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        this.ListLayoutCheck.Location = new System.Drawing.Point(228, 74);
+        this.TileLayoutCheck.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        this.TileLayoutCheck.Location = new System.Drawing.Point(203, 74);
+        this.TileLayoutCheck.CheckedChanged += new System.EventHandler(ListStyleCheck_CheckedChanged);
         this.LogoBox.Location = new System.Drawing.Point(63, 12);
         this.HintLabel.Location = new System.Drawing.Point(9, 325);
         this.HintLabel.Size = new System.Drawing.Size(160, 26);
@@ -90,7 +90,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
     {
         DiacriticsWindow window = new DiacriticsWindow();
         window.hasMdiParent = true;
-        if (ViewSettings.GetUnfilteredListStyle() == ViewSettings.ListStyle.List) window.NewestCheck.Checked = true;
+        if (ViewSettings.GetUnfilteredListStyle() == ViewSettings.ListStyle.List) window.ListLayoutCheck.Checked = true;
 
         List<CodeRange> allRanges = new List<CodeRange>();
         foreach (CodeRange[] group in DataCache.GetGlyphMap().Values)
@@ -129,7 +129,7 @@ internal sealed class DiacriticsWindow : ItemPickerForm
             }
 
             if (isShiftKey || changedKey == Keys.Capital)
-                ResetCheckBoxes();
+                SwitchCase();
         }
 
         if (!keyDown)
@@ -248,11 +248,11 @@ internal sealed class DiacriticsWindow : ItemPickerForm
     {
         if (hasMdiParent)   // the window of all characters keeps the unfiltered list style
         {
-            ViewSettings.SetUnfilteredListStyle(NewestCheck.Checked ? ViewSettings.ListStyle.List : ViewSettings.ListStyle.Tiles);
+            ViewSettings.SetUnfilteredListStyle(ListLayoutCheck.Checked ? ViewSettings.ListStyle.List : ViewSettings.ListStyle.Tiles);
             return;
         }
 
-        if (NewestCheck.Checked)
+        if (ListLayoutCheck.Checked)
         {
             ViewSettings.SetListStyle(ViewSettings.ListStyle.List);
             return;

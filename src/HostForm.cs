@@ -6,7 +6,7 @@ internal class HostForm : BaseForm
     public enum CloseMode2 { None, Paste }
 
     public CodeRange CloseTarget { get; set; }
-    public bool CloseFlag { get; set; }
+    public bool CloseSwapCase { get; set; }
     public CloseMode2 CloseMode { get; set; }
 
     public virtual char GetKeyChar()

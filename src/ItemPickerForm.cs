@@ -4,12 +4,12 @@ using System.Windows.Forms;
 // A window listing variants to pick one from (DiacriticsWindow); the pick goes into the foreground application.
 internal class ItemPickerForm : BaseForm
 {
-    internal CheckBox PlainTextCheck;   // upper case
-    internal CheckBox RichTextCheck;    // lower case
+    internal CheckBox UpperCaseCheck;
+    internal CheckBox LowerCaseCheck;
     internal Button PasteButton;
     internal PageListView EntryList;
-    internal CheckBox NewestCheck;      // list style
-    internal CheckBox OldestCheck;      // tile style
+    internal CheckBox ListLayoutCheck;
+    internal CheckBox TileLayoutCheck;
     internal PictureBox LogoBox;
     internal Label HintLabel;
 
@@ -32,7 +32,7 @@ internal class ItemPickerForm : BaseForm
         if (EntryList.SelectedItems.Count != 1)
             return;
         CodeRange range = (CodeRange)EntryList.SelectedItems[0].Tag;
-        bool upper = PlainTextCheck.Checked;
+        bool upper = UpperCaseCheck.Checked;
         Close();
         if (ReferenceEquals(range, CodeRange.Default()))
         {
@@ -46,56 +46,56 @@ internal class ItemPickerForm : BaseForm
     }
 
     // Shift or Caps Lock pressed: switches the case shown.
-    public void ResetCheckBoxes()
+    public void SwitchCase()
     {
-        PlainTextCheck.Checked = !PlainTextCheck.Checked;
+        UpperCaseCheck.Checked = !UpperCaseCheck.Checked;
     }
 
     private void CaseCheck_CheckedChanged(object sender, EventArgs e)
     {
-        CheckBox other = sender == PlainTextCheck ? RichTextCheck : PlainTextCheck;
+        CheckBox other = sender == UpperCaseCheck ? LowerCaseCheck : UpperCaseCheck;
         other.Checked = !((CheckBox)sender).Checked;
-        EntryList.SetAlternateImages(PlainTextCheck.Checked);
+        EntryList.SetAlternateImages(UpperCaseCheck.Checked);
         EntryList.Invalidate();
     }
 
     private void StyleCheck_CheckedChanged(object sender, EventArgs e)
     {
-        CheckBox other = sender == NewestCheck ? OldestCheck : NewestCheck;
+        CheckBox other = sender == ListLayoutCheck ? TileLayoutCheck : ListLayoutCheck;
         other.Checked = !((CheckBox)sender).Checked;
-        EntryList.SetFullWidth(NewestCheck.Checked);
+        EntryList.SetFullWidth(ListLayoutCheck.Checked);
     }
 
     private void InitializeComponent()
     {
-        PlainTextCheck = new CheckBox();
-        RichTextCheck = new CheckBox();
+        UpperCaseCheck = new CheckBox();
+        LowerCaseCheck = new CheckBox();
         PasteButton = new Button();
         EntryList = new PageListView();
-        NewestCheck = new CheckBox();
-        OldestCheck = new CheckBox();
+        ListLayoutCheck = new CheckBox();
+        TileLayoutCheck = new CheckBox();
         LogoBox = new PictureBox();
         HintLabel = new Label();
         ((System.ComponentModel.ISupportInitialize)LogoBox).BeginInit();
         SuspendLayout();
-        foreach (CheckBox check in new CheckBox[] { PlainTextCheck, RichTextCheck, NewestCheck, OldestCheck })
+        foreach (CheckBox check in new CheckBox[] { UpperCaseCheck, LowerCaseCheck, ListLayoutCheck, TileLayoutCheck })
         {
             check.Appearance = Appearance.Button;
             check.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             check.Size = new System.Drawing.Size(24, 24);
         }
-        RichTextCheck.Size = new System.Drawing.Size(48, 24);
-        RichTextCheck.Text = "abc";
-        RichTextCheck.Checked = true;
-        RichTextCheck.CheckedChanged += CaseCheck_CheckedChanged;
-        PlainTextCheck.Size = new System.Drawing.Size(48, 24);
-        PlainTextCheck.Text = "ABC";
-        PlainTextCheck.CheckedChanged += CaseCheck_CheckedChanged;
-        NewestCheck.Text = "\u2261";
-        NewestCheck.CheckedChanged += StyleCheck_CheckedChanged;
-        OldestCheck.Text = "\u25A6";
-        OldestCheck.Checked = true;
-        OldestCheck.CheckedChanged += StyleCheck_CheckedChanged;
+        LowerCaseCheck.Size = new System.Drawing.Size(48, 24);
+        LowerCaseCheck.Text = "abc";
+        LowerCaseCheck.Checked = true;
+        LowerCaseCheck.CheckedChanged += CaseCheck_CheckedChanged;
+        UpperCaseCheck.Size = new System.Drawing.Size(48, 24);
+        UpperCaseCheck.Text = "ABC";
+        UpperCaseCheck.CheckedChanged += CaseCheck_CheckedChanged;
+        ListLayoutCheck.Text = "\u2261";
+        ListLayoutCheck.CheckedChanged += StyleCheck_CheckedChanged;
+        TileLayoutCheck.Text = "\u25A6";
+        TileLayoutCheck.Checked = true;
+        TileLayoutCheck.CheckedChanged += StyleCheck_CheckedChanged;
         PasteButton.Size = new System.Drawing.Size(75, 23);
         PasteButton.Text = "Paste";
         PasteButton.Click += (sender, e) => ConfirmSelection();
@@ -107,12 +107,12 @@ internal class ItemPickerForm : BaseForm
         LogoBox.SizeMode = PictureBoxSizeMode.StretchImage;
         LogoBox.TabStop = false;
         HintLabel.Text = "Type a number or pick one and click Paste";
-        Controls.Add(PlainTextCheck);
-        Controls.Add(RichTextCheck);
+        Controls.Add(UpperCaseCheck);
+        Controls.Add(LowerCaseCheck);
         Controls.Add(PasteButton);
         Controls.Add(EntryList);
-        Controls.Add(NewestCheck);
-        Controls.Add(OldestCheck);
+        Controls.Add(ListLayoutCheck);
+        Controls.Add(TileLayoutCheck);
         Controls.Add(LogoBox);
         Controls.Add(HintLabel);
         ((System.ComponentModel.ISupportInitialize)LogoBox).EndInit();

@@ -95,7 +95,7 @@ internal sealed class KeyPromptForm : HostForm
         if (input == KeyUtils.KeyInput.Up)
         {
             CloseTarget = DataCache.GetGlyphMap()[character][0];
-            CloseFlag = swapCase;
+            CloseSwapCase = swapCase;
             CloseMode = CloseMode2.Paste;
             ScreenUsageTracker.RecordScreen(ScreenUsageTracker.ScreenKind.KeyPrompt);
             Close();

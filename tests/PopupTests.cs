@@ -160,7 +160,7 @@ public class PopupTests : IDisposable
         Hold("A");
         Keys("up A", "down 0x10", "up 0x10");
         Thread.Sleep(200);
-        Assert.True(Ui(() => Popup().PlainTextCheck.Checked && Popup().EntryList.GetAlternateImages()));
+        Assert.True(Ui(() => Popup().UpperCaseCheck.Checked && Popup().EntryList.GetAlternateImages()));
         Keys("down 2", "up 2");
         Assert.Equal(Variant('a', 1, true), Text(Variant('a', 1, true)));
     }
