@@ -53,7 +53,7 @@ internal static class Classifier
     public static ProcessRecord.RecordKind GetInsertMode(string processName)
     {
         ProcessRecord record;
-        if (processName != null && DataCache.GetPackages().TryGetValue(processName, out record) && record.GetKind() != ProcessRecord.RecordKind.Default)
+        if (processName != null && DataCache.GetProcesses().TryGetValue(processName, out record) && record.GetKind() != ProcessRecord.RecordKind.Default)
             return record.GetKind();
         return ViewSettings.GetDefaultInsertMode();
     }

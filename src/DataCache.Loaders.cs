@@ -10,7 +10,7 @@ internal sealed partial class DataCache
     private static void LoadCatalogs()
     {
         Dictionary<string, CodeTable> result = new Dictionary<string, CodeTable>(StringComparer.InvariantCultureIgnoreCase);
-        foreach (KeyValuePair<string, CodeTable> shipped in LookupTables.GetRecordsByKey()) result[shipped.Key] = shipped.Value;
+        foreach (KeyValuePair<string, CodeTable> shipped in LookupTables.GetModulesByName()) result[shipped.Key] = shipped.Value;
 
         string subKey = ResourceStrings.GetString(-1392410455);
         using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString(-1392403339) + "\\" + subKey))
@@ -45,11 +45,11 @@ internal sealed partial class DataCache
         glyphMap = lists.ToDictionary(p => p.Key, p => p.Value.ToArray());
     }
 
-    // The shipped records, then the user's (ResourceStrings -1392410478, written by ShowUnmatchedPackages) over them.
-    private static void LoadPackages()
+    // The shipped records, then the user's (ResourceStrings -1392410478, written by SaveProcesses) over them.
+    private static void LoadProcesses()
     {
         Dictionary<string, ProcessRecord> result = new Dictionary<string, ProcessRecord>(StringComparer.InvariantCultureIgnoreCase);
-        foreach (ProcessRecord shipped in LookupTables.GetTextsByKey().Values) result[shipped.GetProcessName()] = ProcessRecord.Parse(shipped.ToString());
+        foreach (ProcessRecord shipped in LookupTables.GetProcessesByName().Values) result[shipped.GetProcessName()] = ProcessRecord.Parse(shipped.ToString());
 
         string stored = RegistryHelper.ReadStringValue(string.Empty, ResourceStrings.GetString(-1392410478));
         foreach (string line in stored.Split(new string[] { ResourceStrings.GetString(-1392410399) }, StringSplitOptions.RemoveEmptyEntries))
@@ -57,6 +57,6 @@ internal sealed partial class DataCache
             ProcessRecord record = ProcessRecord.Parse(line);
             result[record.GetProcessName()] = record;
         }
-        packages = result;
+        processes = result;
     }
 }

@@ -10,7 +10,7 @@ internal sealed partial class DataCache
     private static CatalogSettings moduleList;
     private static Dictionary<char, CodeRange[]> glyphMap;
     private static CodeTable defaultCatalog;
-    private static Dictionary<string, ProcessRecord> packages;
+    private static Dictionary<string, ProcessRecord> processes;
 
 
     public static Dictionary<string, CodeTable> GetCatalogs()
@@ -37,10 +37,10 @@ internal sealed partial class DataCache
         return defaultCatalog;
     }
 
-    public static Dictionary<string, ProcessRecord> GetPackages()
+    public static Dictionary<string, ProcessRecord> GetProcesses()
     {
-        if (packages == null) Reload();
-        return packages;
+        if (processes == null) Reload();
+        return processes;
     }
 
     public static void Reload()
@@ -49,7 +49,7 @@ internal sealed partial class DataCache
         LoadCatalogs();
         LoadGlyphMap();
         LoadDefaultCatalog();
-        LoadPackages();
+        LoadProcesses();
     }
 
     private static void LoadDefaultCatalog()
@@ -59,7 +59,7 @@ internal sealed partial class DataCache
         defaultCatalog.SetGlyphs(GetGlyphMap());
     }
 
-    public static void ShowUnmatchedPackages(IEnumerable<ProcessRecord> changes)
+    public static void SaveProcesses(IEnumerable<ProcessRecord> changes)
     {
         List<string> errors = new List<string>();
         using (IEnumerator<ProcessRecord> enumerator = changes.Where(c => !c.GetFlagged()).GetEnumerator())
@@ -69,11 +69,11 @@ internal sealed partial class DataCache
                 var package = enumerator.Current;
                 var kind = package.GetKind();
 
-                if (kind != 0 || LookupTables.GetTextsByKey().ContainsKey(package.GetProcessName()) && LookupTables.GetTextsByKey()[package.GetProcessName()].GetKind() != package.GetKind()) errors.Add(package.ToString());
+                if (kind != 0 || LookupTables.GetProcessesByName().ContainsKey(package.GetProcessName()) && LookupTables.GetProcessesByName()[package.GetProcessName()].GetKind() != package.GetKind()) errors.Add(package.ToString());
             }
         }
         RegistryHelper.WriteStringValue(string.Empty, ResourceStrings.GetString(-1392410478), string.Join(ResourceStrings.GetString(-1392410399), errors.ToArray()));
-        LoadPackages();
+        LoadProcesses();
     }
 
     public static void SaveCatalog(CodeTable dictionaryDescriptor)
@@ -82,7 +82,7 @@ internal sealed partial class DataCache
         Reload();
     }
 
-    public static void SaveSetting(string name, bool reload)
+    public static void DeleteCatalog(string name, bool reload)
     {
         RegistryHelper.DeleteValue(ResourceStrings.GetString(-1392410455), name);
         if (reload) Reload();
@@ -94,19 +94,19 @@ internal sealed partial class DataCache
         Reload();
     }
 
-    public static void ClearSettings()
+    public static void ClearModules()
     {
         RegistryHelper.DeleteValue(string.Empty, ResourceStrings.GetString(-1392410386));
         Reload();
     }
 
-    public static CharMap LoadProfile()
+    public static CharMap GetKeyboardLanguageMap()
     {
         if (ViewSettings.GetUseKeyboardLanguage())
         {
             string language = ResourceStrings.GetString(-1392410430) + NativeMethods.GetInputLanguageId();
             language = language.Substring(language.Length - 4);
-            return LookupTables.GetSettingsByKey().ContainsKey(language) ? LookupTables.GetSettingsByKey()[language] : new CharMap();
+            return LookupTables.GetLanguageMaps().ContainsKey(language) ? LookupTables.GetLanguageMaps()[language] : new CharMap();
         }
         return new CharMap();
     }

@@ -22,11 +22,11 @@ internal sealed partial class LookupTables
         codesById = table;
     }
 
-    private static void LoadRecordsById()
+    private static void LoadCategoriesById()
     {
         Dictionary<int, Category2> table = new Dictionary<int, Category2>();
         foreach (Category2 category in ReadTable("categories.txt", Category2.Parse)) table[category.GetId()] = category;
-        recordsById = table;
+        categoriesById = table;
     }
 
     private static void LoadSymbolsByChar()
@@ -37,16 +37,16 @@ internal sealed partial class LookupTables
     }
 
     // One file per shipped module in Data/Modules, named after the module, holding what CodeTable.Serialize writes.
-    private static void LoadRecordsByKey()
+    private static void LoadModulesByName()
     {
         Dictionary<string, CodeTable> table = new Dictionary<string, CodeTable>(StringComparer.InvariantCultureIgnoreCase);
         foreach (string file in Directory.GetFiles(Path.Combine(AppEnvironment.GetDataDirectory(), "Modules"), "*.txt").OrderBy(f => f, StringComparer.Ordinal))
             table[Path.GetFileNameWithoutExtension(file)] = CodeTable.Create(Path.GetFileNameWithoutExtension(file), File.ReadAllText(file, DataEncoding()));
-        recordsByKey = table;
+        modulesByName = table;
     }
 
-    // "language;label", the language as the last four characters DataCache.LoadProfile makes of the input language id.
-    private static void LoadSettingsByKey()
+    // "language;label", the language as the last four characters DataCache.GetKeyboardLanguageMap makes of the input language id.
+    private static void LoadLanguageMaps()
     {
         Dictionary<string, CharMap> table = new Dictionary<string, CharMap>();
         foreach (string[] parts in ReadTable("languages.txt", l => l.Split(';')))
@@ -55,14 +55,14 @@ internal sealed partial class LookupTables
             map.SetLabel(parts[1]);
             table[parts[0]] = map;
         }
-        settingsByKey = table;
+        languageMaps = table;
     }
 
-    private static void LoadTextsByKey()
+    private static void LoadProcessesByName()
     {
         Dictionary<string, ProcessRecord> table = new Dictionary<string, ProcessRecord>(StringComparer.InvariantCultureIgnoreCase);
         foreach (ProcessRecord record in ReadTable("processes.txt", ProcessRecord.Parse)) table[record.GetProcessName()] = record;
-        textsByKey = table;
+        processesByName = table;
     }
 
     private static void LoadLines()

@@ -4,20 +4,20 @@ using System.Text;
 
 internal sealed partial class LookupTables
 {
-    private static Dictionary<int, Category2> recordsById;
+    private static Dictionary<int, Category2> categoriesById;
     private static Dictionary<int, CodeRange> codesById;
-    private static Dictionary<string, CodeTable> recordsByKey;
-    private static Dictionary<string, CharMap> settingsByKey;
+    private static Dictionary<string, CodeTable> modulesByName;
+    private static Dictionary<string, CharMap> languageMaps;
     private static CatalogSettings configuration;
-    private static Dictionary<string, ProcessRecord> textsByKey;
+    private static Dictionary<string, ProcessRecord> processesByName;
     private static Dictionary<char, Glyph> symbolsByChar;
     private static List<string> lines;
 
-    public static Dictionary<int, Category2> GetRecordsById()
+    public static Dictionary<int, Category2> GetCategoriesById()
     {
-        if (recordsById == null)
-            LoadRecordsById();
-        return recordsById;
+        if (categoriesById == null)
+            LoadCategoriesById();
+        return categoriesById;
     }
 
     public static Dictionary<int, CodeRange> GetCodesById()
@@ -27,18 +27,18 @@ internal sealed partial class LookupTables
         return codesById;
     }
 
-    public static Dictionary<string, CodeTable> GetRecordsByKey()
+    public static Dictionary<string, CodeTable> GetModulesByName()
     {
-        if (recordsByKey == null)
-            LoadRecordsByKey();
-        return recordsByKey;
+        if (modulesByName == null)
+            LoadModulesByName();
+        return modulesByName;
     }
 
-    public static Dictionary<string, CharMap> GetSettingsByKey()
+    public static Dictionary<string, CharMap> GetLanguageMaps()
     {
-        if (settingsByKey == null)
-            LoadSettingsByKey();
-        return settingsByKey;
+        if (languageMaps == null)
+            LoadLanguageMaps();
+        return languageMaps;
     }
 
     public static CatalogSettings GetConfiguration()
@@ -51,11 +51,11 @@ internal sealed partial class LookupTables
     private static void LoadConfiguration()
         => configuration = CatalogSettings.Parse(File.ReadAllText(Path.Combine(AppEnvironment.GetDataDirectory(), ResourceStrings.GetString(-1392394683)), Encoding.GetEncoding(ResourceStrings.GetString(-1392394793))));
 
-    public static Dictionary<string, ProcessRecord> GetTextsByKey()
+    public static Dictionary<string, ProcessRecord> GetProcessesByName()
     {
-        if (textsByKey == null)
-            LoadTextsByKey();
-        return textsByKey;
+        if (processesByName == null)
+            LoadProcessesByName();
+        return processesByName;
     }
 
     public static Dictionary<char, Glyph> GetSymbolsByChar()
@@ -88,12 +88,12 @@ internal sealed partial class LookupTables
     public static void LoadAll()
     {
         LoadCodesById();
-        LoadRecordsById();
+        LoadCategoriesById();
         LoadSymbolsByChar();
-        LoadRecordsByKey();
-        LoadSettingsByKey();
+        LoadModulesByName();
+        LoadLanguageMaps();
         LoadConfiguration();
-        LoadTextsByKey();
+        LoadProcessesByName();
         LoadLines();
     }
 }

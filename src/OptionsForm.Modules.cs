@@ -25,7 +25,7 @@ internal sealed partial class OptionsForm
         string name = NativeMethods.GetForegroundProcessName();
 
         if (string.IsNullOrEmpty(name) || name.Equals(Path.GetFileName(Application.ExecutablePath), StringComparison.InvariantCultureIgnoreCase)) return;
-        if (DataCache.GetPackages().ContainsKey(name) && DataCache.GetPackages()[name].GetFlagged()) return;
+        if (DataCache.GetProcesses().ContainsKey(name) && DataCache.GetProcesses()[name].GetFlagged()) return;
 
         foreach (DataGridViewRow row in processGrid.Rows)
             if (name.Equals(row.Tag.ToString(), StringComparison.InvariantCultureIgnoreCase)) return;

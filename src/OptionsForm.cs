@@ -261,7 +261,7 @@ internal sealed partial class OptionsForm : Form
 			foreach (XmlElement node in root.SelectNodes(ResourceStrings.GetString(-1392399357))) processIcons.Add(node.Attributes[ResourceStrings.GetString(-1392408075)].Value, ProcessRecord.FromPngBytes(Convert.FromBase64String(node.InnerText)));
 		}
 		
-		foreach (ProcessRecord record in DataCache.GetPackages().Values)
+		foreach (ProcessRecord record in DataCache.GetProcesses().Values)
 			if (!record.GetFlagged())
 			{
 				int rowIndex = processGrid.Rows.Add(processIcons.ContainsKey(record.GetProcessName()) ? processIcons[record.GetProcessName()] : new Bitmap(16, 16), record.GetWindowTitle(), kindColumn.Items[(int)record.GetKind()]);
@@ -393,7 +393,7 @@ internal sealed partial class OptionsForm : Form
 			{
 				int kindIndex = kindColumn.Items.IndexOf(row.Cells[kindColumn.Index].Value.ToString());
 				
-				if (kindIndex != 0 || LookupTables.GetTextsByKey().ContainsKey(row.Tag.ToString()))
+				if (kindIndex != 0 || LookupTables.GetProcessesByName().ContainsKey(row.Tag.ToString()))
 				{
 					ProcessRecord record = new ProcessRecord();
 
@@ -405,14 +405,14 @@ internal sealed partial class OptionsForm : Form
 				}
 			}
 			
-			DataCache.ShowUnmatchedPackages(records);
+			DataCache.SaveProcesses(records);
 
 			XmlDocument document = new XmlDocument();
 
 			XmlElement root = document.CreateElement(ResourceStrings.GetString(-1392399312));
 			document.AppendChild(root);
 
-			foreach (ProcessRecord record in DataCache.GetPackages().Values)
+			foreach (ProcessRecord record in DataCache.GetProcesses().Values)
 				if (!record.GetFlagged() && processIcons.ContainsKey(record.GetProcessName()))
 				{
 					XmlElement node = document.CreateElement(ResourceStrings.GetString(-1392399357));
@@ -497,7 +497,7 @@ internal sealed partial class OptionsForm : Form
 		{
 			string name = moduleList.SelectedItems[0].Tag.ToString();
 
-			DataCache.SaveSetting(name, false);
+			DataCache.DeleteCatalog(name, false);
 
 			CatalogSettings catalog = new CatalogSettings();
 			List<CatalogSettings.CatalogEntry> entries = new List<CatalogSettings.CatalogEntry>();
@@ -1525,7 +1525,7 @@ internal sealed partial class OptionsForm : Form
 			this.moveDownButton.Enabled = this.moduleList.SelectedItems.Count == 1;
 			this.moveTopButton.Enabled = this.moduleList.SelectedItems.Count == 1;
 			this.moveUpButton.Enabled = this.moduleList.SelectedItems.Count == 1;
-			this.removeModuleButton.Enabled = this.moduleList.SelectedItems.Count == 1 && !LookupTables.GetRecordsByKey().ContainsKey(this.moduleList.SelectedItems[0].Tag.ToString());
+			this.removeModuleButton.Enabled = this.moduleList.SelectedItems.Count == 1 && !LookupTables.GetModulesByName().ContainsKey(this.moduleList.SelectedItems[0].Tag.ToString());
 		};
 		// 
 		// moduleColumn
@@ -1699,7 +1699,7 @@ internal sealed partial class OptionsForm : Form
 				}
 			}
 
-			this.keyboardLanguageCheckBox.Enabled = spaceSelected && DataCache.LoadProfile().GetLabel() != string.Empty;
+			this.keyboardLanguageCheckBox.Enabled = spaceSelected && DataCache.GetKeyboardLanguageMap().GetLabel() != string.Empty;
 		};
 		// 
 		// beepCheckBox

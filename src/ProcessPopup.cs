@@ -72,10 +72,10 @@ internal sealed class ProcessPopup : BaseForm
     {
         record.SetKind((ProcessRecord.RecordKind)(modeComboBox.SelectedIndex + 1));
         List<ProcessRecord> records = new List<ProcessRecord>();
-        foreach (ProcessRecord other in DataCache.GetPackages().Values)
+        foreach (ProcessRecord other in DataCache.GetProcesses().Values)
             if (other.GetProcessName() != record.GetProcessName())
                 records.Add(other);
         records.Add(record);
-        DataCache.ShowUnmatchedPackages(records);
+        DataCache.SaveProcesses(records);
     }
 }

@@ -53,7 +53,7 @@ internal sealed partial class ProfileEditorForm : Form
 		textBox_nazwa.Text = CurrentProfile.GetName();
 		textBox_nazwa.Enabled = false;
 		checkZaznaczone.Checked = CurrentProfile.GetGlyphs().Count > 0;
-		button_import.Visible = LookupTables.GetRecordsByKey().Keys.Any(a => a == nazwa);
+		button_import.Visible = LookupTables.GetModulesByName().Keys.Any(a => a == nazwa);
 	}
 	/// <summary>
 	/// Zwalnia wszelkie używane zasoby.
@@ -114,7 +114,7 @@ internal sealed partial class ProfileEditorForm : Form
 	private void odśwież_hex()
 	{
 		listView_hex.Items.Clear();
-		foreach (Category2 hex in LookupTables.GetRecordsById().Values)
+		foreach (Category2 hex in LookupTables.GetCategoriesById().Values)
 			listView_hex.Items.Add(hex.GetTitle()).Tag = hex;
 		if (listView_hex.Items.Count > 0)
 		{
@@ -377,7 +377,7 @@ internal sealed partial class ProfileEditorForm : Form
 		while (true)
 		{
 			AssignedList.Items.Clear();
-			CurrentProfile = LookupTables.GetRecordsByKey()[CurrentProfile.GetName()].Clone();
+			CurrentProfile = LookupTables.GetModulesByName()[CurrentProfile.GetName()].Clone();
 			Odśwież(sender, e);
 			button_Zatwierdź.Enabled = true;
 			break;

@@ -63,14 +63,14 @@ public class DataTests : IDisposable
     public void ShippedDataCoversEveryKeyGroupAndTheShortcutWords()
     {
         foreach (KeyFlag flag in Enum.GetValues(typeof(KeyFlag)).Cast<KeyFlag>().Where(f => f != KeyFlag.None))
-            Assert.NotEmpty(LookupTables.GetRecordsById()[(int)flag].GetEntries());
+            Assert.NotEmpty(LookupTables.GetCategoriesById()[(int)flag].GetEntries());
         foreach (string word in new[] { "cedilla", "acute", "diaeresis", "grave", "tilde", "circumflex", "dot", "macron", "stroke" })
             Assert.Contains(LookupTables.GetCodesById().Values, r => r.Caption().Contains(word));
         string[] presets = { "Default", "White", "Lilac", "Grapefruit", "Basil", "Blue bell", "Cherry tomato", "Greyish", "Mantis" };
         foreach (string preset in presets)
         {
             Assert.Contains(LookupTables.GetConfiguration().GetEntries(), e => e.GetKey() == preset);
-            Assert.True(LookupTables.GetRecordsByKey().ContainsKey(preset));
+            Assert.True(LookupTables.GetModulesByName().ContainsKey(preset));
         }
     }
 
@@ -125,7 +125,7 @@ public class DataTests : IDisposable
         }
         finally
         {
-            DataCache.SaveSetting("DataTests module", true);
+            DataCache.DeleteCatalog("DataTests module", true);
         }
         Assert.False(DataCache.GetCatalogs().ContainsKey("DataTests module"));
     }
@@ -133,7 +133,7 @@ public class DataTests : IDisposable
     [Fact]
     public void SerializeThenAxrGivesBackTheSameModule()
     {
-        foreach (CodeTable shipped in LookupTables.GetRecordsByKey().Values)
+        foreach (CodeTable shipped in LookupTables.GetModulesByName().Values)
         {
             CodeTable copy = shipped.Clone();
             Assert.Equal(shipped.GetGlyphs().Keys, copy.GetGlyphs().Keys);
@@ -162,14 +162,14 @@ public class DataTests : IDisposable
         Assert.Equal(new object[] { "notepad.exe", "Untitled - Notepad", ProcessRecord.RecordKind.Paste, false },
             new object[] { copy.GetProcessName(), copy.GetWindowTitle(), copy.GetKind(), copy.GetFlagged() });
 
-        Assert.Equal(ProcessRecord.RecordKind.ShiftInsert, DataCache.GetPackages()["putty.exe"].GetKind());
-        ProcessRecord putty = ProcessRecord.Parse(DataCache.GetPackages()["putty.exe"].ToString());
+        Assert.Equal(ProcessRecord.RecordKind.ShiftInsert, DataCache.GetProcesses()["putty.exe"].GetKind());
+        ProcessRecord putty = ProcessRecord.Parse(DataCache.GetProcesses()["putty.exe"].ToString());
         putty.SetKind(ProcessRecord.RecordKind.Right);
-        DataCache.ShowUnmatchedPackages(new[] { record, putty });
-        Assert.Equal(ProcessRecord.RecordKind.Paste, DataCache.GetPackages()["notepad.exe"].GetKind());
-        Assert.Equal(ProcessRecord.RecordKind.Right, DataCache.GetPackages()["putty.exe"].GetKind());
-        Assert.Equal(ProcessRecord.RecordKind.ShiftInsert, LookupTables.GetTextsByKey()["putty.exe"].GetKind());
-        Assert.True(DataCache.GetPackages()["mstsc.exe"].GetFlagged());
+        DataCache.SaveProcesses(new[] { record, putty });
+        Assert.Equal(ProcessRecord.RecordKind.Paste, DataCache.GetProcesses()["notepad.exe"].GetKind());
+        Assert.Equal(ProcessRecord.RecordKind.Right, DataCache.GetProcesses()["putty.exe"].GetKind());
+        Assert.Equal(ProcessRecord.RecordKind.ShiftInsert, LookupTables.GetProcessesByName()["putty.exe"].GetKind());
+        Assert.True(DataCache.GetProcesses()["mstsc.exe"].GetFlagged());
     }
 
     [Fact]

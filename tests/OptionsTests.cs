@@ -134,7 +134,7 @@ public class OptionsTests
         }
         finally
         {
-            DataCache.ClearSettings();
+            DataCache.ClearModules();
         }
     }
 
@@ -152,7 +152,7 @@ public class OptionsTests
                 Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 2;
                 Assert.True(Save(form));
             }
-            Assert.Equal(ProcessRecord.RecordKind.Paste, DataCache.GetPackages()[name].GetKind());
+            Assert.Equal(ProcessRecord.RecordKind.Paste, DataCache.GetProcesses()[name].GetKind());
             Assert.Equal(3, RegistryHelper.ReadIntValue(string.Empty, "Alignment", 0));
             Assert.Contains(name, File.ReadAllText(AppEnvironment.GetProcessIconsPath()));
 
@@ -163,11 +163,11 @@ public class OptionsTests
                 Field<ComboBox>(form, "defaultModeComboBox").SelectedIndex = 0;
                 Assert.True(Save(form));
             }
-            Assert.Equal(ProcessRecord.RecordKind.Default, DataCache.GetPackages()["putty.exe"].GetKind());
+            Assert.Equal(ProcessRecord.RecordKind.Default, DataCache.GetProcesses()["putty.exe"].GetKind());
         }
         finally
         {
-            DataCache.ShowUnmatchedPackages(new ProcessRecord[0]);
+            DataCache.SaveProcesses(new ProcessRecord[0]);
         }
     }
 
@@ -192,7 +192,7 @@ public class OptionsTests
         }
         finally
         {
-            DataCache.ClearSettings();
+            DataCache.ClearModules();
         }
     }
 
@@ -252,8 +252,8 @@ public class OptionsTests
         }
         finally
         {
-            DataCache.SaveSetting(name, false);
-            DataCache.ClearSettings();
+            DataCache.DeleteCatalog(name, false);
+            DataCache.ClearModules();
         }
     }
 
