@@ -114,8 +114,8 @@ internal sealed partial class ProfileEditorForm : Form
 	private void odśwież_hex()
 	{
 		listView_hex.Items.Clear();
-		foreach (Category2 hex in LookupTables.GetCategoriesById().Values)
-			listView_hex.Items.Add(hex.GetTitle()).Tag = hex;
+		foreach (Category2 kategoria in LookupTables.GetCategoriesById().Values)
+			listView_hex.Items.Add(kategoria.GetTitle()).Tag = kategoria;
 		if (listView_hex.Items.Count > 0)
 		{
 			listView_hex.SelectedItems.Clear();
@@ -253,11 +253,7 @@ internal sealed partial class ProfileEditorForm : Form
 	/// </summary>
 	private void Anuluj_Click(object sender, EventArgs e)
 	{
-		while (true)
-		{
-			Close();
-			break;
-		}
+		Close();
 	}
 	/// <summary>
 	/// Zatwierdza, a następnie zamyka.
@@ -272,11 +268,7 @@ internal sealed partial class ProfileEditorForm : Form
 	/// </summary>
 	private void checkZaznaczone_CheckedChanged(object sender, EventArgs e)
 	{
-		while (true)
-		{
-			Odśwież(sender, e);
-			break;
-		}
+		Odśwież(sender, e);
 	}
 	/// <summary>
 	/// Obsługuje formularz po aktualizacji interfejsu.
@@ -319,21 +311,21 @@ internal sealed partial class ProfileEditorForm : Form
 				AssignedList.Items[0].Selected = true;
 			}
 			else
-				wszystkie_znaki_ItemSelectionChanged(null, null);
+				znaki_nakładki_ItemSelectionChanged(null, null);
 		}
 		button_dodaj_do.Enabled = AvailableList.SelectedItems.Count == 1 && listView_wszystkie.SelectedItems.Count == 1;
 	}
 	/// <summary>
 	/// Aktywuje przycisk dodania do nakładki, gdy znane są wymagane dane.
 	/// </summary>
-	private void listView_wszystkie_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+	private void znaki_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
 	{
 		button_dodaj_do.Enabled = listView_wszystkie.SelectedItems.Count == 1 && AvailableList.SelectedItems.Count == 1;
 	}
 	/// <summary>
 	/// Aktywuje przyciski do usuwania i przenoszenia znaków nakładki w hierarchii.
 	/// </summary>
-	private void wszystkie_znaki_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+	private void znaki_nakładki_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
 	{
 		button_usuń.Enabled = AssignedList.SelectedItems.Count == 1;
 		button_Dół.Enabled = button_Dół_2.Enabled = button_Góra.Enabled = button_Góra_2.Enabled = AssignedList.SelectedItems.Count == 1;
@@ -341,7 +333,7 @@ internal sealed partial class ProfileEditorForm : Form
 	/// <summary>
 	/// Wyświetla zakresy wybranej kategorii.
 	/// </summary>
-	private void rodzima_atmosfera_ItemSelectionChanged(object sender, EventArgs e)
+	private void hex_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		if (listView_hex.SelectedItems.Count == 1)
 		{
@@ -350,7 +342,7 @@ internal sealed partial class ProfileEditorForm : Form
 				ViewSettings.SetSelectedCharacterType(((Category2)listView_hex.SelectedItems[0].Tag).GetTitle());
 			if (AvailableList.Items.Count > 0)
 				AvailableList.Items[0].Selected = true;
-			listView_wszystkie_ItemSelectionChanged(null, null);
+			znaki_ItemSelectionChanged(null, null);
 		}
 	}
 	/// <summary>
@@ -374,14 +366,10 @@ internal sealed partial class ProfileEditorForm : Form
 	/// </summary>
 	private void importuj(object sender, EventArgs e)
 	{
-		while (true)
-		{
-			AssignedList.Items.Clear();
-			CurrentProfile = LookupTables.GetModulesByName()[CurrentProfile.GetName()].Clone();
-			Odśwież(sender, e);
-			button_Zatwierdź.Enabled = true;
-			break;
-		}
+		AssignedList.Items.Clear();
+		CurrentProfile = LookupTables.GetModulesByName()[CurrentProfile.GetName()].Clone();
+		Odśwież(sender, e);
+		button_Zatwierdź.Enabled = true;
 	}
 	#endregion
 	#region Kod generowany przez projektanta formularzy systemu Windows
@@ -406,11 +394,11 @@ internal sealed partial class ProfileEditorForm : Form
 		this.button_Góra_2 = new Button();
 		this.button_Góra = new Button();
 		this.listView_hex = new ThemedListView();
-		this.nazwa_atmosfery = new ColumnHeader();
+		this.nazwa_kategorii = new ColumnHeader();
 		this.AssignedList = new PageListView();
 		this.AvailableList = new PageListView();
 		this.listView_wszystkie = new ThemedListView();
-		this.nazwa_cechy = new ColumnHeader();
+		this.nazwa_znaku = new ColumnHeader();
 		this.button_usuń = new Button();
 		this.button_import = new Button();
 		this.SuspendLayout();
@@ -558,7 +546,7 @@ internal sealed partial class ProfileEditorForm : Form
 		// listView_hex
 		// 
 		this.listView_hex.Columns.AddRange(new ColumnHeader[] {
-        this.nazwa_atmosfery});
+        this.nazwa_kategorii});
 		this.listView_hex.FullRowSelect = true;
 		this.listView_hex.HeaderStyle = ColumnHeaderStyle.None;
 		this.listView_hex.HideSelection = false;
@@ -570,11 +558,11 @@ internal sealed partial class ProfileEditorForm : Form
 		this.listView_hex.TabIndex = 22;
 		this.listView_hex.UseCompatibleStateImageBehavior = false;
 		this.listView_hex.View = View.Details;
-		this.listView_hex.SelectedIndexChanged += new EventHandler(this.rodzima_atmosfera_ItemSelectionChanged);
+		this.listView_hex.SelectedIndexChanged += new EventHandler(this.hex_SelectedIndexChanged);
 		// 
-		// nazwa_atmosfery
+		// nazwa_kategorii
 		// 
-		this.nazwa_atmosfery.Width = 251;
+		this.nazwa_kategorii.Width = 251;
 		// 
 		// AssignedList
 		// 
@@ -594,7 +582,7 @@ internal sealed partial class ProfileEditorForm : Form
 		this.AssignedList.SetAlternateImages(false);
 		this.AssignedList.UseCompatibleStateImageBehavior = false;
 		this.AssignedList.View = View.Tile;
-		this.AssignedList.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.wszystkie_znaki_ItemSelectionChanged);
+		this.AssignedList.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.znaki_nakładki_ItemSelectionChanged);
 		this.AssignedList.MouseDoubleClick += new MouseEventHandler(this.znaki_nakładki_MouseDoubleClick);
 		// 
 		// AvailableList
@@ -615,13 +603,13 @@ internal sealed partial class ProfileEditorForm : Form
 		this.AvailableList.SetAlternateImages(false);
 		this.AvailableList.UseCompatibleStateImageBehavior = false;
 		this.AvailableList.View = View.Tile;
-		this.AvailableList.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.listView_wszystkie_ItemSelectionChanged);
+		this.AvailableList.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.znaki_ItemSelectionChanged);
 		this.AvailableList.MouseDoubleClick += new MouseEventHandler(this.znaki_MouseDoubleClick);
 		// 
 		// listView_wszystkie
 		// 
 		this.listView_wszystkie.Columns.AddRange(new ColumnHeader[] {
-        this.nazwa_cechy});
+        this.nazwa_znaku});
 		this.listView_wszystkie.FullRowSelect = true;
 		this.listView_wszystkie.HeaderStyle = ColumnHeaderStyle.None;
 		this.listView_wszystkie.HideSelection = false;
@@ -637,9 +625,9 @@ internal sealed partial class ProfileEditorForm : Form
 		this.listView_wszystkie.View = View.Details;
 		this.listView_wszystkie.SelectedIndexChanged += new EventHandler(this.wszystkie_SelectedIndexChanged);
 		// 
-		// nazwa_cechy
+		// nazwa_znaku
 		// 
-		this.nazwa_cechy.Width = 310;
+		this.nazwa_znaku.Width = 310;
 		// 
 		// button_usuń
 		// 
@@ -717,9 +705,9 @@ internal sealed partial class ProfileEditorForm : Form
 	private Button button_Dół_2;
 	private Button button_Dół;
 	private Button button_usuń;
-	private ColumnHeader nazwa_cechy;
+	private ColumnHeader nazwa_znaku;
 	private ThemedListView listView_hex;
 	private Button button_import;
-	private ColumnHeader nazwa_atmosfery;
+	private ColumnHeader nazwa_kategorii;
 	#endregion Kod generowany przez projektanta formularzy systemu Windows
 }
