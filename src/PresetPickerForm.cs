@@ -31,33 +31,33 @@ internal sealed class PresetPickerForm : Form
 
     private void ThemeCheckedChanged(object sender, EventArgs e)
     {
-        CatalogSettings ini = DataCache.GetModuleList();
+        CatalogSettings modules = DataCache.GetModuleList();
         SelectedText = GetCheckedTheme();
-        foreach (CatalogSettings.CatalogEntry Section in ini.GetEntries())
+        foreach (CatalogSettings.CatalogEntry entry in modules.GetEntries())
         {
-            if (Section.GetKey().Equals(SelectedText, StringComparison.InvariantCultureIgnoreCase))
+            if (entry.GetKey().Equals(SelectedText, StringComparison.InvariantCultureIgnoreCase))
             {
-                Section.SetEnabled(true);
+                entry.SetEnabled(true);
                 break;
             }
         }
-        DataCache.SaveModules(ini);
+        DataCache.SaveModules(modules);
         DialogResult = System.Windows.Forms.DialogResult.OK;
         Close();
     }
 
     private string GetCheckedTheme()
     {
-        String tSelectedTheme = String.Empty;
+        String selectedTheme = String.Empty;
         foreach (Control c in this.Controls)
         {
             if (c is RadioButton && ((RadioButton)c).Checked)
             {
-                tSelectedTheme = c.Text;
+                selectedTheme = c.Text;
                 break;
             }
         }
-        return tSelectedTheme;
+        return selectedTheme;
     }
     #endregion
 
@@ -77,7 +77,7 @@ internal sealed class PresetPickerForm : Form
     private void InitializeComponent()
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PresetPickerForm));
-        this.Cancelbutton1 = new System.Windows.Forms.LinkLabel();
+        this.closeLink = new System.Windows.Forms.LinkLabel();
         this.rd_Default = new System.Windows.Forms.RadioButton();
         this.rd_Blanco = new System.Windows.Forms.RadioButton();
         this.rd_Lila = new System.Windows.Forms.RadioButton();
@@ -93,21 +93,21 @@ internal sealed class PresetPickerForm : Form
         this.Panel1.SuspendLayout();
         this.SuspendLayout();
         // 
-        // Cancelbutton1
+        // closeLink
         // 
-        this.Cancelbutton1.AutoSize = false;
-        this.Cancelbutton1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+        this.closeLink.AutoSize = false;
+        this.closeLink.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
 
-        this.Cancelbutton1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.Cancelbutton1.Location = new System.Drawing.Point(24, 381);
-        this.Cancelbutton1.Name = "Cancelbutton1";
-        this.Cancelbutton1.Size = new System.Drawing.Size(342, 20);
-        this.Cancelbutton1.TabIndex = 9;
-        this.Cancelbutton1.TabStop = true;
-        this.Cancelbutton1.Text = "Close";
-        this.Cancelbutton1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-        this.Cancelbutton1.LinkClicked += delegate(object sender, LinkLabelLinkClickedEventArgs e)
+        this.closeLink.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.closeLink.Location = new System.Drawing.Point(24, 381);
+        this.closeLink.Name = "closeLink";
+        this.closeLink.Size = new System.Drawing.Size(342, 20);
+        this.closeLink.TabIndex = 9;
+        this.closeLink.TabStop = true;
+        this.closeLink.Text = "Close";
+        this.closeLink.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+        this.closeLink.LinkClicked += delegate(object sender, LinkLabelLinkClickedEventArgs e)
         {
             SelectedText = GetCheckedTheme();
             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -303,7 +303,7 @@ internal sealed class PresetPickerForm : Form
         this.Controls.Add(this.rd_Rojo);
         this.Controls.Add(this.rd_Gris);
         this.Controls.Add(this.rd_Verde);
-        this.Controls.Add(this.Cancelbutton1);
+        this.Controls.Add(this.closeLink);
         this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
         this.Name = "ThemeEditorForm";
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -321,7 +321,7 @@ internal sealed class PresetPickerForm : Form
     }
 
     private System.ComponentModel.IContainer components;
-    private System.Windows.Forms.LinkLabel Cancelbutton1;
+    private System.Windows.Forms.LinkLabel closeLink;
     private System.Windows.Forms.RadioButton rd_Default;
     private System.Windows.Forms.RadioButton rd_Blanco;
     private System.Windows.Forms.RadioButton rd_Lila;
