@@ -61,18 +61,12 @@ internal sealed partial class DataCache
 
     public static void SaveProcesses(IEnumerable<ProcessRecord> changes)
     {
-        List<string> errors = new List<string>();
-        using (IEnumerator<ProcessRecord> enumerator = changes.Where(c => !c.GetFlagged()).GetEnumerator())
+        List<string> stored = new List<string>();
+        foreach (ProcessRecord record in changes.Where(c => !c.GetFlagged()))
         {
-            while (enumerator.MoveNext())
-            {
-                var package = enumerator.Current;
-                var kind = package.GetKind();
-
-                if (kind != 0 || LookupTables.GetProcessesByName().ContainsKey(package.GetProcessName()) && LookupTables.GetProcessesByName()[package.GetProcessName()].GetKind() != package.GetKind()) errors.Add(package.ToString());
-            }
+            if (record.GetKind() != ProcessRecord.RecordKind.Default || LookupTables.GetProcessesByName().ContainsKey(record.GetProcessName()) && LookupTables.GetProcessesByName()[record.GetProcessName()].GetKind() != record.GetKind()) stored.Add(record.ToString());
         }
-        RegistryHelper.WriteStringValue(string.Empty, ResourceStrings.GetString(-1392410478), string.Join(ResourceStrings.GetString(-1392410399), errors.ToArray()));
+        RegistryHelper.WriteStringValue(string.Empty, ResourceStrings.GetString(-1392410478), string.Join(ResourceStrings.GetString(-1392410399), stored.ToArray()));
         LoadProcesses();
     }
 

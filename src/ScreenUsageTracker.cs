@@ -53,8 +53,7 @@ internal sealed partial class ScreenUsageTracker
         var xmlDocument = new System.Xml.XmlDocument();
         try
         {
-            var text = System.IO.Path.Combine(AppEnvironment.GetUserDataDirectory(), ResourceStrings.GetString(-1392408114));
-            var path = text;
+            var path = System.IO.Path.Combine(AppEnvironment.GetUserDataDirectory(), ResourceStrings.GetString(-1392408114));
             if (System.IO.File.Exists(path))
             {
                 try
@@ -63,7 +62,7 @@ internal sealed partial class ScreenUsageTracker
                     lock (fileLock)
                     {
                         xml = System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(
-                            System.IO.File.ReadAllText(text, System.Text.Encoding.UTF8).Trim()));
+                            System.IO.File.ReadAllText(path, System.Text.Encoding.UTF8).Trim()));
                     }
                     if (!string.IsNullOrEmpty(xml))
                     {
@@ -91,10 +90,10 @@ internal sealed partial class ScreenUsageTracker
     {
         try
         {
-            var s = System.IO.Path.Combine(AppEnvironment.GetUserDataDirectory(), ResourceStrings.GetString(-1392408114));
+            var path = System.IO.Path.Combine(AppEnvironment.GetUserDataDirectory(), ResourceStrings.GetString(-1392408114));
             lock (fileLock)
             {
-                System.IO.File.WriteAllText(s, System.Convert.ToBase64String(
+                System.IO.File.WriteAllText(path, System.Convert.ToBase64String(
                     System.Text.Encoding.UTF8.GetBytes(document.OuterXml)), System.Text.Encoding.UTF8);
             }
         }
@@ -133,20 +132,16 @@ internal sealed partial class ScreenUsageTracker
                 var xmlDocument = LoadDocument();
                 var xmlNode = xmlDocument.SelectSingleNode(ResourceStrings.GetString(-1392408100));
                 xmlNode.RemoveAll();
-                using (var enumerator2 = counts.Keys.GetEnumerator())
+                foreach (var screenKey in counts.Keys)
                 {
-                    while (enumerator2.MoveNext())
-                    {
-                        var screenKey = enumerator2.Current;
-                        var xmlNode2 = xmlDocument.CreateElement(ResourceStrings.GetString(-1392408018));
-                        var xmlAttribute = xmlDocument.CreateAttribute(ResourceStrings.GetString(-1392408075));
-                        xmlAttribute.Value = System.Enum.GetName(typeof(ScreenWithTutorialEnum), screenKey);
-                        xmlNode2.Attributes.Append(xmlAttribute);
-                        xmlAttribute = xmlDocument.CreateAttribute(ResourceStrings.GetString(-1392408126));
-                        xmlAttribute.Value = counts[screenKey].ToString();
-                        xmlNode2.Attributes.Append(xmlAttribute);
-                        xmlNode.AppendChild(xmlNode2);
-                    }
+                    var screenNode = xmlDocument.CreateElement(ResourceStrings.GetString(-1392408018));
+                    var xmlAttribute = xmlDocument.CreateAttribute(ResourceStrings.GetString(-1392408075));
+                    xmlAttribute.Value = System.Enum.GetName(typeof(ScreenWithTutorialEnum), screenKey);
+                    screenNode.Attributes.Append(xmlAttribute);
+                    xmlAttribute = xmlDocument.CreateAttribute(ResourceStrings.GetString(-1392408126));
+                    xmlAttribute.Value = counts[screenKey].ToString();
+                    screenNode.Attributes.Append(xmlAttribute);
+                    xmlNode.AppendChild(screenNode);
                 }
                 SaveDocument(xmlDocument);
             }
