@@ -43,10 +43,7 @@ internal sealed class Category2
 
   public static Category2 Parse(string line)
   {
-    string[] parts = line.Split(new char[1]
-    {
-      ';'
-    });
+    string[] parts = line.Split(';');
     Category2 category = new Category2();
     category.SetId(int.Parse(parts[0]));
     category.SetTitle(parts[1]);

@@ -28,23 +28,20 @@ internal sealed class Glyph
   public Image RenderImage()
   {
     Bitmap image = (Bitmap)ImageResources.GetBitmap02().Clone();
-    using (Graphics graphics = Graphics.FromImage((Image)image))
+    using (Graphics graphics = Graphics.FromImage(image))
     using (StringFormat format = new StringFormat())
     using (Font font = new Font(ResourceStrings.GetString(-1392408054), 10f, FontStyle.Regular))
     {
       format.Alignment = StringAlignment.Center;
       format.LineAlignment = StringAlignment.Center;
-      graphics.DrawString(this.symbol.ToString(), font, Brushes.White, (RectangleF)new Rectangle(0, 0, 24, 24), format);
+      graphics.DrawString(this.symbol.ToString(), font, Brushes.White, new Rectangle(0, 0, 24, 24), format);
     }
-    return (Image)image;
+    return image;
   }
 
   public static Glyph Parse(string line)
   {
-    string[] parts = line.Split(new char[1]
-    {
-      '\t'
-    });
+    string[] parts = line.Split('\t');
     return new Glyph((char)int.Parse(parts[0]), parts[1]);
   }
 }

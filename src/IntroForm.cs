@@ -105,9 +105,9 @@ internal sealed partial class IntroForm : Form
             return;
         }
         this.fadeCounter += 4;
-        foreach (ControlFader bar in this.fadeGroups[this.groupIndex])
+        foreach (ControlFader fader in this.fadeGroups[this.groupIndex])
         {
-            bar.FadeTowardWhite((byte)Math.Min(this.fadeCounter, 255));
+            fader.FadeTowardWhite((byte)Math.Min(this.fadeCounter, 255));
         }
     }
 
@@ -571,13 +571,12 @@ internal sealed partial class IntroForm : Form
             this.form.hintLayoutDone = true;
             this.form.editorLabel.Visible = true;
             this.form.editorPictureBox.Visible = true;
-            char text = (char)this.source.RangeStart();
-            string text2 = text.ToString();
+            string text = ((char)this.source.RangeStart()).ToString();
             if (this.source.RangeEnd() != '\0' && this.useAlternate)
             {
-                text2 = ((char)this.source.RangeEnd()).ToString();
+                text = ((char)this.source.RangeEnd()).ToString();
             }
-            this.form.toggleLabel.Text = ResourceStrings.GetString(-1392409563) + text2 + ResourceStrings.GetString(-1392409538);
+            this.form.toggleLabel.Text = ResourceStrings.GetString(-1392409563) + text + ResourceStrings.GetString(-1392409538);
             foreach (ControlFader c in this.form.hintFaders)
             {
                 c.FadeTowardWhite(byte.MaxValue);

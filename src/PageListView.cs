@@ -28,7 +28,7 @@ internal sealed class PageListView : ThemedListView
   {
     if (this.DesignMode)
       return;
-    foreach (ImageList imageList in new ImageList[4]
+    foreach (ImageList imageList in new ImageList[]
     {
       this.normalImages,
       this.normalDrawImages,
@@ -36,7 +36,7 @@ internal sealed class PageListView : ThemedListView
       this.alternateDrawImages
     })
     {
-      imageList.ImageSize = ControlScaling.ScaleSize((Control) this, new Size(64, 64));
+      imageList.ImageSize = ControlScaling.ScaleSize(this, new Size(64, 64));
       imageList.ColorDepth = ColorDepth.Depth32Bit;
     }
     this.SmallImageList = new ImageList();   // Mono gives a tile its image list (OnDrawItem needs one) from this one
@@ -110,8 +110,8 @@ internal sealed class PageListView : ThemedListView
   {
     if (this.Disposing)
     {
-      this.LargeImageList = (ImageList) null;
-      this.SetCurrentImageList((ImageList) null);
+      this.LargeImageList = null;
+      this.SetCurrentImageList(null);
     }
     else
     {
@@ -127,28 +127,28 @@ internal sealed class PageListView : ThemedListView
       this.View = View.Tile;
       this.Font = new Font(ResourceStrings.GetString(-1392408054), 8f);
       this.FullRowSelect = true;
-      foreach (ImageList imageList in new ImageList[4]
+      foreach (ImageList imageList in new ImageList[]
       {
         this.normalImages,
         this.normalDrawImages,
         this.alternateImages,
         this.alternateDrawImages
       })
-        imageList.ImageSize = ControlScaling.ScaleSize((Control) this, new Size(36, 36));
+        imageList.ImageSize = ControlScaling.ScaleSize(this, new Size(36, 36));
       this.RebuildItems();
     }
     else
     {
       this.View = View.Tile;
-      this.TileSize = ControlScaling.ScaleSize((Control) this, new Size(71, 70));
-      foreach (ImageList imageList in new ImageList[4]
+      this.TileSize = ControlScaling.ScaleSize(this, new Size(71, 70));
+      foreach (ImageList imageList in new ImageList[]
       {
         this.normalImages,
         this.normalDrawImages,
         this.alternateImages,
         this.alternateDrawImages
       })
-        imageList.ImageSize = ControlScaling.ScaleSize((Control) this, new Size(64, 64));
+        imageList.ImageSize = ControlScaling.ScaleSize(this, new Size(64, 64));
       this.RebuildItems();
     }
   }
@@ -165,7 +165,7 @@ internal sealed class PageListView : ThemedListView
           limited.Add(range);
         ++count;
       }
-      this.pages = (IEnumerable<CodeRange>) limited;
+      this.pages = limited;
     }
     else
       this.pages = items;
@@ -185,7 +185,7 @@ internal sealed class PageListView : ThemedListView
     if (this.fullWidth)
     {
       bool needsScrollBar = count * this.TileSize.Height > this.Height;
-      this.TileSize = new Size(this.Width - 6 - (needsScrollBar ? SystemInformation.VerticalScrollBarWidth : 0), ControlScaling.ScaleHeight((Control) this, 35));
+      this.TileSize = new Size(this.Width - 6 - (needsScrollBar ? SystemInformation.VerticalScrollBarWidth : 0), ControlScaling.ScaleHeight(this, 35));
     }
     this.Items.Clear();
     List<ListViewItem> newItems = new List<ListViewItem>();
@@ -210,7 +210,7 @@ internal sealed class PageListView : ThemedListView
           item.Font = new Font(item.Font, FontStyle.Bold);
       }
       item.ImageIndex = this.normalImages.Images.Count - 1;
-      item.Tag = (object) range;
+      item.Tag = range;
       item.Selected = false;
       newItems.Add(item);
       ++number;
@@ -233,11 +233,11 @@ internal sealed class PageListView : ThemedListView
     }
     else
     {
-      double columnsFit = (double) (this.Width - SystemInformation.VerticalScrollBarWidth) / (double) this.TileSize.Width;
+      double columnsFit = (double)(this.Width - SystemInformation.VerticalScrollBarWidth) / this.TileSize.Width;
       int columns = (int)Math.Floor(columnsFit);
       if (columns < 1)
         columns = 1;
-      double rows = Math.Ceiling((double) this.Items.Count / (double) columns);
+      double rows = Math.Ceiling((double)this.Items.Count / columns);
       int scrollBarWidth = rows * this.TileSize.Height > this.Height ? SystemInformation.VerticalScrollBarWidth : 0;
       int offset = (this.Width - columns * this.TileSize.Width - scrollBarWidth) / 2;
       for (int index = 0; index < this.Items.Count; ++index)
@@ -248,10 +248,8 @@ internal sealed class PageListView : ThemedListView
 
   private Image CreateItemImage(int number, CodeRange range, bool alternate, bool selected)
   {
-    int width = this.normalImages.ImageSize.Width;
-    Size imageSize = this.normalImages.ImageSize;
-    Bitmap image = new Bitmap(width, imageSize.Height, PixelFormat.Format32bppArgb);
-    Graphics graphics = Graphics.FromImage((Image)image);
+    Bitmap image = new Bitmap(this.normalImages.ImageSize.Width, this.normalImages.ImageSize.Height, PixelFormat.Format32bppArgb);
+    Graphics graphics = Graphics.FromImage(image);
     if (this.UseModernTheme())
       graphics.Clear(Color.Transparent);
     else if (selected)
@@ -260,7 +258,7 @@ internal sealed class PageListView : ThemedListView
       graphics.Clear(SystemColors.Window);
     this.DrawItemContent(number, range, alternate, selected, graphics, 0, 0);
     graphics.Dispose();
-    return (Image) image;
+    return image;
   }
 
   private void DrawItemContent(int number, CodeRange range, bool alternate, bool selected, Graphics graphics, int x, int y)
@@ -278,14 +276,14 @@ internal sealed class PageListView : ThemedListView
       if (this.fullWidth)
       {
         if (range == CodeRange.Default())
-          graphics.DrawImage((Image) ImageResources.GetBitmap12(), new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(36, 36))));
+          graphics.DrawImage(ImageResources.GetBitmap12(), new Rectangle(new Point(x, y), ControlScaling.ScaleSize(this, new Size(36, 36))));
         else
-          using (Font font = new Font(ResourceStrings.GetString(-1392408042), 4f, FontStyle.Bold)) graphics.DrawString(range.Caption(), font, brush, (RectangleF) new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
+          using (Font font = new Font(ResourceStrings.GetString(-1392408042), 4f, FontStyle.Bold)) graphics.DrawString(range.Caption(), font, brush, new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
       }
       else if (range == CodeRange.Default())
-        graphics.DrawImage((Image) ImageResources.GetBitmap11(), new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))));
+        graphics.DrawImage(ImageResources.GetBitmap11(), new Rectangle(new Point(x, y), ControlScaling.ScaleSize(this, new Size(64, 64))));
       else
-        using (Font font = new Font(ResourceStrings.GetString(-1392408042), 10f, FontStyle.Bold)) graphics.DrawString(range.Caption(), font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))), stringFormat);
+        using (Font font = new Font(ResourceStrings.GetString(-1392408042), 10f, FontStyle.Bold)) graphics.DrawString(range.Caption(), font, brush, new Rectangle(new Point(x, y), ControlScaling.ScaleSize(this, new Size(64, 64))), stringFormat);
     }
     else
     {
@@ -293,9 +291,9 @@ internal sealed class PageListView : ThemedListView
       if (range.RangeEnd() != 0 && alternate)
         str = ((char) range.RangeEnd()).ToString();
       if (this.fullWidth)
-        using (Font font = new Font(ResourceStrings.GetString(-1392408054), 22f, FontStyle.Bold)) graphics.DrawString(str, font, brush, (RectangleF) new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
+        using (Font font = new Font(ResourceStrings.GetString(-1392408054), 22f, FontStyle.Bold)) graphics.DrawString(str, font, brush, new Rectangle(x, y, this.normalImages.ImageSize.Height, this.normalImages.ImageSize.Height), stringFormat);
       else
-        using (Font font = new Font(ResourceStrings.GetString(-1392408054), 26f, FontStyle.Bold)) graphics.DrawString(str, font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(64, 64))), stringFormat);
+        using (Font font = new Font(ResourceStrings.GetString(-1392408054), 26f, FontStyle.Bold)) graphics.DrawString(str, font, brush, new Rectangle(new Point(x, y), ControlScaling.ScaleSize(this, new Size(64, 64))), stringFormat);
     }
     if (!this.GetShowNumbers() || number > 10)
     {
@@ -303,9 +301,9 @@ internal sealed class PageListView : ThemedListView
       return;
     }
     if (this.fullWidth)
-      using (Font font = new Font(ResourceStrings.GetString(-1392407957), 6f, FontStyle.Regular)) graphics.DrawString((number % 10).ToString(), font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(10, 14))), stringFormat);
+      using (Font font = new Font(ResourceStrings.GetString(-1392407957), 6f, FontStyle.Regular)) graphics.DrawString((number % 10).ToString(), font, brush, new Rectangle(new Point(x, y), ControlScaling.ScaleSize(this, new Size(10, 14))), stringFormat);
     else
-      using (Font font = new Font(ResourceStrings.GetString(-1392407957), 7f, FontStyle.Regular)) graphics.DrawString((number % 10).ToString(), font, brush, (RectangleF) new Rectangle(new Point(x, y), ControlScaling.ScaleSize((Control) this, new Size(24, 24))), stringFormat);
+      using (Font font = new Font(ResourceStrings.GetString(-1392407957), 7f, FontStyle.Regular)) graphics.DrawString((number % 10).ToString(), font, brush, new Rectangle(new Point(x, y), ControlScaling.ScaleSize(this, new Size(24, 24))), stringFormat);
     stringFormat.Dispose();
   }
 
@@ -332,17 +330,15 @@ internal sealed class PageListView : ThemedListView
     }
     else
     {
-      backBrush = (Brush) new SolidBrush(this.BackColor);
-      textBrush = (Brush) new SolidBrush(this.ForeColor);
+      backBrush = new SolidBrush(this.BackColor);
+      textBrush = new SolidBrush(this.ForeColor);
     }
     ImageList imageList = this.GetCurrentImageList() ?? this.LargeImageList;
     e.Graphics.FillRectangle(backBrush, e.Bounds);
     if (e.Item.ImageList != null && imageList != null)
     {
       int offsetX = 2;
-      int height = e.Bounds.Height;
-      Size imageSize = imageList.ImageSize;
-      int offsetY = (height - imageSize.Height) / 2;
+      int offsetY = (e.Bounds.Height - imageList.ImageSize.Height) / 2;
       this.DrawItemContent(e.Item.Index + 1, (CodeRange) e.Item.Tag, this.GetAlternateImages(), e.Item.Selected, e.Graphics, e.Bounds.X + offsetX, e.Bounds.Y + offsetY);
     }
     if (e.Bounds.Width > this.LargeImageList.ImageSize.Width + 10)
@@ -351,9 +347,8 @@ internal sealed class PageListView : ThemedListView
       StringFormat stringFormat = new StringFormat();
       stringFormat.Alignment = StringAlignment.Near;
       stringFormat.LineAlignment = StringAlignment.Center;
-      Size imageSize = this.LargeImageList.ImageSize;
-      int textOffset = imageSize.Width + 4;
-      e.Graphics.DrawString(e.Item.Text, e.Item.Font, textBrush, (RectangleF) new Rectangle(e.Bounds.X + textOffset, e.Bounds.Y, e.Bounds.Width - textOffset, e.Bounds.Height), stringFormat);
+      int textOffset = this.LargeImageList.ImageSize.Width + 4;
+      e.Graphics.DrawString(e.Item.Text, e.Item.Font, textBrush, new Rectangle(e.Bounds.X + textOffset, e.Bounds.Y, e.Bounds.Width - textOffset, e.Bounds.Height), stringFormat);
       stringFormat.Dispose();
     }
     using (Pen pen = new Pen(this.BackColor, 4f))
@@ -469,7 +464,7 @@ internal sealed class PageListView : ThemedListView
     if (item == null)
       return;
     int columns = this.GetColumnCount();
-    int target = item.Index + ((int) Math.Ceiling((double) this.GetRowCount() / 2.0) + this.GetRowCount() - 1) * columns;
+    int target = item.Index + ((int)Math.Ceiling(this.GetRowCount() / 2.0) + this.GetRowCount() - 1) * columns;
     Console.WriteLine(item.Index.ToString() + ResourceStrings.GetString(-1392407943) + target.ToString());
     while (target >= this.Items.Count)
       target -= columns;
@@ -497,7 +492,7 @@ internal sealed class PageListView : ThemedListView
     if (item == null)
       return;
     int columns = this.GetColumnCount();
-    int target = item.Index - (int) Math.Ceiling((double) this.GetRowCount() / 2.0) * columns;
+    int target = item.Index - (int)Math.Ceiling(this.GetRowCount() / 2.0) * columns;
     while (target < 0)
       target += columns;
     if (target >= this.Items.Count)

@@ -9,7 +9,7 @@ internal sealed class RegistryHelper
         try
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+            using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
                 subkey.SetValue(valueName, value, RegistryValueKind.String);
         }
         catch
@@ -22,7 +22,7 @@ internal sealed class RegistryHelper
         try
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+            using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
                 subkey.SetValue(valueName, value, RegistryValueKind.DWord);
         }
         catch
@@ -35,8 +35,8 @@ internal sealed class RegistryHelper
         try
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
-                subkey.SetValue(valueName, ((value) ? (ResourceStrings.GetString(-1392403374)) : (ResourceStrings.GetString(-1392409878))), RegistryValueKind.String);
+            using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
+                subkey.SetValue(valueName, (value ? ResourceStrings.GetString(-1392403374) : ResourceStrings.GetString(-1392409878)), RegistryValueKind.String);
         }
         catch
         {
@@ -48,7 +48,7 @@ internal sealed class RegistryHelper
         try
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-            using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+            using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
                 subkey.DeleteValue(valueName, false);
         }
         catch
@@ -59,28 +59,28 @@ internal sealed class RegistryHelper
     private static void WriteUserString(string subKeyName, string valueName, string value)
     {
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+        using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
             subkey.SetValue(valueName, value, RegistryValueKind.String);
     }
 
     private static void WriteUserDword(string subKeyName, string valueName, int value)
     {
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+        using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
             subkey.SetValue(valueName, value, RegistryValueKind.DWord);
     }
 
     private static void WriteUserBool(string subKeyName, string valueName, bool value)
     {
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+        using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
             subkey.SetValue(valueName, (value ? ResourceStrings.GetString(-1392403374) : ResourceStrings.GetString(-1392409878)), RegistryValueKind.String);
     }
 
     private static void DeleteUserValue(string subKeyName, string valueName)
     {
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ResourceStrings.GetString(-1392403339)))
-        using (RegistryKey subkey = (((subKeyName == string.Empty)) ? (key) : (key.CreateSubKey(subKeyName))))
+        using (RegistryKey subkey = (subKeyName == string.Empty ? key : key.CreateSubKey(subKeyName)))
             subkey.DeleteValue(valueName, false);
     }
 

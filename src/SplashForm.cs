@@ -25,7 +25,7 @@ internal sealed class SplashForm : HostForm
 		ControlScaling.FitPictureBox(LogoPicture);
 		ControlScaling.FitPictureBox(linkPicture);
 
-		if ((int)AppSettings.GetLicenseState() >= 2)
+		if (AppSettings.GetLicenseState() >= AppSettings.LicenseState.Licensed)
 		{
 			titleLabel.Text = ResourceStrings.GetString(-1392398101);
 			titleLabel.Font = new System.Drawing.Font(titleLabel.Font.FontFamily, 12.0F, titleLabel.Font.Style);
@@ -136,8 +136,7 @@ internal sealed class SplashForm : HostForm
 		this.progressTimer.Interval = 10;
 		this.progressTimer.Tick += delegate (object sender, System.EventArgs e)
 		{
-			var value = progressBar.Value;
-			if (value != this.StepCount * 100)
+			if (progressBar.Value != this.StepCount * 100)
 			{
 				progressBar.Value += 1;
 				if (progressBar.Value % 100 == 0)

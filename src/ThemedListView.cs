@@ -13,7 +13,7 @@ internal class ThemedListView : ListView
     base.OnHandleCreated(e);
     if (!this.UseModernTheme())
       return;
-    NativeMethods.SetWindowTheme(this.Handle, ResourceStrings.GetString(-1392408007), (string) null);
+    NativeMethods.SetWindowTheme(this.Handle, ResourceStrings.GetString(-1392408007), null);
   }
 
   protected bool UseModernTheme()

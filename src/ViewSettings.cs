@@ -16,7 +16,7 @@ internal sealed class ViewSettings
     private static bool? _prerelease = null;
     private static bool? _startWithWindows = null;
     private static bool? _alignLeft = null;
-    private static ProcessRecord.RecordKind _alignment = default(ProcessRecord.RecordKind);
+    private static ProcessRecord.RecordKind _alignment = ProcessRecord.RecordKind.Default;
     private static ViewSettings.ListStyle? _listStyle = null;
     private static ViewSettings.ListStyle? _listStyleNoFilter = null;
     private static ViewSettings.AllCharactersSelectedTypes? _selType = null;
@@ -160,10 +160,10 @@ internal sealed class ViewSettings
 
     public static ProcessRecord.RecordKind GetDefaultInsertMode()
     {
-        if (_alignment == default(ProcessRecord.RecordKind))
+        if (_alignment == ProcessRecord.RecordKind.Default)
         {
-            int storedValue = RegistryHelper.ReadIntValue(string.Empty, "Alignment", 1);
-            if (storedValue <= 0 || storedValue > 3) _alignment = ProcessRecord.RecordKind.Right;
+            int storedValue = RegistryHelper.ReadIntValue(string.Empty, "Alignment", (int)ProcessRecord.RecordKind.Right);
+            if (storedValue <= 0 || storedValue > (int)ProcessRecord.RecordKind.ShiftInsert) _alignment = ProcessRecord.RecordKind.Right;
             else _alignment = (ProcessRecord.RecordKind)storedValue;
         }
         return _alignment;
@@ -171,9 +171,9 @@ internal sealed class ViewSettings
 
     public static void SetDefaultInsertMode(ProcessRecord.RecordKind value)
     {
-        if (value == default(ProcessRecord.RecordKind))
+        if (value == ProcessRecord.RecordKind.Default)
         {
-            RegistryHelper.WriteDwordValue(string.Empty, "Alignment", 1);
+            RegistryHelper.WriteDwordValue(string.Empty, "Alignment", (int)ProcessRecord.RecordKind.Right);
             _alignment = ProcessRecord.RecordKind.Right;
             return;
         }
@@ -189,9 +189,7 @@ internal sealed class ViewSettings
 
     public static void SetListStyle(ListStyle value)
     {
-        string valueName = "ListStyle1";
-        Type valueType = typeof(ListStyle);
-        RegistryHelper.WriteStringValue(string.Empty, valueName, Enum.GetName(valueType, value));
+        RegistryHelper.WriteStringValue(string.Empty, "ListStyle1", Enum.GetName(typeof(ListStyle), value));
         _listStyle = value;
     }
 
@@ -203,9 +201,7 @@ internal sealed class ViewSettings
 
     public static void SetUnfilteredListStyle(ListStyle value)
     {
-        string valueName = "ListStyleNoFilter";
-        Type valueType = typeof(ListStyle);
-        RegistryHelper.WriteStringValue(string.Empty, valueName, Enum.GetName(valueType, value));
+        RegistryHelper.WriteStringValue(string.Empty, "ListStyleNoFilter", Enum.GetName(typeof(ListStyle), value));
         _listStyleNoFilter = value;
     }
 
@@ -217,9 +213,7 @@ internal sealed class ViewSettings
 
     public static void SetCharacterSelectionMode(AllCharactersSelectedTypes value)
     {
-        string valueName = "SelType";
-        Type valueType = typeof(AllCharactersSelectedTypes);
-        RegistryHelper.WriteStringValue(string.Empty, valueName, Enum.GetName(valueType, value));
+        RegistryHelper.WriteStringValue(string.Empty, "SelType", Enum.GetName(typeof(AllCharactersSelectedTypes), value));
         _selType = value;
     }
 
@@ -256,7 +250,7 @@ internal sealed class ViewSettings
             List<char> chars = new List<char>();
             string inputString = GetAdditionalCharactersText();
             string pattern = "<\\[char:(\\d+)\\]>";
-            foreach (Match u in Regex.Matches(inputString, pattern)) chars.Add((char)int.Parse(u.Groups[1].Value));
+            foreach (Match match in Regex.Matches(inputString, pattern)) chars.Add((char)int.Parse(match.Groups[1].Value));
             chars.AddRange(Regex.Replace(inputString, pattern, string.Empty).ToCharArray());
             _multiCharValues = chars.ToArray();
         }
