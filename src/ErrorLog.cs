@@ -1,9 +1,8 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
 
 /// <summary>
-/// The error log (a file in the user's folder) and small helpers the screens share.
+/// The error log (a file in the user's folder) and the query the links to the product's site carry.
 /// </summary>
 internal static class ErrorLog
 {
@@ -29,12 +28,5 @@ internal static class ErrorLog
     public static string GetQueryString()
     {
         return "?v=" + Uri.EscapeDataString(AppSettings.GetProductVersion()) + "&id=" + Uri.EscapeDataString(AppSettings.GetInstallationId());
-    }
-
-    public static void MakeTopMost(Form form)
-    {
-        WindowHelper.SetTopMost(form);
-        form.Activate();
-        form.BringToFront();
     }
 }

@@ -192,7 +192,7 @@ internal sealed partial class IntroForm : Form
 
     private void IntroForm_Shown(object sender, EventArgs e)
     {
-        ErrorLog.MakeTopMost(this);
+        WindowHelper.MakeTopMost(this);
     }
 
     protected override void Dispose(bool disposing)

@@ -310,7 +310,7 @@ internal sealed class PresetPickerForm : Form
         this.Text = "THEME EDITOR";
         this.Shown += delegate(Object sender, System.EventArgs e)
         {
-            ErrorLog.MakeTopMost(this);
+            WindowHelper.MakeTopMost(this);
         };
         ((System.ComponentModel.ISupportInitialize)(this.LogoBox)).EndInit();
         this.Panel1.ResumeLayout(false);

@@ -20,4 +20,11 @@ internal static class WindowHelper
     {
         NativeMethods.SetWindowPos(form.Handle.ToInt32(), HWND_NOTOPMOST, 0, 0, 0, 0, SWP_NOMOVE | SWP_NOSIZE | SWP_NOACTIVATE);
     }
+
+    public static void MakeTopMost(Form form)
+    {
+        SetTopMost(form);
+        form.Activate();
+        form.BringToFront();
+    }
 }
