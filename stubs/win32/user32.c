@@ -1,4 +1,4 @@
-/* Stand-in for user32.dll, for TypeAccents under Mono on Linux (see DESIGN.md, "Windows"):
+/* Stand-in for user32.dll, for TypeAccents under Mono on Linux (see README.md, "The keyboard and the application"):
    - the keyboard: key events read from the file/FIFO named by TYPEACCENTS_KEYBOARD (lines "down K",
      "up K"; K a virtual-key code, decimal or 0x hex, or one letter or digit) and SendInput's events go,
      in order, on this library's thread, through the WH_KEYBOARD_LL hooks and, unless a hook swallows
