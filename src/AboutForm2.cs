@@ -58,9 +58,9 @@ internal sealed class AboutForm2 : BaseForm
         ControlScaling.CacheControlSize(this, factor);
     }
 
-    public override void SetWindowState(WindowMode mode, bool immediate)
+    public override void SetWindowState(WindowMode mode, bool lockSize)
     {
         ClientSize = ControlScaling.ScaleSize(this, new System.Drawing.Size(135, 266));
-        base.SetWindowState(mode, immediate);
+        base.SetWindowState(mode, lockSize);
     }
 }

@@ -34,9 +34,9 @@ internal sealed class CharMap
         return label;
     }
 
-    public void SetLabel(string sr)
+    public void SetLabel(string value)
     {
-        label = sr;
+        label = value;
     }
 
     /// <summary>
@@ -50,9 +50,9 @@ internal sealed class CharMap
         return charTable;
     }
 
-    public void SetCharTable(Dictionary<char, CodeRange[]> dictionary)
+    public void SetCharTable(Dictionary<char, CodeRange[]> value)
     {
-        charTable = dictionary;
+        charTable = value;
     }
 
     /// <summary>
@@ -66,9 +66,9 @@ internal sealed class CharMap
         return charList;
     }
 
-    public void SetCharList(List<char> dictionary)
+    public void SetCharList(List<char> value)
     {
-        charList = dictionary;
+        charList = value;
     }
     #endregion
 }

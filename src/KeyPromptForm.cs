@@ -108,11 +108,11 @@ internal sealed class KeyPromptForm : HostForm
         }
     }
 
-    public override void SetWindowState(WindowMode mode, bool immediate)
+    public override void SetWindowState(WindowMode mode, bool lockSize)
     {
         Screen screen = NativeMethods.GetActiveScreen();
         this.Left = screen.Bounds.Left + screen.Bounds.Width / 2 - Width / 2;
         Top = screen.Bounds.Top + screen.Bounds.Height / 2 - Height / 2;
-        base.SetWindowState(mode, immediate);
+        base.SetWindowState(mode, lockSize);
     }
 }

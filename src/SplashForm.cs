@@ -261,14 +261,14 @@ internal sealed class SplashForm : HostForm
 		base.ScaleControl(factor, specified);
 		ControlScaling.CacheControlSize(this, factor);
 	}
-	public override void SetWindowState(BaseForm.WindowMode mode, bool value)
+	public override void SetWindowState(BaseForm.WindowMode mode, bool lockSize)
 	{
 		this.ClientSize = ControlScaling.ScaleSize(this, new System.Drawing.Size(347, 307));
 		System.Windows.Forms.Screen screen = NativeMethods.GetActiveScreen();
 		this.Left = screen.Bounds.Left + screen.Bounds.Width/2 - this.Width/2;
 		this.Top  = screen.Bounds.Top + screen.Bounds.Height/2 - this.Height/2;
 
-		base.SetWindowState(mode, value);
+		base.SetWindowState(mode, lockSize);
     }
 	private void LinkPicture_MouseEnter(object sender, System.EventArgs e)
 	{

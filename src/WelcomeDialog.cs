@@ -96,12 +96,12 @@ internal sealed class WelcomeDialog : BaseForm
         base.ScaleControl(factor, specified);
         ControlScaling.CacheControlSize(this, factor);
     }
-    public override void SetWindowState(BaseForm.WindowMode mode, bool flag)
+    public override void SetWindowState(BaseForm.WindowMode mode, bool lockSize)
     {
         ClientSize = new System.Drawing.Size(ControlScaling.ScalePoint(this, new System.Drawing.Point(525, 214)));
         var screen = NativeMethods.GetActiveScreen();
         Left = screen.Bounds.Left + (screen.Bounds.Width / 2) - (Width / 2);
         Top = screen.Bounds.Top + (screen.Bounds.Height / 2) - (Height / 2);
-        base.SetWindowState(mode, flag);
+        base.SetWindowState(mode, lockSize);
     }
 }
