@@ -70,9 +70,9 @@ internal sealed partial class DataCache
         LoadProcesses();
     }
 
-    public static void SaveCatalog(CodeTable dictionaryDescriptor)
+    public static void SaveCatalog(CodeTable catalog)
     {
-        RegistryHelper.WriteStringValue(ResourceStrings.GetString(-1392410455), dictionaryDescriptor.GetName(), dictionaryDescriptor.Serialize());
+        RegistryHelper.WriteStringValue(ResourceStrings.GetString(-1392410455), catalog.GetName(), catalog.Serialize());
         Reload();
     }
 
